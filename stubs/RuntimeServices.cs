@@ -1,0 +1,34 @@
+// Stand-in for Boo's runtime helper Boo.Lang.Runtime.RuntimeServices (the package is not served):
+// only the members the scripts call, written from their callers.
+using System;
+
+namespace Boo.Lang.Runtime
+{
+	public static class RuntimeServices
+	{
+		public static string op_Addition(string lLeft, string lRight)
+		{
+			return string.Concat(lLeft, lRight);
+		}
+
+		public static string op_Addition(string lLeft, object lRight)
+		{
+			return string.Concat(lLeft, lRight);
+		}
+
+		// Numbers (and flags, as 0 or 1) compare by value whatever their type; anything else by Equals.
+		public static bool EqualityOperator(object lLeft, object lRight)
+		{
+			if (lLeft == null || lRight == null)
+				return lLeft == lRight;
+			if (lLeft is IConvertible && lRight is IConvertible && !(lLeft is string) && !(lRight is string))
+				return Convert.ToDouble(lLeft) == Convert.ToDouble(lRight);
+			return lLeft.Equals(lRight);
+		}
+
+		public static float UnboxSingle(object lValue)
+		{
+			return Convert.ToSingle(lValue);
+		}
+	}
+}
