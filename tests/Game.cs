@@ -10,8 +10,9 @@ using Xunit;
 /// </summary>
 public static class Game
 {
-	public static void Launch()
+	public static void Launch(string lLanguage = "en_US.UTF-8")
 	{
+		Environment.SetEnvironmentVariable("LANG", lLanguage);
 		Scenes.Register();
 		Host.PrefsFile = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid() + ".prefs");
 		Relaunch();
@@ -26,6 +27,17 @@ public static class Game
 		Host.LoadScene("MainMenu");
 		Host.Clips.Clear();
 		Player.Wait(1.1f);
+	}
+
+	/// <summary>The board's script, whose button rectangles the taps aim at.</summary>
+	public static MenuF Board
+	{
+		get { return GameObject.Find("Main Camera").GetComponent<MenuF>(); }
+	}
+
+	public static void Tap(Rect lButton)
+	{
+		Player.Tap(lButton.x + lButton.width / 2, lButton.y + lButton.height / 2);
 	}
 
 	public static bool Drew(string lWhat)
