@@ -402,9 +402,9 @@ public partial class MainF : MonoBehaviour {
                 // The race advances in fixed 45 ms steps, whatever the frame rate.
                 if (lRunInterval >= 45) {
                     lRunInterval = lRunInterval - 45;
-                    // gRacRunSortHor[1] is the leader. Replay data is stored only until the leader
-                    // passes gRacLastDistance[2].
-                    if (RunV.gRacRunHor[RunV.gRacRunSortHor[1]] <= RunV.gRacLastDistance[2]) {
+                    // gRacRunSortHor[1] is the leader. Replay data is stored once the leader
+                    // reaches gRacLastDistance[2], so the replay runs from there past the finish.
+                    if (RunV.gRacRunHor[RunV.gRacRunSortHor[1]] >= RunV.gRacLastDistance[2]) {
                         RunF.StoreReplayStr();
                     }
                     // Once the leader is more than 4000 past gRacFirstDistance[2], all the

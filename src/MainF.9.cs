@@ -278,16 +278,16 @@ public partial class MainF : MonoBehaviour
 				if ((!isPress) && RunV.gLang == 2 && PubF.isButton(ButSpeakOnOff, lPressPos.x, lPressPos.y, "SpeakOnOff", RunV.gTimeElapsed))
 				{
 					lSaveMenuSetup = true;
-					// Muting voice stops voice channels 0 to 2 right away; the sound toggle stops
-					// only channel 3.
-					if (SoundF.gStopSpeaker == 1) SoundF.gStopSpeaker = 0; else { SoundF.gStopSpeaker = 1;  SoundF.AudSource[0].Stop(); SoundF.AudSource[1].Stop();  SoundF.AudSource[2].Stop(); }
+					// Muting the speaker stops the announcer's channel 3 right away; the sound toggle
+					// stops channels 0 to 2.
+					if (SoundF.gStopSpeaker == 1) SoundF.gStopSpeaker = 0; else { SoundF.gStopSpeaker = 1;  SoundF.AudSource[3].Stop(); }
 					isPress = true;
 				}
 
 				if ((!isPress) && PubF.isButton(ButSoundOnOff, lPressPos.x, lPressPos.y, "SoundOnOff", RunV.gTimeElapsed))
 				{
 					lSaveMenuSetup = true;
-					if (SoundF.gStopSound == 1) SoundF.gStopSound = 0; else { SoundF.gStopSound = 1;  SoundF.AudSource[3].Stop(); }
+					if (SoundF.gStopSound == 1) SoundF.gStopSound = 0; else { SoundF.gStopSound = 1;  SoundF.AudSource[0].Stop(); SoundF.AudSource[1].Stop();  SoundF.AudSource[2].Stop(); }
 					isPress = true;
 				}
 			}

@@ -3805,6 +3805,8 @@ public class RunF : MonoBehaviour {
 				RunV.gRacReplayHorStr[lIdx] = string.Empty;
 				RunV.gRacReplayVerStr[lIdx] = string.Empty;
 				RunV.gRacReplayImageNoStr[lIdx] = string.Empty;
+				RunV.gRacReplayCurSpeedStr[lIdx] = string.Empty;
+				RunV.gRacReplayMaxSpeedStr[lIdx] = string.Empty;
 				RunV.gRacReplayWind[lIdx] = string.Empty;
 			}
 			for (lHorX = 1; lHorX <= RunV.gNoofRacingHorse; lHorX++) {

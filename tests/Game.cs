@@ -40,6 +40,35 @@ public static class Game
 		Player.Tap(lButton.x + lButton.width / 2, lButton.y + lButton.height / 2);
 	}
 
+	/// <summary>The race scene's script.</summary>
+	public static MainF Race
+	{
+		get { return GameObject.Find("Main Camera").GetComponent<MainF>(); }
+	}
+
+	/// <summary>Runs frames until the condition holds; false if it never did within the time.</summary>
+	public static bool RunUntil(Func<bool> lCondition, float lMaxSeconds = 300)
+	{
+		for (float lTime = 0; lTime < lMaxSeconds; lTime += Player.FrameSeconds)
+		{
+			if (lCondition())
+				return true;
+			Host.Frame(Player.FrameSeconds);
+		}
+		return lCondition();
+	}
+
+	/// <summary>Closes the first launch's settings, stakes the taps given, and starts the race.</summary>
+	public static void StartRace(params Rect[] lBets)
+	{
+		Tap(Board.ButMenuClose);
+		Player.Wait(1.1f);
+		foreach (Rect lBet in lBets)
+			Tap(lBet);
+		Tap(Board.ButStart);
+		Player.Wait(1.1f);
+	}
+
 	public static bool Drew(string lWhat)
 	{
 		return Host.Drawn.Exists(lDrawing => lDrawing.What == lWhat);
