@@ -587,8 +587,7 @@ public class SoundF : MonoBehaviour
 			SPKFront2No1.SetValue((UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_3_6",typeof(UnityEngine.AudioClip)),3,6);
 			
 			SPKFront2No1.SetValue((UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_4_5",typeof(UnityEngine.AudioClip)),4,5);
-			// The (4,6) slot is loaded from the same resource as (4,5).
-			SPKFront2No1.SetValue((UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_4_5",typeof(UnityEngine.AudioClip)),4,6);
+			SPKFront2No1.SetValue((UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_4_6",typeof(UnityEngine.AudioClip)),4,6);
 			
 			SPKFront2No1.SetValue((UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_5_6",typeof(UnityEngine.AudioClip)),5,6);
 		}
@@ -902,9 +901,9 @@ public class SoundF : MonoBehaviour
 						{
 							lSPKDist = 10;
 						}
-						// The clip is only started here while channel 3 is already busy, so the
-						// step ends as soon as the channel is idle.
-						if(!AudSource[3].isPlaying)
+						// The clip is started while channel 3 is idle, and the step ends once it
+						// plays; the next line then waits for the channel.
+						if(AudSource[3].isPlaying)
 						{
 							gSpeakNo = 11;
 							gSpeaking = false;
