@@ -93,7 +93,6 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		public bool enabled = true;
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -286,7 +285,6 @@ namespace UnityEngine
 
 	public enum WrapMode
 	{
-		Default,
 		Once,
 		Loop
 	}

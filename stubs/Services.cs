@@ -40,9 +40,7 @@ namespace UnityEngine
 
 	public enum ScaleMode
 	{
-		StretchToFill,
-		ScaleAndCrop,
-		ScaleToFit
+		StretchToFill
 	}
 
 	/// <summary>
@@ -68,11 +66,6 @@ namespace UnityEngine
 		public static void DrawTexture(Rect lPosition, Texture lImage)
 		{
 			Host.Drawn.Add(new Host.Drawing(lImage ? lImage.name : "(none)", false, OnScreen(lPosition)));
-		}
-
-		public static void DrawTexture(Rect lPosition, Texture lImage, ScaleMode lScaleMode)
-		{
-			DrawTexture(lPosition, lImage);
 		}
 
 		public static void DrawTexture(Rect lPosition, Texture lImage, ScaleMode lScaleMode, bool lAlphaBlend)
