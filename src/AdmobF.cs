@@ -9,7 +9,9 @@ public class AdmobF : MonoBehaviour
     {
         var lTestDevices = new string[] { SystemInfo.deviceUniqueIdentifier };
         AdMobAndroid.init("YOUR_ADMOB_PUBLISHER_ID");
-        AdMobAndroid.setTestDevices(lTestDevices);
+        // Only a development build registers this device for test ads; a release build serves real ones.
+        if (Debug.isDebugBuild)
+            AdMobAndroid.setTestDevices(lTestDevices);
         lDensity = AdMobAndroid.getScreenDensity();
     }
 

@@ -198,9 +198,9 @@ public partial class MainF : MonoBehaviour
 
 	public virtual void Draw_SkipScreen()
 	{
-		// Moves left by the scaled 2048 width over 2000 ms of elapsed time, so the full strip
-		// crosses in about two seconds regardless of frame rate.
-		lSkipScreenLeft -= PubF.AWidth(2048) * (RunV.gTimeElapsed / 2000);
+		// Moves left by 2048 layout units over 2000 ms of elapsed time, so the full strip crosses
+		// in about two seconds regardless of frame rate. ALeft scales it to the screen below.
+		lSkipScreenLeft -= 2048 * (RunV.gTimeElapsed / 2000);
 		// Once the first panel has scrolled fully off (left <= 0), the second panel is drawn right
 		// behind it at left + 1024, so the two slide together as one 2048-wide strip.
 		if (lSkipScreenLeft <= 0) lSkipScreenNo = 2;

@@ -230,6 +230,9 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 		int posX;
 		int posY;
 		bool isTrue = true;
+		// OnGUI runs for every GUI event, several times a frame; only the repaint event counts the
+		// frame's time, so the payout and skip screens and the tap hold advance once a frame.
+		RunV.gTimeElapsed = UnityEngine.Event.current.type == UnityEngine.EventType.Repaint ? UnityEngine.Time.deltaTime*1000 : 0;
 		// The skin is applied only when assigned; otherwise the default GUI skin stays.
 		if (((bool)MenuSkin)==isTrue) {
 			UnityEngine.GUI.skin = MenuSkin;

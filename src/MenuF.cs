@@ -466,12 +466,13 @@ public class MenuF : UnityEngine.MonoBehaviour
 	}
 
 	/// <summary>
-	/// This runs every GUI event. RunV.gTimeElapsed is the last frame time in milliseconds and
-	/// drives all the countdowns below.
+	/// This runs every GUI event, several times a frame. RunV.gTimeElapsed is the last frame time
+	/// in milliseconds on the repaint event and 0 on the others, so the countdowns below advance
+	/// once a frame.
 	/// </summary>
 	public virtual void OnGUI()
 	{
-		RunV.gTimeElapsed = UnityEngine.Time.deltaTime * 1000;
+		RunV.gTimeElapsed = UnityEngine.Event.current.type == UnityEngine.EventType.Repaint ? UnityEngine.Time.deltaTime * 1000 : 0;
 		// After the banner is hidden, it is shown again once gShowTopInterval has counted down to
 		// zero.
 		if (MenuF.gShowTopAdv)

@@ -38,6 +38,7 @@ namespace UnityEngine
 		public static int ScreenHeight = 640;
 		public static bool MouseDown;
 		public static Vector2 MousePosition;
+		public static EventType CurrentEvent = EventType.Repaint;
 		/// <summary>Seconds of frames run since the host started.</summary>
 		public static float Time;
 		static readonly HashSet<MonoBehaviour> Started = new HashSet<MonoBehaviour>();
@@ -54,7 +55,8 @@ namespace UnityEngine
 
 		/// <summary>
 		/// One frame of lSeconds: Start for scripts that have not started, then every Update, then
-		/// every OnGUI; a scene asked for during the frame loads after it.
+		/// every OnGUI for the layout event and again for the repaint event, whose drawing is what
+		/// the frame drew; a scene asked for during the frame loads after it.
 		/// </summary>
 		public static void Frame(float lSeconds)
 		{
@@ -70,9 +72,13 @@ namespace UnityEngine
 			}
 			foreach (MonoBehaviour lScript in lScripts)
 				Call(lScript, "Update");
-			Drawn.Clear();
-			foreach (MonoBehaviour lScript in lScripts)
-				Call(lScript, "OnGUI");
+			foreach (EventType lEvent in new[] { EventType.Layout, EventType.Repaint })
+			{
+				CurrentEvent = lEvent;
+				Drawn.Clear();
+				foreach (MonoBehaviour lScript in lScripts)
+					Call(lScript, "OnGUI");
+			}
 			if (PendingScene != null)
 				LoadScene(PendingScene);
 		}

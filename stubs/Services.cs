@@ -157,13 +157,20 @@ namespace UnityEngine
 		}
 	}
 
+	public enum EventType
+	{
+		Repaint,
+		Layout
+	}
+
 	public class Event
 	{
 		public Vector2 mousePosition;
+		public EventType type;
 
 		public static Event current
 		{
-			get { return new Event { mousePosition = Host.MousePosition }; }
+			get { return new Event { mousePosition = Host.MousePosition, type = Host.CurrentEvent }; }
 		}
 	}
 
@@ -217,6 +224,9 @@ namespace UnityEngine
 
 	public static class Debug
 	{
+		/// <summary>The player is a release build.</summary>
+		public static bool isDebugBuild;
+
 		public static void Log(object lMessage)
 		{
 			Host.Log.Add(Convert.ToString(lMessage));

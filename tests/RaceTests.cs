@@ -40,6 +40,9 @@ public class RaceTests
 		Assert.True(Game.Drew("all_ColourBar") && Game.Drew("No_" + RunV.gRacRunSortHor[1]) && Game.Drew("BetW_no" + lOther));
 		Assert.NotEqual(lCamera, Camera.main.transform.position);
 		Assert.True(Game.RunUntil(() => Game.Drew("skip_screen02"), 60));
+		float lLeft = lRace.lSkipScreenLeft;
+		Host.Frame(Player.FrameSeconds);
+		Assert.Equal(lLeft - 2048 * Player.FrameSeconds / 2, lRace.lSkipScreenLeft, 2);
 		Assert.True(Game.RunUntil(() => RunV.gRacMode == 6, 120));
 		int[] lOrder = RunV.gRacRunResult.Skip(1).ToArray();
 		Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, lOrder.OrderBy(lNo => lNo));
