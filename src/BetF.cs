@@ -408,7 +408,8 @@ public class BetF : MonoBehaviour
         }
 
         // Weighted draw over all pairs in the same i<j order that was used to build lTotalAvgQ.
-        // The truncation to long can leave lHorse1 at 0 when the draw lands on the last fraction.
+        // The running sum is rounded up at each step, so it ends at or above the largest draw and
+        // some pair is always picked.
         lTempWin = (long)(Mathf.Floor(Random.value * lTotalAvgQ) + 1);
         lTotalOddQ = 0;
         lHorse1 = 0;
@@ -417,7 +418,7 @@ public class BetF : MonoBehaviour
         {
             for (j = i + 1; j <= RunV.gNoofRacingHorse; j++)
             {
-                lTotalOddQ = (long)(lTotalOddQ + lQPayOdd[i, j]);
+                lTotalOddQ = (long)Mathf.Ceil(lTotalOddQ + lQPayOdd[i, j]);
                 if (lTotalOddQ >= lTempWin)
                 {
                     lHorse1 = i;

@@ -16,8 +16,8 @@ public partial class MainF : MonoBehaviour {
 		int i = 0;
 		
 		lCurve = 0;
-		// This code, and everything after the position step, runs in every mode. A camera or
-		// look-at call also advances the lean, bump and turn state of index lHorse.
+		// A camera or look-at call stops after the position step, so only the horse's own call
+		// advances the lean, bump and turn state of index lHorse.
 		if(lCamOnly == lAct){
 			lHorse1 = lHorseHor;
 			
@@ -274,9 +274,12 @@ public partial class MainF : MonoBehaviour {
 			lHorseCamRot[lHorse].y = lHorseRot[lHorse].y;
 			lHorseCamRot[lHorse].z = lHorseRot[lHorse].z;
 		}
+		if(lCamOnly == lAct || lCalPosOnly == lAct){
+			return;
+		}
 		// Bends lean toward 4 and straights ease back to 0, both at 10 per 1000 of gTimeElapsed.
-		// With 16 per call that is 0.16, so a full lean takes 25 calls. A zero lCurve (camera, the
-		// first straight, 1000) sets the lean straight to 0.
+		// With 16 per call that is 0.16, so a full lean takes 25 calls. A zero lCurve (the first
+		// straight, 1000) sets the lean straight to 0.
 		if(lCurve == 1){
 			if(lHorseLRRotZ[lHorse] < 4f){
 				lHorseLRRotZ[lHorse] += 10*RunV.gTimeElapsed*0.001f;

@@ -525,11 +525,9 @@ public partial class MainF : MonoBehaviour
                     lCCAdj = new Vector3(0f, 200f, 900f);
                     lCCViewFrustum = 40;
                     iPhoneVersionAdjectView();
-                    // The first branch snaps current distance, offset and zoom to the targets. The
-                    // other branch blends over lCCSecond 5.
-                    if (RuntimeServices.EqualityOperator(
-                            !RuntimeServices.EqualityOperator(RunV.gRacDistance == 1600f, RunV.gRacDistance),
-                            1800))
+                    // For 1600 and 1800 the current distance, offset and zoom snap to the targets.
+                    // Other lengths blend over lCCSecond 5.
+                    if (RunV.gRacDistance == 1600f || RunV.gRacDistance == 1800f)
                     {
                         lCCCurDistance = lCCDistance;
                         lCCCurAdj = lCCAdj;

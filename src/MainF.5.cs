@@ -425,9 +425,9 @@ public partial class MainF : MonoBehaviour {
 	            	if (!RunV.gRacRunFinish[pp]) {
 	    	        	RunV.gRacRunResult[loopstart] = pp;
 	                	// Horses that had not finished are appended in index order after the
-	                	// ranked ones. Taking loopstart off their time keeps their order separate.
-	                	// The horse ranked just before each one is given margin 9999.
-	                	RunV.gRacRunTime[pp] = RunV.gRacRunTime[pp] - loopstart;
+	                	// ranked ones. Adding loopstart to their time keeps their times rising with
+	                	// rank. The horse ranked just before each one is given margin 9999.
+	                	RunV.gRacRunTime[pp] = RunV.gRacRunTime[pp] + loopstart;
 	                	RunV.gRacRunWinDistance[RunV.gRacRunResult[loopstart - 1]] = 9999;
 	                	RunV.gRacRunFinish[pp] = true;
 	                	loopstart += 1;

@@ -273,7 +273,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
             RunV.gRacRunRemindSpeed[lHorseNo] = RunV.gRacRunCurSpeed[lHorseNo];
             // The distance planned for a cycle never exceeds the current max speed.
             if (!(RunV.gRacRunRemindSpeed[lHorseNo] <= RunV.gRacRunCurMaxSpeed[lHorseNo])) RunV.gRacRunRemindSpeed[lHorseNo] = RunV.gRacRunCurMaxSpeed[lHorseNo];
-            RunF.ReduceSpeedRound(lHorseNo, RunV.gRacRunRemindSpeed[lHorseNo]);
+            RunF.ReduceSpeedRound(lHorseNo, ref RunV.gRacRunRemindSpeed[lHorseNo]);
             float raceDistance;
 
             // Early in the race, up to gRacFirstDistance[2], a planned rightward drift is topped

@@ -247,9 +247,8 @@ public partial class MainF : MonoBehaviour
             {
                 lShadowCount[lHorseNo] = checked(lShadowCount[lHorseNo] + 1);
                 if (lShadowCount[lHorseNo] > 5) lShadowCount[lHorseNo] = 1;
-                // Only 100 is removed from the interval, so the leftover time carries over. The
-                // next frame can then arrive sooner than the threshold.
-                lShadowInterval[lHorseNo] -= 100;
+                // The threshold is removed from the interval, so the leftover time carries over.
+                lShadowInterval[lHorseNo] -= num;
             }
             ObjHorseShadow[lHorseNo].renderer.material.mainTexture = TexHorse_Shadow[lShadowCount[lHorseNo]];
         }

@@ -343,7 +343,8 @@ public static float ATop(float lValue)
 	/// <summary>
 	/// Draws lTex2 onto lTex1 with its lower-left corner at (lLeft, lBottom). Opaque pixels replace
 	/// the destination, partly transparent ones blend and leave it opaque, and fully transparent
-	/// ones are skipped. Nothing changes unless lTex1 has at least as many pixels as lTex2.
+	/// ones are skipped. Pixels past lTex1's right or top edge are left out. Nothing changes unless
+	/// lTex1 has at least as many pixels as lTex2.
 	/// </summary>
 	public static Texture2D CombineTex(Texture2D lTex1, Texture2D lTex2, int lLeft, int lBottom)
 	{
@@ -357,10 +358,10 @@ public static float ATop(float lValue)
 		if ( lClrs1.Length >= lClrs2.Length )
 		{
 			gLdx = 0;
-			while ( gLdx < lTex2.height )
+			while ( gLdx < lTex2.height && gLdx+lBottom < lTex1.height )
 			{
 				gKdx = 0;
-				while ( gKdx < lTex2.width )
+				while ( gKdx < lTex2.width && gKdx+lLeft < lTex1.width )
 				{
 					gIdx = (int) (checked(gKdx+gLdx*lTex2.width));
 					gJdx = (int) (checked(gKdx+lLeft+(gLdx+lBottom)*lTex1.width));

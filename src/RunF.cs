@@ -1671,10 +1671,10 @@ public class RunF : MonoBehaviour {
 	/// <summary>
 	/// Only on a bend is lAddSpeed scaled down by lane: speed * (L - ver * k * π) / L, where L is
 	/// the half-round length for the surface and k is 0.3, 0.4 or 0.5 by bend segment. For example,
-	/// L 40000, ver 400 and k 0.5 keep about 98.4% of the speed. The value is then floored at 20.
-	/// Land 2 has no bend.
+	/// L 40000, ver 400 and k 0.5 keep about 98.4% of the speed. The value is then floored at 20
+	/// and handed back through lAddSpeed. Land 2 has no bend.
 	/// </summary>
-	public static void ReduceSpeedRound (int lHorseNo, float lAddSpeed) {
+	public static void ReduceSpeedRound (int lHorseNo, ref float lAddSpeed) {
 		bool lJamBranchesnHorse = true;
 		bool lIsRound;
 		lIsRound = false;
@@ -1789,8 +1789,8 @@ public class RunF : MonoBehaviour {
 	/// <summary>
 	/// On the final bend, this adds outward drift (gRacRunRemindLeft) scaled by the turning stat:
 	/// lAdjValue = 1.5 - turnRound/100, so turnRound 100 gives 0.5. The base amount, from 24 down
-	/// to 4, depends on speed relative to the current max speed of the user-controlled horse, not
-	/// this horse. For example, base 24 with turnRound 100 adds 12.
+	/// to 4, depends on speed relative to this horse's current max speed. For example, base 24
+	/// with turnRound 100 adds 12.
 	/// </summary>
 	public static void BallOut (int lHorseNo) {
 		float lAdjValue;
@@ -1798,27 +1798,27 @@ public class RunF : MonoBehaviour {
 			if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFStart && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd)) {
 				lAdjValue = 0;
 				lAdjValue = lAdjValue + (1.5f - (RunV.gRacHORTurnRound[lHorseNo] / 100));
-				if ((RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[RunV.gRacUserControlHorse] - 50)) {
+				if ((RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[lHorseNo] - 50)) {
 					RunV.gRacRunRemindLeft[lHorseNo] = RunV.gRacRunRemindLeft[lHorseNo] + 24 * lAdjValue;
 				}
 				else {
-					if ((RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[RunV.gRacUserControlHorse] - 100)) {
+					if ((RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[lHorseNo] - 100)) {
 						RunV.gRacRunRemindLeft[lHorseNo] = RunV.gRacRunRemindLeft[lHorseNo] + 20 * lAdjValue;
 					}
 					else {
-						if ((RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[RunV.gRacUserControlHorse] - 110)) {
+						if ((RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[lHorseNo] - 110)) {
 							RunV.gRacRunRemindLeft[lHorseNo] = RunV.gRacRunRemindLeft[lHorseNo] + 16 * lAdjValue;
 						}
 						else {
-							if ((RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[RunV.gRacUserControlHorse] - 120)) {
+							if ((RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[lHorseNo] - 120)) {
 								RunV.gRacRunRemindLeft[lHorseNo] = RunV.gRacRunRemindLeft[lHorseNo] + 12 * lAdjValue;
 							}
 							else {
-								if ((RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[RunV.gRacUserControlHorse] - 130)) {
+								if ((RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[lHorseNo] - 130)) {
 									RunV.gRacRunRemindLeft[lHorseNo] = RunV.gRacRunRemindLeft[lHorseNo] + 8 * lAdjValue;
 								}
 								else {
-									if ((RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[RunV.gRacUserControlHorse] - 140)) {
+									if ((RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[lHorseNo] - 140)) {
 										RunV.gRacRunRemindLeft[lHorseNo] = RunV.gRacRunRemindLeft[lHorseNo] + 4 * lAdjValue;
 									}
 								}

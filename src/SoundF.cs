@@ -323,10 +323,15 @@ public class SoundF : MonoBehaviour
 			
 			SPK200Center = (UnityEngine.AudioClip)UnityEngine.Resources.Load("200Center_"+lSpkC,typeof(UnityEngine.AudioClip));
 			
-			// The inside clip is drawn from 1 and 4, plus 2 and 3 only when neither the outside
-			// nor the center clip used them, so all three 200-metre clips differ.
-			string lSpk = "14";
+			// The inside clip is drawn from 4, plus 1, 2 and 3 only when neither the outside nor
+			// the center clip used them, so all three 200-metre clips differ.
+			string lSpk = "4";
 				
+			if(lRan != 1 && lSpkC != 1)
+			{
+				lSpk += "1";
+			}
+			
 			if(lRan != 2 && lSpkC != 2)
 			{
 				lSpk += "2";
@@ -1718,10 +1723,8 @@ public class SoundF : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Redraws the variant for each gap line, never repeating the previous pick for the near line.
-	/// Each later loop continues from the previous draw, so a kind only redraws when its old value
-	/// equals the value carried over from the line before; otherwise it takes that value as it is.
-	/// Values start at 1, matching the loaded slots.
+	/// Redraws the variant for each gap line from its own range, never repeating that line's
+	/// previous pick. Values start at 1, matching the loaded slots.
 	/// </summary>
 	public static void RandNearHorseNo()
 	{
@@ -1743,19 +1746,19 @@ public class SoundF : MonoBehaviour
 		gSpeakNearOutSideRndNo = 1;
 		gSpeakNearOutSideFB = "B1"; //아웃코스 상세항목
 		
-		for(; gSpeak1BodyRndNo == ran || ran == 0; ran = (int)(UnityEngine.Mathf.Floor((UnityEngine.Random.value)*4)+1));
+		for(ran = 0; gSpeak1BodyRndNo == ran || ran == 0; ran = (int)(UnityEngine.Mathf.Floor((UnityEngine.Random.value)*4)+1));
 		gSpeak1BodyRndNo = ran;
 		gSpeak1BodyFB = "B1";
 
-		for(; gSpeak2BodyRndNo == ran || ran == 0; ran = (int)(UnityEngine.Mathf.Floor((UnityEngine.Random.value)*4)+1));
+		for(ran = 0; gSpeak2BodyRndNo == ran || ran == 0; ran = (int)(UnityEngine.Mathf.Floor((UnityEngine.Random.value)*4)+1));
 		gSpeak2BodyRndNo = ran;
 		gSpeak2BodyFB = "B1";
 		
-		for(; gSpeak3BodyRndNo == ran || ran == 0; ran = (int)(UnityEngine.Mathf.Floor((UnityEngine.Random.value)*3)+1));
+		for(ran = 0; gSpeak3BodyRndNo == ran || ran == 0; ran = (int)(UnityEngine.Mathf.Floor((UnityEngine.Random.value)*3)+1));
 		gSpeak3BodyRndNo = ran;
 		gSpeak3BodyFB = "B1";
 		
-		for(; gBackHorseRndNo == ran || ran == 0; ran = (int)(UnityEngine.Mathf.Floor((UnityEngine.Random.value)*3)+1));
+		for(ran = 0; gBackHorseRndNo == ran || ran == 0; ran = (int)(UnityEngine.Mathf.Floor((UnityEngine.Random.value)*3)+1));
 		gBackHorseRndNo = ran;
 		gBackHorseFB = "B1";
 	}

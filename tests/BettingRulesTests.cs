@@ -53,6 +53,16 @@ public class BettingRulesTests
 	}
 
 	[Fact]
+	public void EveryPricingDrawsTwoDifferentFinishers()
+	{
+		for (int lDraw = 0; lDraw < 300000; lDraw++)
+		{
+			BetF.CalDefaultWin();
+			Assert.True(BetF.gFirstHorseNo > 0 && BetF.gSecondHorseNo > 0 && BetF.gFirstHorseNo != BetF.gSecondHorseNo);
+		}
+	}
+
+	[Fact]
 	public void IsButtonFiresOnANewPressThenAfterTheHoldTimesAndNeverOnTheEdge()
 	{
 		Rect lRect = new Rect(100, 100, 50, 50);

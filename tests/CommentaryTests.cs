@@ -55,4 +55,25 @@ public class CommentaryTests
 			for (int lHorse2 = lHorse + 1; lHorse2 <= 6; lHorse2++)
 				Assert.Equal("Front2No_1_" + lHorse + "_" + lHorse2, ((AudioClip)SoundF.SPKFront2No1.GetValue(lHorse, lHorse2)).name);
 	}
+
+	[Fact]
+	public void GapLinesDrawANewVariantEachTimeFromAllTheirLoadedSlots()
+	{
+		int[] lSlots = { 4, 4, 3, 3 };
+		HashSet<int>[] lUsed = { new HashSet<int>(), new HashSet<int>(), new HashSet<int>(), new HashSet<int>() };
+		int[] lLast = new int[4];
+		for (int lDraw = 0; lDraw < 200; lDraw++)
+		{
+			SoundF.RandNearHorseNo();
+			int[] lNow = { SoundF.gSpeak1BodyRndNo, SoundF.gSpeak2BodyRndNo, SoundF.gSpeak3BodyRndNo, SoundF.gBackHorseRndNo };
+			for (int lLine = 0; lLine < 4; lLine++)
+			{
+				Assert.NotEqual(lLast[lLine], lNow[lLine]);
+				lUsed[lLine].Add(lNow[lLine]);
+			}
+			lLast = lNow;
+		}
+		for (int lLine = 0; lLine < 4; lLine++)
+			Assert.Equal(Enumerable.Range(1, lSlots[lLine]), lUsed[lLine].OrderBy(lNo => lNo));
+	}
 }
