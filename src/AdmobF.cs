@@ -22,7 +22,6 @@ public class AdmobF : MonoBehaviour
     /// </summary>
     public static void Admob_createBanner(int lPos)
     {
-        bool lButtom = true;
         if ((Mathf.Floor(Random.value * 5) == 1))
         {
             MenuF.gShowTopAdv = true;
@@ -35,7 +34,7 @@ public class AdmobF : MonoBehaviour
         {
             if (lPos == 1)
             {
-                if (MenuF.gShowTopAdv == lButtom)
+                if (MenuF.gShowTopAdv)
                     AdMobAndroid.createBanner(AdMobAndroidAd.tablet728x90, 0, 0);
                 else
                     AdMobAndroid.createBanner(AdMobAndroidAd.tablet728x90, 0, Screen.height - 90 * lDensity);
@@ -49,7 +48,7 @@ public class AdmobF : MonoBehaviour
         {
             if (lPos == 1)
             {
-                if (MenuF.gShowTopAdv == lButtom)
+                if (MenuF.gShowTopAdv)
                     AdMobAndroid.createBanner(AdMobAndroidAd.phone320x50, 0, 0);
                 else
                     AdMobAndroid.createBanner(AdMobAndroidAd.phone320x50, 0, Screen.height - 50 * lDensity);

@@ -743,7 +743,6 @@ public class BetF : MonoBehaviour
         int j;
         int lTemp;
 
-        bool lTrue = true;
         for (i = 1; i <= lNoofSort; i++)
         {
             RunV.gRacPrediction[i] = i;
@@ -753,7 +752,7 @@ public class BetF : MonoBehaviour
 
             for (j = 1; j <= lNoofSort - i; j++)
             {
-                if (lFrLowToHigh == lTrue)
+                if (lFrLowToHigh)
                 {
                     if (lSortArray[RunV.gRacPrediction[j]] > lSortArray[RunV.gRacPrediction[j + 1]])
                     {

@@ -11,20 +11,18 @@ public partial class MainF : MonoBehaviour {
     /// short.
     /// </summary>
     public virtual void ChangeAnimationAction(int lHorseNo) {
-        bool b = true;
-
         // A distance above zero means the horse is running; zero or less means it is still
         // standing, and a random idle pair is chosen instead.
         if (RunV.gRacRunHor[lHorseNo] > 0) {
             // On the first frame after standing, both clips are stopped. The idle clip then no
             // longer counts as playing, so the running clip starts at once instead of after the
             // idle clip ends.
-            if (RunV.gHorseAnimationFirstTime[lHorseNo] == b) {
+            if (RunV.gHorseAnimationFirstTime[lHorseNo]) {
                 RunV.gRunHorse[lHorseNo].animation.Stop();
                 RunV.gRunJockey[lHorseNo].animation.Stop();
                 RunV.gHorseAnimationFirstTime[lHorseNo] = false;
             }
-            if (CheckHorseAnimationIsPlay(lHorseNo) == false) {
+            if (!CheckHorseAnimationIsPlay(lHorseNo)) {
                 // Image numbers 9–12 share horse clip 8 but each uses its own jockey clip.
                 if (RunV.gRacRunImageNo[lHorseNo] == 2) {
                     RunV.gRacRunHorseActionNo[lHorseNo] = 2;
@@ -76,7 +74,7 @@ public partial class MainF : MonoBehaviour {
                 float) 0.02);
             }
         } else {
-            if (CheckHorseAnimationIsPlay(lHorseNo) == false) {
+            if (!CheckHorseAnimationIsPlay(lHorseNo)) {
                 // Gives 1–5. Random.value can return exactly 1, which gives 6; both 1 and 6 fall
                 // through to the last branch.
                 float lRndomValue = Mathf.Floor(UnityEngine.Random.value * 5) + 1;
@@ -112,19 +110,16 @@ public partial class MainF : MonoBehaviour {
     /// are not checked.
     /// </summary>
     public virtual bool CheckHorseAnimationIsPlay(int lHorseNo) {
-        bool c = true;
-        bool b;
+        bool lPlaying = false;
+        int i = 0;
 
-        System.Int32 i = 0;
-
-        b = false;
-        for (i = 1; i <= (int) 11; i++) {
-            if (RunV.gRunHorse[lHorseNo].animation.IsPlaying(RunV.gRunHorseAction[i]) == c) {
-                b = true;
+        for (i = 1; i <= 11; i++) {
+            if (RunV.gRunHorse[lHorseNo].animation.IsPlaying(RunV.gRunHorseAction[i])) {
+                lPlaying = true;
                 break;
             }
         }
-        return b;
+        return lPlaying;
     }
     
     /// <summary>
@@ -395,7 +390,7 @@ public partial class MainF : MonoBehaviour {
                     RunV.gRacStatus = 8;
                 }        
             } else if (_183 == (int) 8) {
-                if (RunV.gGateOpen == false) {
+                if (!RunV.gGateOpen) {
                     RunV.gGateOpen = true;
                 }
                 lRunInterval = lRunInterval + RunV.gTimeElapsed;

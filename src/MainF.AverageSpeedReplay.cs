@@ -4,7 +4,6 @@ public partial class MainF : MonoBehaviour
 {
     public virtual void CalHorseRunAvgSpeed(int lHorseNo, float lTempSpeed)
     {
-        bool am = true;
 
         int i;
         int li_pos = 0;
@@ -511,7 +510,7 @@ public partial class MainF : MonoBehaviour
                         RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + 110;
                     }
                 }
-                else if (lb_speed == am)
+                else if (lb_speed)
                 {
                     RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + 30;
                 }
@@ -767,7 +766,7 @@ public partial class MainF : MonoBehaviour
             // In classes 6 to 8, a computer-controlled horse's top power is replaced by a random
             // value from 800 to 900. Every bonus added above is discarded, and the session makes
             // no difference.
-            if (RunV.gRacComputerControl[lHorseNo] == am)
+            if (RunV.gRacComputerControl[lHorseNo])
             {
                 var switch4 = RunV.gRacClass;
                 if (switch4 == 8)

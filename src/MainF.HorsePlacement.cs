@@ -5,7 +5,6 @@ public partial class MainF : MonoBehaviour {
 	
 	public virtual void CalActualHorPosition(int lHorse, bool lCamOnly, float lHorseHor, float lHorseVer, bool lCalPosOnly, float lPosHor, float lPosVer)
 	{
-		bool lAct = true;
 		Vector3 lPos = new Vector3(0f,0f,0f);
 		
 		float lRot = 0;
@@ -18,7 +17,7 @@ public partial class MainF : MonoBehaviour {
 		lCurve = 0;
 		// A camera or look-at call stops after the position step, so only the horse's own call
 		// advances the lean, bump and turn state of index lHorse.
-		if(lCamOnly == lAct){
+		if(lCamOnly){
 			lHorse1 = lHorseHor;
 			
 			if(lHorse == 0){
@@ -33,7 +32,7 @@ public partial class MainF : MonoBehaviour {
 				lVer = RunV.gRacRunVer[lHorse] + RunV.gRunHorseActualHeight/2f;
 			}
 			
-		}else if(lCalPosOnly == lAct){
+		}else if(lCalPosOnly){
 			lHorse1 = lPosHor;
 			lVer = lPosVer;
 		}else{
@@ -69,7 +68,7 @@ public partial class MainF : MonoBehaviour {
 						lPos.y = 0f;
 						lPos.z = 55000 + (lHorse1 - RunV.gRacRoundDistance[4]);
 						lRot = 180;
-						if(lCamOnly == false){
+						if(!lCamOnly){
 							lCurve = 2;
 						}
 					}else if(lHorse1 < RunV.gRacRoundDistance[3]){
@@ -102,7 +101,7 @@ public partial class MainF : MonoBehaviour {
 							lPos.z = lOrigin2.z - lR*Mathf.Cos((lSubtotalAngle + 90)/180f*RunV.gPI);
 							lPos.y = 0f;
 							lRot = lSubtotalAngle + 180;
-							if(lCamOnly == false){
+							if(!lCamOnly){
 								lCurve = 1;
 							}
 						}else{
@@ -111,7 +110,7 @@ public partial class MainF : MonoBehaviour {
 							// Back straight: z falls to 55000 as progress reaches [3], heading 0.
 							lPos.z = 55000 + (RunV.gRacRoundDistance[3] - lHorse1);
 							lRot = 0;
-							if(lCamOnly == false){
+							if(!lCamOnly){
 								lCurve = 2;
 							}
 						}
@@ -129,7 +128,7 @@ public partial class MainF : MonoBehaviour {
 						lPos.z = lOrigin1.z - lR*Mathf.Cos((lSubtotalAngle - 90)/180f*RunV.gPI);
 						lPos.y = 0f;
 						lRot = lSubtotalAngle;
-						if(lCamOnly == false){
+						if(!lCamOnly){
 							lCurve = 1;
 						}
 					}
@@ -151,7 +150,7 @@ public partial class MainF : MonoBehaviour {
 					lPos.x = lOrigin2.x - lR*Mathf.Sin((lSubtotalAngle + 90)/180f*RunV.gPI);
 					lPos.z = lOrigin2.z - lR*Mathf.Cos((lSubtotalAngle + 90)/180f*RunV.gPI);
 					lRot = lSubtotalAngle + 180;
-					if(lCamOnly == false){
+					if(!lCamOnly){
 						lCurve = 1;
 					}
 				}else{
@@ -159,7 +158,7 @@ public partial class MainF : MonoBehaviour {
 					lPos.y = 0f;
 					lPos.z = 55000 + (RunV.gRacDistance*100) + 5000 + RunV.gRunGrassHalfRoundLenght + 50000 - lHorse1;
 					lRot = 0f;
-					if(lCamOnly == false){
+					if(!lCamOnly){
 						lCurve = 2;
 					}
 				}
@@ -172,7 +171,7 @@ public partial class MainF : MonoBehaviour {
 					lPos.y = 0f;
 					lPos.z = 55500 + (lHorse1 - RunV.gRacRoundDistance[4]);
 					lRot = 180;
-					if(lCamOnly == false){
+					if(!lCamOnly){
 						lCurve = 2;
 					}
 				}else if(lHorse1 < RunV.gRacRoundDistance[3]){
@@ -194,7 +193,7 @@ public partial class MainF : MonoBehaviour {
 						lPos.z = lOrigin4.z - lR*Mathf.Cos((lSubtotalAngle + 90)/180f*RunV.gPI);
 						lPos.y = 0f;
 						lRot = lSubtotalAngle + 180;
-						if(lCamOnly == false){
+						if(!lCamOnly){
 							lCurve = 1;
 						}
 					}else{
@@ -202,7 +201,7 @@ public partial class MainF : MonoBehaviour {
 						lPos.y = 0f;
 						lPos.z = 55500 + (RunV.gRacRoundDistance[3] - lHorse1);
 						lRot = 0;
-						if(lCamOnly == false){
+						if(!lCamOnly){
 							lCurve = 2;
 						}
 					}
@@ -219,7 +218,7 @@ public partial class MainF : MonoBehaviour {
 					lPos.z = lOrigin3.z - lR*Mathf.Cos((lSubtotalAngle - 90)/180f*RunV.gPI);
 					lPos.y = 0f;
 					lRot = lSubtotalAngle;
-					if(lCamOnly == false){
+					if(!lCamOnly){
 						lCurve = 1;
 					}
 				}
@@ -240,7 +239,7 @@ public partial class MainF : MonoBehaviour {
 					lPos.z = lOrigin4.z - lR*Mathf.Cos((lSubtotalAngle + 90)/180f*RunV.gPI);
 					lPos.y = 0f;
 					lRot = lSubtotalAngle + 180;
-					if(lCamOnly == false){
+					if(!lCamOnly){
 						lCurve = 1;
 					}
 				}else{
@@ -248,16 +247,16 @@ public partial class MainF : MonoBehaviour {
 					lPos.y = 0f;
 					lPos.z = 55500 + (RunV.gRacDistance*100) + 4500 + RunV.gRunDirtHalfRoundLenght + 49000 - lHorse1;
 					lRot = 0f;
-					if(lCamOnly == false){
+					if(!lCamOnly){
 						lCurve = 2;
 					}
 				}
 			}
 		}
 		
-		if(lCamOnly == lAct){
+		if(lCamOnly){
 					
-		}else if(lCalPosOnly == lAct){
+		}else if(lCalPosOnly){
 			lCCNewLookAt.x = lPos.x;
 			lCCNewLookAt.y = lPos.y;
 			lCCNewLookAt.z = lPos.z;
@@ -274,7 +273,7 @@ public partial class MainF : MonoBehaviour {
 			lHorseCamRot[lHorse].y = lHorseRot[lHorse].y;
 			lHorseCamRot[lHorse].z = lHorseRot[lHorse].z;
 		}
-		if(lCamOnly == lAct || lCalPosOnly == lAct){
+		if(lCamOnly || lCalPosOnly){
 			return;
 		}
 		// Bends lean toward 4 and straights ease back to 0, both at 10 per 1000 of gTimeElapsed.

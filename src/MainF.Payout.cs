@@ -211,11 +211,10 @@ public partial class MainF : MonoBehaviour
 
 	public virtual void CheckInputButton()
 	{
-		bool i = true;
 		Event anEvent = Event.current;
 		if (lPressHold > 0) lPressHold -= RunV.gTimeElapsed;
 
-		if (lExit == false)
+		if (!lExit)
 		{
 			// -100 marks "no press"; every button and tap check below depends on that value.
 			lPressPos.x = -100;
@@ -234,7 +233,7 @@ public partial class MainF : MonoBehaviour
 			isPress = false;
 			// A tap skips the current stage at once. lPressHold then blocks further taps for 1000
 			// ms so a single press can't skip several stages.
-			if (lShowPhoto == i && lPressHold <= 0)
+			if (lShowPhoto && lPressHold <= 0)
 			{
 				if (lPressPos.x != -100)
 				{
@@ -261,7 +260,7 @@ public partial class MainF : MonoBehaviour
 					{
 						MenuF.SaveCredits();
 						SaveHorseResult();
-						if (lSaveMenuSetup == i)
+						if (lSaveMenuSetup)
 						{
 							lSaveMenuSetup = false;
 							MenuF.SaveMenuSetup();

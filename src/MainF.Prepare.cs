@@ -308,7 +308,6 @@ public partial class MainF : MonoBehaviour {
 	
 	public virtual void StartCalRunning() {
 		//Adjust the Remaining Distance of each horse during the 1/100 second.
-		bool gblnFN = true;
 		int CheckVar = 0;
 		int counterforhorse = 0;
 		int loopstart = 0;
@@ -381,9 +380,8 @@ public partial class MainF : MonoBehaviour {
 						lSpecialCase = false;
 						for (i2 = 1; i2 <= counterforhorse; i2++) if (i != i2 && RunV.gRacRunTempResult[i2] > 0 && RunV.gRacRunTempActTime[RunV.gRacRunTempResult[i2]] == RunV.gRacRunTempActTime[p]) { lSpecialCase = true; break; }
 						loser = -110;
-						// gblnFN is always true, so an exact tie in crossing time gives a margin
-						// of 0 and skips the gap search.
-						if (lSpecialCase == gblnFN) loser = 0; else {
+						// An exact tie in crossing time gives a margin of 0 and skips the gap search.
+						if (lSpecialCase) loser = 0; else {
 							for (i2 = 1; i2 <= RunV.gNoofRacingHorse; i2++) {
 								 //Position Calculation 
 								if (p != i2 && !RunV.gRacRunFinish[i2]) {

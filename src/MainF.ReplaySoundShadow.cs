@@ -65,12 +65,10 @@ public partial class MainF : MonoBehaviour
     /// </summary>
     public virtual void SoundControl()
     {
-        bool flag;
-        flag = true;
         // The sound follows the horse the user controls first, then the viewer's focused horse,
         // and otherwise the current leader.
         if (RunV.gRacUserControlHorse > 0) lLastPeopleSoundHorNo = RunV.gRacUserControlHorse; else if (lRunViewerFocusHorse == 0) lLastPeopleSoundHorNo = RunV.gRacRunSortHor[1]; else lLastPeopleSoundHorNo = lRunViewerFocusHorse;
-        if ((RunV.gRacMode != 6 && SoundF.gSoundOpen == flag && RunV.gRacStatus >= 8))
+        if ((RunV.gRacMode != 6 && SoundF.gSoundOpen && RunV.gRacStatus >= 8))
         {
             if (RunV.gRacUserControlHorse == 0)
             {
@@ -96,7 +94,7 @@ public partial class MainF : MonoBehaviour
                 if (((lRunningSoundVolume > 0))) { SoundF.SoundPlay(2, SoundF.AudPeople1, lRunningSoundVolume, true); SoundF.SoundPlay(0, SoundF.AudPeople4, lRunningSoundVolume, true); }
             }
         }
-        else if (((RunV.gRacMode == 6 && SoundF.gSoundOpen == flag)))
+        else if (((RunV.gRacMode == 6 && SoundF.gSoundOpen)))
         {
             if (((RunV.gRacRunHor[lLastPeopleSoundHorNo] <= ((RunV.gRacDistance) * 100))))
             {
@@ -262,15 +260,11 @@ public partial class MainF : MonoBehaviour
     /// </summary>
     public virtual void Draw_FootHole(int lHorseNo)
     {
-        bool flagOn;
-        flagOn = true;
-        bool flag;
-        flag = default(bool);
-        flag = true;
-        if (((RunV.gRacRunHor[lHorseNo] - lOldHorseHor[lHorseNo] < 250))) flag = false; else lOldHorseHor[lHorseNo] = RunV.gRacRunHor[lHorseNo];
+        bool lDraw = true;
+        if (((RunV.gRacRunHor[lHorseNo] - lOldHorseHor[lHorseNo] < 250))) lDraw = false; else lOldHorseHor[lHorseNo] = RunV.gRacRunHor[lHorseNo];
         // When no horse is user-controlled, prints stop 25 units past the finish line.
-        if ((RunV.gRacUserControlHorse == 0 && RunV.gRacRunHor[lHorseNo] > 0 && RunV.gRacRunHor[lHorseNo] > ((((RunV.gRacDistance) * 100)) + 2500))) flag = false;
-        if (flag == flagOn)
+        if ((RunV.gRacUserControlHorse == 0 && RunV.gRacRunHor[lHorseNo] > 0 && RunV.gRacRunHor[lHorseNo] > ((((RunV.gRacDistance) * 100)) + 2500))) lDraw = false;
+        if (lDraw)
         {
             lHorseHoleCur[lHorseNo] = checked(lHorseHoleCur[lHorseNo] + 1);
             if (lHorseHoleCur[lHorseNo] > 30) lHorseHoleCur[lHorseNo] = 1;

@@ -190,7 +190,6 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 
 	public virtual void  Update ()
 	{
-		bool isTrue = true;
 		// deltaTime is in seconds; the race code works in milliseconds, e.g. 0.02 s becomes 20 ms
 		// and gFPS becomes 50.
 		RunV.gTimeElapsed = UnityEngine.Time.deltaTime*1000;
@@ -200,7 +199,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 		}
 		// The first Update builds the scene and does no rendering; ShatinScr_Start must follow the
 		// Prepare_ calls so the horses, jockeys and gate it positions already exist.
-		if (RunV.gFirstLoad==isTrue) {
+		if (RunV.gFirstLoad) {
 			RunV.gFirstLoad = false;
 			ShatinScr_Init();
 			Prepare_HorseJockey();
@@ -229,15 +228,14 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 		int horseNo2;
 		int posX;
 		int posY;
-		bool isTrue = true;
 		// OnGUI runs for every GUI event, several times a frame; only the repaint event counts the
 		// frame's time, so the payout and skip screens and the tap hold advance once a frame.
 		RunV.gTimeElapsed = UnityEngine.Event.current.type == UnityEngine.EventType.Repaint ? UnityEngine.Time.deltaTime*1000 : 0;
 		// The skin is applied only when assigned; otherwise the default GUI skin stays.
-		if (((bool)MenuSkin)==isTrue) {
+		if (MenuSkin) {
 			UnityEngine.GUI.skin = MenuSkin;
 		}
-		if (lShowPhoto==isTrue) {
+		if (lShowPhoto) {
 			Draw_RacingResult();
 		}
 		else {
@@ -325,7 +323,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 			// The skip screen appears once the leader passes gRacFirstDistance[2] by 3500 and
 			// stops at lSkipScreenLeft -1824.
 			if (RunV.gRacRunHor[RunV.gRacRunSortHor[1]]>(RunV.gRacFirstDistance[2]+3500)) {
-				if ((lSkipScreenLeft<=-1824)==false) {
+				if (!(lSkipScreenLeft<=-1824)) {
 					Draw_SkipScreen();
 				}
 			}
@@ -488,7 +486,6 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 
 	public virtual void  ShatinScr_RenderAll ()
 	{
-		bool isTrue = true;
 		int horseNo;
 		lGetOnlineValue = false;
 		CalHorsePos();
@@ -547,7 +544,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 		
 		SoundControl();
 		SoundF.SpeakerControl();
-		if (RunV.gRacControlView==isTrue) {
+		if (RunV.gRacControlView) {
 			lCCCurViewFrustum = 50;
 			if (RunV.gRacStatus>5) {
 				if (lControlHorseCamNo==1) {
@@ -608,19 +605,19 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 				getViewerCam();
 			}
 		}
-		if (lGateHide==false) {
+		if (!lGateHide) {
 			int racLand = RunV.gRacLand;
 			if (racLand==1) {
 				if (RunV.gRacDistance>=2000&&RunV.gRacDistance<=2400) {
 					// The gate is hidden once the last horse in the running order passes the given
 					// mark: for these distance ranges 60000 short of gRacLastDistance[10],
 					// otherwise past gRacLastDistance[4].
-					if (RunV.gGateOpen==isTrue&&RunV.gRacRunHor[RunV.gRacRunSortHor[RunV.gNoofRacingHorse]]>(RunV.gRacLastDistance[10]-60000)) {
+					if (RunV.gGateOpen&&RunV.gRacRunHor[RunV.gRacRunSortHor[RunV.gNoofRacingHorse]]>(RunV.gRacLastDistance[10]-60000)) {
 						lGateHide = true;
 					}
 				}
 				else {
-					if (RunV.gGateOpen==isTrue&&RunV.gRacRunHor[RunV.gRacRunSortHor[RunV.gNoofRacingHorse]]>RunV.gRacLastDistance[4]) {
+					if (RunV.gGateOpen&&RunV.gRacRunHor[RunV.gRacRunSortHor[RunV.gNoofRacingHorse]]>RunV.gRacLastDistance[4]) {
 						lGateHide = true;
 					}
 				}
@@ -628,12 +625,12 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 			else {
 				if (racLand==3) {
 					if (RunV.gRacDistance>=1650&&RunV.gRacDistance<=2000) {
-						if (RunV.gGateOpen==isTrue&&RunV.gRacRunHor[RunV.gRacRunSortHor[RunV.gNoofRacingHorse]]>(RunV.gRacLastDistance[10]-60000)) {
+						if (RunV.gGateOpen&&RunV.gRacRunHor[RunV.gRacRunSortHor[RunV.gNoofRacingHorse]]>(RunV.gRacLastDistance[10]-60000)) {
 							lGateHide = true;
 						}
 					}
 					else {
-						if (RunV.gGateOpen==isTrue&&RunV.gRacRunHor[RunV.gRacRunSortHor[RunV.gNoofRacingHorse]]>RunV.gRacLastDistance[4]) {
+						if (RunV.gGateOpen&&RunV.gRacRunHor[RunV.gRacRunSortHor[RunV.gNoofRacingHorse]]>RunV.gRacLastDistance[4]) {
 							lGateHide = true;
 						}
 					}
@@ -641,7 +638,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 			}
 			// The gate is moved out of view rather than disabled; lGateHide stays true, so this
 			// runs only once.
-			if (lGateHide==isTrue) {
+			if (lGateHide) {
 				UnityEngine.Vector3 gatePos = RunV.gGateObject.transform.position;
 				gatePos.x = -1000;
 				RunV.gGateObject.transform.position = gatePos;

@@ -1317,7 +1317,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 		this.isPress = false;
 		if (MenuF.gMenuScreen == 0)
 		{
-			if (this.isPress == false && PubF.isButton(this.ButWinQ, this.lPressPos.x, this.lPressPos.y, "WinQ", RunV.gTimeElapsed))
+			if (!this.isPress && PubF.isButton(this.ButWinQ, this.lPressPos.x, this.lPressPos.y, "WinQ", RunV.gTimeElapsed))
 			{
 				if (MenuF.gWinQScreen == 1)
 					MenuF.gWinQScreen = 2;
@@ -1328,7 +1328,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 				SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
 				this.isPress = true;
 			}
-			if (this.isPress == false && MenuF.gWinQScreen == 1)
+			if (!this.isPress && MenuF.gWinQScreen == 1)
 			{
 				first = 1;
 				for (; first <= RunV.gNoofRacingHorse; first = checked(first + 1))
@@ -1352,7 +1352,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 					}
 				}
 			}
-			if (this.isPress == false && MenuF.gWinQScreen == 2)
+			if (!this.isPress && MenuF.gWinQScreen == 2)
 			{
 				first = 1;
 				for (; first <= checked(RunV.gNoofRacingHorse - 1); first = checked(first + 1))
@@ -1381,7 +1381,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 					}
 				}
 			}
-			if (this.isPress == false && MenuF.gWinQScreen == 2)
+			if (!this.isPress && MenuF.gWinQScreen == 2)
 			{
 				first = 1;
 				for (; first <= RunV.gNoofRacingHorse; first = checked(first + 1))
@@ -1422,7 +1422,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 					}
 				}
 			}
-			if (this.isPress == false && PubF.isButton(this.ButStart, this.lPressPos.x, this.lPressPos.y, "Start", RunV.gTimeElapsed))
+			if (!this.isPress && PubF.isButton(this.ButStart, this.lPressPos.x, this.lPressPos.y, "Start", RunV.gTimeElapsed))
 			{
 				// Start does not check for placed bets. It switches to the loading overlay, and
 				// OnGUI loads the race after 1000 ms.
@@ -1432,7 +1432,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 				SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
 				this.isPress = true;
 			}
-			if (this.isPress == false && PubF.isButton(this.ButClear, this.lPressPos.x, this.lPressPos.y, "Clear", RunV.gTimeElapsed))
+			if (!this.isPress && PubF.isButton(this.ButClear, this.lPressPos.x, this.lPressPos.y, "Clear", RunV.gTimeElapsed))
 			{
 				// Clear first returns every staked credit, then wipes the bets. Reversing these
 				// two steps would refund nothing.
@@ -1444,7 +1444,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 			}
 			// The bar panel toggles only in the win view. It is tested after Start and Clear, so
 			// those keep priority.
-			if (this.isPress == false && MenuF.gWinQScreen == 1 && PubF.isButton(this.ButMenuSpAPBar, this.lPressPos.x, this.lPressPos.y, "MenuSpAPBar", RunV.gTimeElapsed))
+			if (!this.isPress && MenuF.gWinQScreen == 1 && PubF.isButton(this.ButMenuSpAPBar, this.lPressPos.x, this.lPressPos.y, "MenuSpAPBar", RunV.gTimeElapsed))
 			{
 				if (MenuF.gMenuSPAPBar == 1)
 					MenuF.gMenuSPAPBar = 0;
@@ -1453,7 +1453,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 				SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
 				this.isPress = true;
 			}
-			if (this.isPress == false && PubF.isButton(this.ButMenu, this.lPressPos.x, this.lPressPos.y, "Menu", RunV.gTimeElapsed))
+			if (!this.isPress && PubF.isButton(this.ButMenu, this.lPressPos.x, this.lPressPos.y, "Menu", RunV.gTimeElapsed))
 			{
 				this.lOtherInterval = 300;
 				this.lOtherNo = 1;
@@ -1461,7 +1461,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 				SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
 				this.isPress = true;
 			}
-			if (this.isPress == false && PubF.isButton(this.ButRecord, this.lPressPos.x, this.lPressPos.y, "Record", RunV.gTimeElapsed))
+			if (!this.isPress && PubF.isButton(this.ButRecord, this.lPressPos.x, this.lPressPos.y, "Record", RunV.gTimeElapsed))
 			{
 				this.lOtherInterval = 300;
 				this.lOtherNo = 2;
@@ -1476,7 +1476,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 		}
 		else if (MenuF.gMenuScreen == 1)
 		{
-			if (this.isPress == false && PubF.isButton(this.ButMenuClose, this.lPressPos.x, this.lPressPos.y, "MenuClose", RunV.gTimeElapsed))
+			if (!this.isPress && PubF.isButton(this.ButMenuClose, this.lPressPos.x, this.lPressPos.y, "MenuClose", RunV.gTimeElapsed))
 			{
 				MenuF.gMenuScreen = 0;
 				// Settings are written only when the menu closes. Changes made inside the menu are
@@ -1486,7 +1486,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 				this.isPress = true;
 				this.lPressHold = 1000;
 			}
-			if (this.isPress == false && PubF.isButton(this.ButMenuLangLeft, this.lPressPos.x, this.lPressPos.y, "MenuLangLeft", RunV.gTimeElapsed))
+			if (!this.isPress && PubF.isButton(this.ButMenuLangLeft, this.lPressPos.x, this.lPressPos.y, "MenuLangLeft", RunV.gTimeElapsed))
 			{
 				// The language wraps 1 to 3. Any language other than 2 also turns the speaker off,
 				// and the speaker toggle below only works in language 2.
@@ -1501,7 +1501,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 				SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
 				this.isPress = true;
 			}
-			if (this.isPress == false && PubF.isButton(this.ButMenuLangRight, this.lPressPos.x, this.lPressPos.y, "MenuLangRight", RunV.gTimeElapsed))
+			if (!this.isPress && PubF.isButton(this.ButMenuLangRight, this.lPressPos.x, this.lPressPos.y, "MenuLangRight", RunV.gTimeElapsed))
 			{
 				RunV.gLang = checked(RunV.gLang + 1);
 				if (RunV.gLang > 3)
@@ -1514,7 +1514,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 				SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
 				this.isPress = true;
 			}
-			if (this.isPress == false && RunV.gLang == 2 && PubF.isButton(this.ButMenuSpeak, this.lPressPos.x, this.lPressPos.y, "MenuSpeak", RunV.gTimeElapsed))
+			if (!this.isPress && RunV.gLang == 2 && PubF.isButton(this.ButMenuSpeak, this.lPressPos.x, this.lPressPos.y, "MenuSpeak", RunV.gTimeElapsed))
 			{
 				if (SoundF.gStopSpeaker == 1)
 					SoundF.gStopSpeaker = 0;
@@ -1523,7 +1523,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 				SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
 				this.isPress = true;
 			}
-			if (this.isPress == false && PubF.isButton(this.ButMenuSound, this.lPressPos.x, this.lPressPos.y, "MenuSound", RunV.gTimeElapsed))
+			if (!this.isPress && PubF.isButton(this.ButMenuSound, this.lPressPos.x, this.lPressPos.y, "MenuSound", RunV.gTimeElapsed))
 			{
 				if (SoundF.gStopSound == 0)
 					SoundF.gStopSound = 1;
@@ -1535,7 +1535,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 		}
 		else if (MenuF.gMenuScreen == 2)
 		{
-			if (this.isPress == false && PubF.isButton(this.ButRecordClose, this.lPressPos.x, this.lPressPos.y, "RecordClose", RunV.gTimeElapsed))
+			if (!this.isPress && PubF.isButton(this.ButRecordClose, this.lPressPos.x, this.lPressPos.y, "RecordClose", RunV.gTimeElapsed))
 			{
 				MenuF.gMenuScreen = 0;
 				SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);

@@ -275,7 +275,6 @@ public class RunF : MonoBehaviour {
 	}
 
 	public static void getTempHorseInfo () {
-		bool lHavePicked = true;
 		// Slots 1 to 6 are usable, so the field can hold at most 6 runners. RunV.gNoofRacingHorse
 		// above 6 would index past this array.
 		int[] lTHNo = new int[7];
@@ -328,7 +327,7 @@ public class RunF : MonoBehaviour {
 					lNotHaveSamePick = false;
 				}
 			}
-			if (lNotHaveSamePick == lHavePicked) {
+			if (lNotHaveSamePick) {
 				lTHNo[lLoopIdx] = lRandomNo;
 				lLoopIdx = lLoopIdx + 1;
 			}
@@ -435,7 +434,6 @@ public class RunF : MonoBehaviour {
 	}
 	
 	public static void  getTempJockeyInfo () {
-		bool lHavePicked = true;
 		int[] lTHNo = new int[7];
 		int lTHNoofItem;
 		lTHNoofItem = 69;
@@ -464,7 +462,7 @@ public class RunF : MonoBehaviour {
 					lNotHaveSamePick = false;
 				}
 			}
-			if (lNotHaveSamePick == lHavePicked) {
+			if (lNotHaveSamePick) {
 				lTHNo[lLoopIdx] = lRandomNo;
 				lLoopIdx = lLoopIdx + 1;
 			}
@@ -872,10 +870,9 @@ public class RunF : MonoBehaviour {
 	/// 160 below it (ordinary check). The boundary counts as too slow.
 	/// </summary>
 	public static bool CheckHorseTooSlow (int lHorseNo, bool lCheckVeryVerySlow) {
-		bool lJamBranchesnHorse = true;
 		bool lTooSlow;
 		lTooSlow = false;
-		if (lCheckVeryVerySlow == lJamBranchesnHorse) {
+		if (lCheckVeryVerySlow) {
 			if (!((RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacHORMaxSpeed[lHorseNo] - 220))) {
 				lTooSlow = true;
 			}
@@ -1028,7 +1025,6 @@ public class RunF : MonoBehaviour {
 	/// still empty, so the first rule that sets an action wins.
 	/// </summary>
 	public static void ComputerControl (int lHorseNo, bool lisRound, bool lComputerHorse) {
-		bool lJamBranchesnHorse = true;
 		int lNoofFrontHorse;
 		lNoofFrontHorse = 0;
 		int lCLHHorseNo;
@@ -1037,7 +1033,7 @@ public class RunF : MonoBehaviour {
 		lCRHDistance = 0;
 		int lPos;
 		lPos = 0;
-		if (lComputerHorse == lJamBranchesnHorse) {
+		if (lComputerHorse) {
 			RunV.gRacUserAction[lHorseNo] = string.Empty;
 			// Out of the gate, this only holds speed at current max minus Adj1. No steering is
 			// attempted.
@@ -1120,7 +1116,7 @@ public class RunF : MonoBehaviour {
 									}
 									else {
 										lCLHHorseNo = RunV.gCLHRetHorseNo;
-										if ((lCLHHorseNo > 0) && (RunV.gRacComputerControl[lCLHHorseNo] == lJamBranchesnHorse)) {
+										if ((lCLHHorseNo > 0) && RunV.gRacComputerControl[lCLHHorseNo]) {
 											RunV.gRacUserAction[lHorseNo] = ComputerLeftHorse(lHorseNo, lisRound, true, 2);
 										}
 									}
@@ -1257,11 +1253,10 @@ public class RunF : MonoBehaviour {
 	/// ComputerStopHorse.
 	/// </summary>
 	public static string ComputerPushHorse (int lHorseNo, float lAllowMaxSpeed, bool lAllowBigPower) {
-		bool lJamBranchesnHorse = true;
 		string lAction = null;
 		lAction = string.Empty;
 		if (RunV.gRacRunCurSpeed[lHorseNo] < lAllowMaxSpeed - 20) {
-			if ((lAllowBigPower == lJamBranchesnHorse)) {
+			if (lAllowBigPower) {
 				lAction = "11";
 			}
 			else {
@@ -1282,11 +1277,10 @@ public class RunF : MonoBehaviour {
 	/// left alone.
 	/// </summary>
 	public static string ComputerStopHorse (int lHorseNo, float lAllowMaxSpeed, bool lAllowBigPower) {
-		bool lJamBranchesnHorse = true;
 		string lAction = null;
 		lAction = string.Empty;
 		if (RunV.gRacRunCurSpeed[lHorseNo] >= lAllowMaxSpeed + 10) {
-			if ((lAllowBigPower == lJamBranchesnHorse)) {
+			if (lAllowBigPower) {
 				lAction = "44";
 			}
 			else {
@@ -1675,7 +1669,6 @@ public class RunF : MonoBehaviour {
 	/// and handed back through lAddSpeed. Land 2 has no bend.
 	/// </summary>
 	public static void ReduceSpeedRound (int lHorseNo, ref float lAddSpeed) {
-		bool lJamBranchesnHorse = true;
 		bool lIsRound;
 		lIsRound = false;
 		switch (RunV.gRacLand) {
@@ -1709,7 +1702,7 @@ public class RunF : MonoBehaviour {
 			}
 			break;
 		}
-		if (lIsRound == lJamBranchesnHorse) {
+		if (lIsRound) {
 			switch (RunV.gRacLand) {
 			case 1:
 				if (RunV.gRacDistance >= 2000) {
@@ -2236,7 +2229,6 @@ public class RunF : MonoBehaviour {
 	/// is moved.
 	/// </summary>
 	public static void CalFrontMove (int lHorseNo, float lMove, bool lisRound) {
-		bool lJamBranchesnHorse = true;
 		float lFrontAllowMove;
 		lFrontAllowMove = 0;
 		int lCFHHorseNo;
@@ -2354,12 +2346,12 @@ public class RunF : MonoBehaviour {
 				}
 				// A blocker that is far below its max speed is always moved aside and loses top
 				// power (50 when very slow, 20 otherwise), whatever side was chosen above.
-				if (CheckHorseTooSlow(lCFHHorseNo, true) == lJamBranchesnHorse) {
+				if (CheckHorseTooSlow(lCFHHorseNo, true)) {
 					CalLeftMove(lCFHHorseNo, 200, true, false);
 					ReduceTopPower(lCFHHorseNo, 50);
 				}
 				else {
-					if (CheckHorseTooSlow(lCFHHorseNo, false) == lJamBranchesnHorse) {
+					if (CheckHorseTooSlow(lCFHHorseNo, false)) {
 						CalLeftMove(lCFHHorseNo, 150, true, false);
 						ReduceTopPower(lCFHHorseNo, 20);
 					}
@@ -2491,14 +2483,14 @@ public class RunF : MonoBehaviour {
 									}
 								}
 							}
-							if (lHaveToBallOut == lJamBranchesnHorse) {
+							if (lHaveToBallOut) {
 								CalLeftMove(lHorseNo, lLefMoveAdj, false, false);
 								RunV.gRacUserActionStopLR[lHorseNo] = 5;
 							}
 						}
 					}
 					else {
-						if (CheckHorseTooSlow(lCFHHorseNo, true) == lJamBranchesnHorse) {
+						if (CheckHorseTooSlow(lCFHHorseNo, true)) {
 							// A very slow blocker in the middle of the race is taken out of the
 							// way: lane set to 800, moved 10 m back, slowed by 150 and drained of
 							// 200 top power.
@@ -2508,7 +2500,7 @@ public class RunF : MonoBehaviour {
 							ReduceTopPower(lCFHHorseNo, 200);
 						}
 						else {
-							if (CheckHorseTooSlow(lCFHHorseNo, false) == lJamBranchesnHorse) {
+							if (CheckHorseTooSlow(lCFHHorseNo, false)) {
 								CalLeftMove(lCFHHorseNo, 100, true, false);
 								if ((RunV.gRacUserLeftImageCount[lHorseNo] == 0) || (RunV.gRacUserImagePrev[lHorseNo] != 5 && RunV.gRacUserImagePrev[lHorseNo] != 6)) {
 									RunV.gRacUserLeftImageCount[lHorseNo] = 5;
@@ -2523,7 +2515,7 @@ public class RunF : MonoBehaviour {
 				}
 				else {
 					if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFStart && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd)) {
-						if (CheckHorseTooSlow(lCFHHorseNo, false) == lJamBranchesnHorse) {
+						if (CheckHorseTooSlow(lCFHHorseNo, false)) {
 							CalLeftMove(lCFHHorseNo, 100, true, false);
 							RunV.gRacUserActionStopLR[lCFHHorseNo] = 5;
 							ReduceTopPower(lCFHHorseNo, 10);
@@ -2532,7 +2524,7 @@ public class RunF : MonoBehaviour {
 				}
 			}
 		}
-		if (lWarnUser == lJamBranchesnHorse) {
+		if (lWarnUser) {
 			if ((RunV.gRacUserLeftImageCount[lHorseNo] == 0) || (RunV.gRacUserImagePrev[lHorseNo] != 4)) {
 				RunV.gRacUserLeftImageCount[lHorseNo] = 5;
 				RunV.gRacUserImageNext[lHorseNo] = 4;
@@ -2559,7 +2551,6 @@ public class RunF : MonoBehaviour {
 	/// gRunRaceCourseTop. The method writes gCRHRetHorseNo and gCRHNoofRightHorse.
 	/// </summary>
 	public static float CheckRightHorse (int lHorseNo, float lMove) {
-		bool lJamBranchesnHorse = true;
 		float lStat83;
 		lStat83 = 0;
 		float lStat84;
@@ -2600,14 +2591,14 @@ public class RunF : MonoBehaviour {
 					if (!(lStat84 - lMove > lStat87) && !(lStat12 - lMove < lStat118)) {
 						lHitOtherHorse = true;
 					}
-					if (lHitOtherHorse == false) {
+					if (!lHitOtherHorse) {
 						if (!(lMove <= RunV.gRunHorseActualHeight)) {
 							if (!(lStat84 - RunV.gRunHorseActualHeight > lStat87) && !(lStat12 - RunV.gRunHorseActualHeight < lStat118)) {
 								lHitOtherHorse = true;
 							}
 						}
 					}
-					if (lHitOtherHorse == lJamBranchesnHorse) {
+					if (lHitOtherHorse) {
 						if (!(lAllowMoveDistance <= lStat84 - (lStat87 + 1))) {
 							lAllowMoveDistance = lStat84 - (lStat87 + 1);
 							if (!(lAllowMoveDistance >= 0)) {
@@ -2638,7 +2629,6 @@ public class RunF : MonoBehaviour {
 	/// lBoomAllLeftHorse is not read.
 	/// </summary>
 	public static void CalRightMove (int lHorseNo, float lMove, bool lBoomAllLeftHorse, bool lNoCheckBoomLR) {
-		bool lJamBranchesnHorse = true;
 		float lAllowMove;
 		lAllowMove = 0;
 		float lTempAllowMove1;
@@ -2667,7 +2657,7 @@ public class RunF : MonoBehaviour {
 		lCRHNum1 = RunV.gCRHRetHorseNo;
 		if (lCRHNum1 > 0) {
 			lRemindLeftRight = lMove - lAllowMove;
-			if (lNoCheckBoomLR == lJamBranchesnHorse) {
+			if (lNoCheckBoomLR) {
 				lRemindLeftRight = Mathf.Floor(lRemindLeftRight * CheckHorseBoomLR(lHorseNo));
 			}
 			if (!(lRemindLeftRight <= 0)) {
@@ -2779,7 +2769,6 @@ public class RunF : MonoBehaviour {
 	/// gRunRaceCourseBottom, and the method writes gCLHRetHorseNo and gCLHNoofLeftHorse.
 	/// </summary>
 	public static float CheckLeftHorse (int lHorseNo, float lMove) {
-		bool lJamBranchesnHorse = true;
 		float lStat89;
 		lStat89 = 0;
 		float lStat90;
@@ -2820,14 +2809,14 @@ public class RunF : MonoBehaviour {
 					if (!(lStat14 + lMove < lStat119) && !(lStat90 + lMove > lStat93)) {
 						lHitOtherHorse = true;
 					}
-					if (lHitOtherHorse == false) {
+					if (!lHitOtherHorse) {
 						if (!(lMove <= RunV.gRunHorseActualHeight)) {
 							if (!(lStat14 + RunV.gRunHorseActualHeight < lStat119) && !(lStat90 + RunV.gRunHorseActualHeight > lStat93)) {
 								lHitOtherHorse = true;
 							}
 						}
 					}
-					if (lHitOtherHorse == lJamBranchesnHorse) {
+					if (lHitOtherHorse) {
 						if (!(lAllowMoveDistance <= lStat119 - (lStat14 + 1))) {
 							lAllowMoveDistance = lStat119 - (lStat14 + 1);
 							if (!(lAllowMoveDistance >= 0)) {
@@ -2852,7 +2841,6 @@ public class RunF : MonoBehaviour {
 	/// This is the leftward counterpart of CalRightMove, queuing into gRacRunRemindLeftNext.
 	/// </summary>
 	public static void CalLeftMove (int lHorseNo, float lMove, bool lBoomAllLeftHorse, bool lNoCheckBoomLR) {
-		bool lJamBranchesnHorse = true;
 		float lAllowMove;
 		lAllowMove = 0;
 		float lTempAllowMove1;
@@ -2881,7 +2869,7 @@ public class RunF : MonoBehaviour {
 		lCLHNum1 = RunV.gCLHRetHorseNo;
 		if (lCLHNum1 > 0) {
 			lRemindLeftRight = lMove - lAllowMove;
-			if (lNoCheckBoomLR == lJamBranchesnHorse) {
+			if (lNoCheckBoomLR) {
 				lRemindLeftRight = Mathf.Floor(lRemindLeftRight * CheckHorseBoomLR(lHorseNo));
 			}
 			if (!(lRemindLeftRight <= 0)) {
@@ -2978,7 +2966,6 @@ public class RunF : MonoBehaviour {
 	/// If there is no room on that side the speed gain is cut to 90%.
 	/// </summary>
 	public static void HorseClick (int lHorseNo, float lMove, int lLR, int lPower) {
-		bool lJamBranchesnHorse = true;
 		float lRemind;
 		lRemind = 0;
 		if (!(RunV.gRacRunCurTopPower[lHorseNo] <= 0)) {
@@ -3082,7 +3069,7 @@ public class RunF : MonoBehaviour {
 						}
 					}
 				}
-				if (RunV.gRacComputerControl[lHorseNo] == lJamBranchesnHorse) {
+				if (RunV.gRacComputerControl[lHorseNo]) {
 					// Computer speed gains are capped below current max by race class: class 8 at
 					// -60 or -30, class 7 at -70 or -40, class 6 at -75 or -45. Any other class
 					// gives computer horses no speed from clicks.
@@ -3410,7 +3397,6 @@ public class RunF : MonoBehaviour {
 	/// the larger of the horse's own distance and the race distance.
 	/// </summary>
 	public static void CalHorseRunningValue (int lHorseNo) {
-		bool lJamBranchesnHorse = true;
 		RunV.gRacRunTempHor[lHorseNo] = 0;
 		RunV.gRacRunTempResult[lHorseNo] = 0;
 		RunV.gRacRunTempDiffTime[lHorseNo] = 0;
@@ -3491,7 +3477,7 @@ public class RunF : MonoBehaviour {
 		RunV.gRacHorHitWeatherRM2 = 0;
 		RunV.gRacHorHitWeatherRM3 = 0;
 		RunV.gRacHorHitWeatherRM4 = 0;
-		if ((RunV.gRacComputerControl[lHorseNo] == lJamBranchesnHorse)) {
+		if (RunV.gRacComputerControl[lHorseNo]) {
 			// Computer pace targets are current max minus Adj. Adj1 and Adj2 are similar for all
 			// methods. Adj3, used from gRacRunDistance[3] onward, drops by method: about 125 to
 			// 135 for method 1, down to about 95 to 105 for method 4. Later-running methods

@@ -163,7 +163,7 @@ public class SoundF : MonoBehaviour
 		AudPeople1 = (UnityEngine.AudioClip)UnityEngine.Resources.Load("People1",typeof(UnityEngine.AudioClip));
 		AudPeople4 = (UnityEngine.AudioClip)UnityEngine.Resources.Load("People4",typeof(UnityEngine.AudioClip));
 		
-		if(RunV.gLang == 2 && gSoundOpen == true)
+		if(RunV.gLang == 2 && gSoundOpen)
 		{
 			int lRan;
 			
@@ -613,15 +613,15 @@ public class SoundF : MonoBehaviour
 		
 		// Commentary exists only for language 2 with sound on, because only then does
 		// Prepare_Speaker load the announcer clips.
-		if(RunV.gLang == 2 && gSoundOpen == true && RunV.gRacStatus >= 7)
+		if(RunV.gLang == 2 && gSoundOpen && RunV.gRacStatus >= 7)
 		{
-			if(gSpeaking == true)
+			if(gSpeaking)
 			{
 				switch(gSpeakNo)
 				{
 					case 1:
 						lRancin = SpeakerSound(SPKWaitOpenGate,"",0,0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 2;
 							gSpeaking = false;
@@ -629,7 +629,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 2:
 						lRancin = SpeakerSound(SPKOpenGate,"",0,0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 3;
 							gSpeaking = false;
@@ -657,7 +657,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 301:
 						lRancin = SpeakerSound(SPKFirst200Avg,"",0,0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 4;
 							gSpeaking = false;
@@ -665,7 +665,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 302:
 						lRancin = SpeakerSound(SPKFirst200,gFirst200FB,lSortHorNo[1],0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 6;
 							gSpeaking = false;
@@ -673,7 +673,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 303:
 						lRancin = SpeakerSound(SPKStartSlowHorse,gStartSlowHorseFB,lSortHorNo[6],0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 4;
 							gSpeaking = false;
@@ -681,7 +681,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 4:
 						lRancin = SpeakerSound(SPKSeeFront,"",0,0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 5;
 							gSpeaking = false;
@@ -689,7 +689,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 5:
 						lRancin = SpeakerSound(SPKSeeFrontLead,gSeeFrontLeadFB,lSortHorNo[1],0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 6;
 							gSpeaking = false;
@@ -722,7 +722,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 601:
 						lRancin = SpeakerSound(SPKNearHorse[gSpeakNearRndNo],gSpeakNearFB,lSortHorNo[2],0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 7;
 							gSpeaking = false;
@@ -730,7 +730,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 602:
 						lRancin = SpeakerSound(SPK1BodyHorse[gSpeak1BodyRndNo],gSpeak1BodyFB,lSortHorNo[2],0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 7;
 							gSpeaking = false;
@@ -738,7 +738,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 603:
 						lRancin = SpeakerSound(SPK2BodyHorse[gSpeak2BodyRndNo],gSpeak2BodyFB,lSortHorNo[2],0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 7;
 							gSpeaking = false;
@@ -746,7 +746,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 604:
 						lRancin = SpeakerSound(SPK3BodyHorse[gSpeak3BodyRndNo],gSpeak3BodyFB,lSortHorNo[2],0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 7;
 							gSpeaking = false;
@@ -776,7 +776,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 701:
 						lRancin = SpeakerSound(SPKNearHorse[gSpeakNearRndNo],gSpeakNearFB,lSortHorNo[3],0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 8;
 							gSpeaking = false;
@@ -784,7 +784,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 702:
 						lRancin = SpeakerSound(SPK1BodyHorse[gSpeak1BodyRndNo],gSpeak1BodyFB,lSortHorNo[3],0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 8;
 							gSpeaking = false;
@@ -792,7 +792,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 703:
 						lRancin = SpeakerSound(SPK2BodyHorse[gSpeak2BodyRndNo],gSpeak2BodyFB,lSortHorNo[3],0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 8;
 							gSpeaking = false;
@@ -800,7 +800,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 704:
 						lRancin = SpeakerSound(SPK3BodyHorse[gSpeak3BodyRndNo],gSpeak3BodyFB,lSortHorNo[3],0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 8;
 							gSpeaking = false;
@@ -830,7 +830,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 801:
 						lRancin = SpeakerSound(SPKNearHorse[gSpeakNearRndNo],gSpeakNearFB,lSortHorNo[4],0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 9;
 							gSpeaking = false;
@@ -838,7 +838,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 802:
 						lRancin = SpeakerSound(SPK1BodyHorse[gSpeak1BodyRndNo],gSpeak1BodyFB,lSortHorNo[4],0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 9;
 							gSpeaking = false;
@@ -846,7 +846,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 803:
 						lRancin = SpeakerSound(SPK2BodyHorse[gSpeak2BodyRndNo],gSpeak2BodyFB,lSortHorNo[4],0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 9;
 							gSpeaking = false;
@@ -854,7 +854,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 804:
 						lRancin = SpeakerSound(SPK3BodyHorse[gSpeak3BodyRndNo],gSpeak3BodyFB,lSortHorNo[4],0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 9;
 							gSpeaking = false;
@@ -862,7 +862,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 9:
 						lRancin = SpeakerSound(SPKBackHorse[gBackHorseRndNo],gBackHorseFB,lSortHorNo[6],0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 10;
 							gSpeaking = false;
@@ -921,7 +921,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 11:
 						lRancin = SpeakerSound(SPKLast400,"",0,0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 12;
 							gSpeaking = false;
@@ -929,7 +929,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 12:
 						lRancin = SpeakerSound(SPK400First,g400FirstFB,lSortHorNo[1],0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 13;
 							gSpeaking = false;
@@ -937,7 +937,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 13:
 						lRancin = SpeakerSound(SPK400Second,g400SecondFB,lSortHorNo[2],0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 14;
 							gSpeaking = false;
@@ -945,7 +945,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 14:
 						lRancin = SpeakerSound(SPK400Third,g400ThirdFB,lSortHorNo[3],0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 15;
 							gSpeaking = false;
@@ -953,7 +953,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 15:
 						lRancin = SpeakerSound(SPK400Fourth,g400FourthFB,lSortHorNo[4],0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 16;
 							gSpeaking = false;
@@ -961,7 +961,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 16:
 						lRancin = SpeakerSound(SPK400Fifth,g400FifthFB,lSortHorNo[5],0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 17;
 							gSpeaking = false;
@@ -969,7 +969,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 17:
 						lRancin = SpeakerSound(SPKLast200,"",0,0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 18;
 							gSpeaking = false;
@@ -981,7 +981,7 @@ public class SoundF : MonoBehaviour
 						{
 							case 1:
 								lRancin = SpeakerSound(SPK200InSide,g200SideFB[1],g200SpeakNo[1],0);
-								if(lRancin == true)
+								if(lRancin)
 								{
 									gSpeakNo = 19;
 									gSpeaking = false;
@@ -989,7 +989,7 @@ public class SoundF : MonoBehaviour
 								break;
 							case 2:
 								lRancin = SpeakerSound(SPK200Center,g200SideFB[1],g200SpeakNo[1],0);
-								if(lRancin == true)
+								if(lRancin)
 								{
 									gSpeakNo = 19;
 									gSpeaking = false;
@@ -997,7 +997,7 @@ public class SoundF : MonoBehaviour
 								break;
 							case 3:
 								lRancin = SpeakerSound(SPK200OutSide,g200SideFB[1],g200SpeakNo[1],0);
-								if(lRancin == true)
+								if(lRancin)
 								{
 									gSpeakNo = 19;
 									gSpeaking = false;
@@ -1011,7 +1011,7 @@ public class SoundF : MonoBehaviour
 						{
 							case 1:
 								lRancin = SpeakerSound(SPK200InSide,g200SideFB[2],g200SpeakNo[2],0);
-								if(lRancin == true)
+								if(lRancin)
 								{
 									gSpeakNo = 20;
 									gSpeaking = false;
@@ -1019,7 +1019,7 @@ public class SoundF : MonoBehaviour
 								break;
 							case 2:
 								lRancin = SpeakerSound(SPK200Center,g200SideFB[2],g200SpeakNo[2],0);
-								if(lRancin == true)
+								if(lRancin)
 								{
 									gSpeakNo = 20;
 									gSpeaking = false;
@@ -1027,7 +1027,7 @@ public class SoundF : MonoBehaviour
 								break;
 							case 3:
 								lRancin = SpeakerSound(SPK200OutSide,g200SideFB[2],g200SpeakNo[2],0);
-								if(lRancin == true)
+								if(lRancin)
 								{
 									gSpeakNo = 20;
 									gSpeaking = false;
@@ -1041,7 +1041,7 @@ public class SoundF : MonoBehaviour
 						{
 							case 1:
 								lRancin = SpeakerSound(SPK200InSide,g200SideFB[3],g200SpeakNo[3],0);
-								if(lRancin == true)
+								if(lRancin)
 								{
 									gSpeakNo = 21;
 									gSpeaking = false;
@@ -1049,7 +1049,7 @@ public class SoundF : MonoBehaviour
 								break;
 							case 2:
 								lRancin = SpeakerSound(SPK200Center,g200SideFB[3],g200SpeakNo[3],0);
-								if(lRancin == true)
+								if(lRancin)
 								{
 									gSpeakNo = 21;
 									gSpeaking = false;
@@ -1057,7 +1057,7 @@ public class SoundF : MonoBehaviour
 								break;
 							case 3:
 								lRancin = SpeakerSound(SPK200OutSide,g200SideFB[3],g200SpeakNo[3],0);
-								if(lRancin == true)
+								if(lRancin)
 								{
 									gSpeakNo = 21;
 									gSpeaking = false;
@@ -1067,7 +1067,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 21:
 						lRancin = SpeakerSound(SPKLast50,"",0,0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 22;
 							gSpeaking = false;
@@ -1111,7 +1111,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 2201:
 						lRancin = SpeakerSound(SPK50Run1,"A1",BetF.gFirstHorseNo,BetF.gSecondHorseNo);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 23;
 							gSpeaking = false;
@@ -1119,7 +1119,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 2202:
 						lRancin = SpeakerSound(SPK50Run2,"F7",BetF.gFirstHorseNo,0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 23;
 							gSpeaking = false;
@@ -1127,7 +1127,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 2203:
 						lRancin = SpeakerSound(SPK50Run2,"F7",BetF.gSecondHorseNo,0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 23;
 							gSpeaking = false;
@@ -1135,7 +1135,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 2204:
 						lRancin = SpeakerSound(SPK50Run2,"F7",BetF.gSecondHorseNo,0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 23;
 							gSpeaking = false;
@@ -1143,7 +1143,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 2205:
 						lRancin = SpeakerSound(SPK50Run2,"F7",BetF.gFirstHorseNo,0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 23;
 							gSpeaking = false;
@@ -1151,7 +1151,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 23:
 						lRancin = SpeakerSound(SPKFinish,"",0,0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 24;
 							gSpeaking = false;
@@ -1172,7 +1172,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 2401:
 						lRancin = SpeakerSound(SPKFinishWin,gFinishWinFB,BetF.gFirstHorseNo,0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 27;
 							gSpeaking = false;
@@ -1180,7 +1180,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 2402:
 						lRancin = SpeakerSound(SPKFinishWinPhoto,gFinishWinPhotoFB,BetF.gFirstHorseNo,BetF.gSecondHorseNo);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 30;
 							gSpeaking = false;
@@ -1198,7 +1198,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 2701:
 						lRancin = SpeakerSound(SPKFinishSecond,gFinishSecondFB,BetF.gSecondHorseNo,0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 31;
 							gSpeaking = false;
@@ -1206,7 +1206,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 2702:
 						lRancin = SpeakerSound(SPKFinishSecondPhoto,gFinishSecondPhotoFB,BetF.gSecondHorseNo,RunV.gRacRunAIWinner[3]);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 31;
 							gSpeaking = false;
@@ -1214,7 +1214,7 @@ public class SoundF : MonoBehaviour
 						break;
 					case 30:
 						lRancin = SpeakerSound(SPKFinishThird,gFinishThirdFB,RunV.gRacRunAIWinner[3],0);
-						if(lRancin == true)
+						if(lRancin)
 						{
 							gSpeakNo = 31;
 							gSpeaking = false;
@@ -1223,19 +1223,19 @@ public class SoundF : MonoBehaviour
 				}
 			}
 			
-			if(gSpeaking == false)
+			if(!gSpeaking)
 			{
 				switch(gSpeakNo)
 				{
 					case 2:
-						if(RunV.gGateOpen == true && gGateOpenSound == false)
+						if(RunV.gGateOpen && !gGateOpenSound)
 						{
 							SoundPlay(0,AudStandOpen,1,false);
 							gGateOpenSound = true;
 						}
 						// Commentary after the gate opens waits until the leader has run 500
 						// units.
-						if(RunV.gGateOpen == true && (RunV.gRacRunHor[RunF.FindHorsePos(1)] >= 500))
+						if(RunV.gGateOpen && (RunV.gRacRunHor[RunF.FindHorsePos(1)] >= 500))
 						{
 							gSpeaking = true;
 							SortHorArr();
@@ -1417,7 +1417,7 @@ public class SoundF : MonoBehaviour
 		// An empty code means the line has no horse number: one clip, then done.
 		if(lNoStr == "")
 		{
-			if(gisSpeaking == false)
+			if(!gisSpeaking)
 			{
 				// Channel 3 is played with loop set, so SoundPlay only starts a clip when the
 				// channel is idle; completion is detected later by isPlaying turning false.
@@ -1434,7 +1434,7 @@ public class SoundF : MonoBehaviour
 		{
 			// "F" codes speak the horse-number clip first and the line after it; gisSpeaking marks
 			// the number as started and gisSpeakingNo marks the line as started.
-			if(gisSpeaking == false)
+			if(!gisSpeaking)
 			{
 				// lHorseNo indexes a seven-slot array filled at 1..6, so it must be between 1 and
 				// 6; 0 would play a null clip.
@@ -1443,7 +1443,7 @@ public class SoundF : MonoBehaviour
 			}
 			else if(!AudSource[3].isPlaying)
 			{
-				if(gisSpeakingNo == false)
+				if(!gisSpeakingNo)
 				{
 					SoundPlay(3,lSound1,1,true);
 					gisSpeakingNo = true;
@@ -1458,14 +1458,14 @@ public class SoundF : MonoBehaviour
 		}
 		else if(lNoStr == "F2")
 		{
-			if(gisSpeaking == false)
+			if(!gisSpeaking)
 			{
 				SoundPlay(3,SPKFrontNo_2[lHorseNo],1,true);
 				gisSpeaking = true;
 			}
 			else if(!AudSource[3].isPlaying)
 			{
-				if(gisSpeakingNo == false)
+				if(!gisSpeakingNo)
 				{
 					SoundPlay(3,lSound1,1,true);
 					gisSpeakingNo = true;
@@ -1480,14 +1480,14 @@ public class SoundF : MonoBehaviour
 		}
 		else if(lNoStr == "F3")
 		{
-			if(gisSpeaking == false)
+			if(!gisSpeaking)
 			{
 				SoundPlay(3,SPKFrontNo_3[lHorseNo],1,true);
 				gisSpeaking = true;
 			}
 			else if(!AudSource[3].isPlaying)
 			{
-				if(gisSpeakingNo == false)
+				if(!gisSpeakingNo)
 				{
 					SoundPlay(3,lSound1,1,true);
 					gisSpeakingNo = true;
@@ -1502,14 +1502,14 @@ public class SoundF : MonoBehaviour
 		}
 		else if(lNoStr == "F4")
 		{
-			if(gisSpeaking == false)
+			if(!gisSpeaking)
 			{
 				SoundPlay(3,SPKFrontNo_4[lHorseNo],1,true);
 				gisSpeaking = true;
 			}
 			else if(!AudSource[3].isPlaying)
 			{
-				if(gisSpeakingNo == false)
+				if(!gisSpeakingNo)
 				{
 					SoundPlay(3,lSound1,1,true);
 					gisSpeakingNo = true;
@@ -1524,14 +1524,14 @@ public class SoundF : MonoBehaviour
 		}
 		else if(lNoStr == "F5")
 		{
-			if(gisSpeaking == false)
+			if(!gisSpeaking)
 			{
 				SoundPlay(3,SPKFrontNo_5[lHorseNo],1,true);
 				gisSpeaking = true;
 			}
 			else if(!AudSource[3].isPlaying)
 			{
-				if(gisSpeakingNo == false)
+				if(!gisSpeakingNo)
 				{
 					SoundPlay(3,lSound1,1,true);
 					gisSpeakingNo = true;
@@ -1546,14 +1546,14 @@ public class SoundF : MonoBehaviour
 		}
 		else if(lNoStr == "F6")
 		{
-			if(gisSpeaking == false)
+			if(!gisSpeaking)
 			{
 				SoundPlay(3,SPKFrontNo_6[lHorseNo],1,true);
 				gisSpeaking = true;
 			}
 			else if(!AudSource[3].isPlaying)
 			{
-				if(gisSpeakingNo == false)
+				if(!gisSpeakingNo)
 				{
 					SoundPlay(3,lSound1,1,true);
 					gisSpeakingNo = true;
@@ -1568,14 +1568,14 @@ public class SoundF : MonoBehaviour
 		}
 		else if(lNoStr == "F7")
 		{
-			if(gisSpeaking == false)
+			if(!gisSpeaking)
 			{
 				SoundPlay(3,SPKFrontNo_7[lHorseNo],1,true);
 				gisSpeaking = true;
 			}
 			else if(!AudSource[3].isPlaying)
 			{
-				if(gisSpeakingNo == false)
+				if(!gisSpeakingNo)
 				{
 					SoundPlay(3,lSound1,1,true);
 					gisSpeakingNo = true;
@@ -1592,14 +1592,14 @@ public class SoundF : MonoBehaviour
 		{
 			// "B" codes reverse the order: the line first, then the horse-number clip, so the
 			// flags are set in the opposite sequence.
-			if(gisSpeakingNo == false)
+			if(!gisSpeakingNo)
 			{
 				SoundPlay(3,lSound1,1,true);
 				gisSpeakingNo = true;
 			}
 			else if(!AudSource[3].isPlaying)
 			{
-				if(gisSpeaking == false)
+				if(!gisSpeaking)
 				{
 					SoundPlay(3,SPKBackNo_1[lHorseNo],1,true);
 					gisSpeaking = true;
@@ -1614,14 +1614,14 @@ public class SoundF : MonoBehaviour
 		}
 		else if(lNoStr == "B2")
 		{
-			if(gisSpeakingNo == false)
+			if(!gisSpeakingNo)
 			{
 				SoundPlay(3,lSound1,1,true);
 				gisSpeakingNo = true;
 			}
 			else if(!AudSource[3].isPlaying)
 			{
-				if(gisSpeaking == false)
+				if(!gisSpeaking)
 				{
 					SoundPlay(3,SPKBackNo_2[lHorseNo],1,true);
 					gisSpeaking = true;
@@ -1636,14 +1636,14 @@ public class SoundF : MonoBehaviour
 		}
 		else if(lNoStr == "B3")
 		{
-			if(gisSpeakingNo == false)
+			if(!gisSpeakingNo)
 			{
 				SoundPlay(3,lSound1,1,true);
 				gisSpeakingNo = true;
 			}
 			else if(!AudSource[3].isPlaying)
 			{
-				if(gisSpeaking == false)
+				if(!gisSpeaking)
 				{
 					SoundPlay(3,SPKBackNo_3[lHorseNo],1,true);
 					gisSpeaking = true;
@@ -1661,14 +1661,14 @@ public class SoundF : MonoBehaviour
 			// "A1" speaks a two-horse clip before the line; "C1" below speaks it after. The pair
 			// is looked up with the lower number first, for example horses 5 and 2 give slot
 			// (2,5), because only the upper triangle is loaded.
-			if(gisSpeaking == false)
+			if(!gisSpeaking)
 			{
 				SoundPlay(3,(AudioClip)SPKFront2No1.GetValue(lNo1,lNo2),1,true);
 				gisSpeaking = true;
 			}
 			else if(!AudSource[3].isPlaying)
 			{
-				if(gisSpeakingNo == false)
+				if(!gisSpeakingNo)
 				{
 					SoundPlay(3,lSound1,1,true);
 					gisSpeakingNo = true;
@@ -1683,14 +1683,14 @@ public class SoundF : MonoBehaviour
 		}
 		else if(lNoStr == "C1")
 		{
-			if(gisSpeaking == false)
+			if(!gisSpeaking)
 			{
 				SoundPlay(3,lSound1,1,true);
 				gisSpeaking = true;
 			}
 			else if(!AudSource[3].isPlaying)
 			{
-				if(gisSpeakingNo == false)
+				if(!gisSpeakingNo)
 				{
 					SoundPlay(3,(AudioClip)SPKFront2No1.GetValue(lNo1,lNo2),1,true);
 					gisSpeakingNo = true;
@@ -1779,7 +1779,7 @@ public class SoundF : MonoBehaviour
 		{
 			lyn = false;
 		}
-		if(lyn == true)
+		if(lyn)
 		{
 			// Non-looping sounds cut whatever is on the channel and fire once. Looping requests
 			// are ignored while the channel is busy, which is what lets the commentary calls be
