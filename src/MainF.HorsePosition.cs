@@ -67,7 +67,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
                     // A repeated key is spotted by joining the previous action with this one and
                     // checking the last two characters. For example, "1" after "1" gives "11",
                     // which counts as a held push.
-                    lTempAction = Boo.Lang.Runtime.RuntimeServices.op_Addition(RunV.gRacUserActionPrev[lHorseNo], RunV.gRacUserAction[lHorseNo]);
+                    lTempAction = RunV.gRacUserActionPrev[lHorseNo] + RunV.gRacUserAction[lHorseNo];
                     if (!(RunV.gRacRunHor[lHorseNo] <= RunV.gRacRunDistance[4])) speedLimit = RunV.gRacRunCurMaxSpeed[lHorseNo] - 80; else speedLimit = RunV.gRacRunCurMaxSpeed[lHorseNo] - 50;
                     // From gRacRunDistance[4] onward, every push counts as a strong push with a
                     // bigger stamina cost. Before that point, the first tap after
@@ -94,7 +94,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
                         RunV.gRacUserActionPrev[lHorseNo] = string.Empty;
                     }
                 } else if (firstAction == "2") {
-                    lTempAction = Boo.Lang.Runtime.RuntimeServices.op_Addition(RunV.gRacUserActionPrev[lHorseNo], RunV.gRacUserAction[lHorseNo]);
+                    lTempAction = RunV.gRacUserActionPrev[lHorseNo] + RunV.gRacUserAction[lHorseNo];
                     if (PubF.Right(lTempAction, 2) == "22") {
                         if (RunV.gRacUserLeftImageCount[lHorseNo] == 0 || RunV.gRacUserImagePrev[lHorseNo] != 6 && RunV.gRacUserImagePrev[lHorseNo] != 5) {
                             RunV.gRacRunImageNo[lHorseNo] = 6;
@@ -132,7 +132,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
                     RunV.gRacRunLeftBoom[lHorseNo] = checked((int)(sideMove - RunF.CheckLeftHorse(lHorseNo, sideMove)));
                     if (RunV.gRacRunLeftBoom[lHorseNo] >= 10 && RunV.gRacRunLeftBoom[lHorseNo] <= 20) RunV.gRacRunLeftBoom[lHorseNo] = 2; else if (RunV.gRacRunLeftBoom[lHorseNo] >= 20 && RunV.gRacRunLeftBoom[lHorseNo] <= 40) RunV.gRacRunLeftBoom[lHorseNo] = 4; else if (RunV.gRacRunLeftBoom[lHorseNo] >= 40 && RunV.gRacRunLeftBoom[lHorseNo] <= 60) RunV.gRacRunLeftBoom[lHorseNo] = 6; else if (RunV.gRacRunLeftBoom[lHorseNo] >= 60) RunV.gRacRunLeftBoom[lHorseNo] = 6; else RunV.gRacRunLeftBoom[lHorseNo] = 0;
                 } else if (firstAction == "3") {
-                    lTempAction = Boo.Lang.Runtime.RuntimeServices.op_Addition(RunV.gRacUserActionPrev[lHorseNo], RunV.gRacUserAction[lHorseNo]);
+                    lTempAction = RunV.gRacUserActionPrev[lHorseNo] + RunV.gRacUserAction[lHorseNo];
                     if (PubF.Right(lTempAction, 2) == "33") {
                         if (RunV.gRacUserLeftImageCount[lHorseNo] == 0 || RunV.gRacUserImagePrev[lHorseNo] != 8 && RunV.gRacUserImagePrev[lHorseNo] != 7) {
                             RunV.gRacRunImageNo[lHorseNo] = 8;
@@ -163,7 +163,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
                     if (RunV.gRacRunRightBoom[lHorseNo] >= 10 && RunV.gRacRunRightBoom[lHorseNo] <= 20) RunV.gRacRunRightBoom[lHorseNo] = 2; else if (RunV.gRacRunRightBoom[lHorseNo] >= 20 && RunV.gRacRunRightBoom[lHorseNo] <= 40) RunV.gRacRunRightBoom[lHorseNo] = 4; else if (RunV.gRacRunRightBoom[lHorseNo] >= 40 && RunV.gRacRunRightBoom[lHorseNo] <= 60) RunV.gRacRunRightBoom[lHorseNo] = 6; else if (RunV.gRacRunRightBoom[lHorseNo] >= 60) RunV.gRacRunRightBoom[lHorseNo] = 6; else RunV.gRacRunRightBoom[lHorseNo] = 0;
                 } else if (firstAction == "4") {
                     lWinAction = false;
-                    lTempAction = Boo.Lang.Runtime.RuntimeServices.op_Addition(RunV.gRacUserActionPrev[lHorseNo], RunV.gRacUserAction[lHorseNo]);
+                    lTempAction = RunV.gRacUserActionPrev[lHorseNo] + RunV.gRacUserAction[lHorseNo];
                     // Only the leading horse, past gRacLastDistance[1], switches to a win pose
                     // here. The pose depends on whether the last stroke was 5, 6 or 1. In that
                     // case the brake is skipped.
@@ -191,7 +191,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
                         RunV.gRacUserActionPrev[lHorseNo] = string.Empty;
                     }
                 } else if (firstAction == "5") {
-                    lTempAction = Boo.Lang.Runtime.RuntimeServices.op_Addition(RunV.gRacUserActionPrev[lHorseNo], RunV.gRacUserAction[lHorseNo]);
+                    lTempAction = RunV.gRacUserActionPrev[lHorseNo] + RunV.gRacUserAction[lHorseNo];
                     // A whip from the other side just before this one (prev ending in "6") counts
                     // as a double whip and costs 5 extra stamina. 5 and 6 are mirror images.
                     if (PubF.Right(lTempAction, 2) == "55" || PubF.Right(RunV.gRacUserActionPrev[lHorseNo], 1) == "6") {
@@ -208,7 +208,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
                         RunV.gRacUserActionPrev[lHorseNo] = "5";
                     }
                 } else if (firstAction == "6") {
-                    lTempAction = Boo.Lang.Runtime.RuntimeServices.op_Addition(RunV.gRacUserActionPrev[lHorseNo], RunV.gRacUserAction[lHorseNo]);
+                    lTempAction = RunV.gRacUserActionPrev[lHorseNo] + RunV.gRacUserAction[lHorseNo];
                     if (PubF.Right(lTempAction, 2) == "66" || PubF.Right(RunV.gRacUserActionPrev[lHorseNo], 1) == "5") {
                         RunV.gRacRunImageNo[lHorseNo] = 12;
                         RunF.HorseClick(lHorseNo, RunV.gRacUserActionClickFlag[lHorseNo], 1, 2);
@@ -224,7 +224,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
                     }
                 }
                 // The click history keeps only the last three action characters.
-                RunV.gRacUserActionClick[lHorseNo] = Boo.Lang.Runtime.RuntimeServices.op_Addition(RunV.gRacUserActionClick[lHorseNo], RunV.gRacUserActionPrev[lHorseNo]);
+                RunV.gRacUserActionClick[lHorseNo] = RunV.gRacUserActionClick[lHorseNo] + RunV.gRacUserActionPrev[lHorseNo];
                 RunV.gRacUserActionClick[lHorseNo] = PubF.Right(RunV.gRacUserActionClick[lHorseNo], 3);
                 idleAction = PubF.Left(RunV.gRacUserAction[lHorseNo], 1);
                 // With no input between 2000 and gRacRunDistance[4], and the horse in front at

@@ -64,13 +64,13 @@ public partial class MainF : MonoBehaviour
 		GUI.matrix = Matrix4x4.Scale(new Vector3(PubF.ALeft(1.2f), PubF.ATop(1.3f), 1));
 		GUI.color = Color.white;
 		GUI.Label(new Rect(185, 331, 100, 30), BetF.gBetWinPay[RunV.gRacRunResult[1]].ToString());
-		GUI.Label(new Rect(185, 376, 100, 30), Convert.ToSingle(BetF.gBetQPay.GetValue(lQNo1, lQNo2)).ToString());
+		GUI.Label(new Rect(185, 376, 100, 30), BetF.gBetQPay[lQNo1, lQNo2].ToString());
 
 		GUI.color = Color.yellow;
 		GUI.Label(new Rect(251, 331, 100, 30), BetF.gBetWinBet[RunV.gRacRunResult[1]].ToString());
 		GUI.Label(new Rect(313, 331, 100, 30), lUserTotalWin.ToString());
 
-		GUI.Label(new Rect(251, 376, 100, 30), Convert.ToSingle(BetF.gBetQBet.GetValue(lQNo1, lQNo2)).ToString());
+		GUI.Label(new Rect(251, 376, 100, 30), BetF.gBetQBet[lQNo1, lQNo2].ToString());
 		GUI.Label(new Rect(313, 376, 100, 30), lUserTotalQ.ToString());
 
 		GUI.Label(new Rect(313, 415, 100, 30), lUserTotalTemp.ToString());

@@ -116,13 +116,13 @@ public partial class MainF : MonoBehaviour {
 		// Footprints are made only when gDevice is 2. They are 30 per horse, cloned from the
 		// single "FootHole" kept at [1,1].
 		if (MenuF.gDevice == 2) {
-			ObjFootHole.SetValue(GameObject.Find("FootHole"), 1, 1);
-			((GameObject)ObjFootHole.GetValue(1, 1)).transform.localScale = new Vector3(0.09f, 1, 0.13f);
+			ObjFootHole[1, 1] = GameObject.Find("FootHole");
+			ObjFootHole[1, 1].transform.localScale = new Vector3(0.09f, 1, 0.13f);
 			for (lHorseCount = 1; lHorseCount <= RunV.gNoofRacingHorse; lHorseCount++) {
 				for (lActionNo = 1; lActionNo <= 30; lActionNo++) {
 					if (lHorseCount != 1 || lActionNo != 1) {
-						ObjFootHole.SetValue((GameObject)Instantiate((GameObject)ObjFootHole.GetValue(1, 1), ((GameObject)ObjFootHole.GetValue(1, 1)).transform.position, Quaternion.identity), lHorseCount, lActionNo);
-						((GameObject)ObjFootHole.GetValue(lHorseCount, lActionNo)).GetComponent<Renderer>().sharedMaterials = ((GameObject)ObjFootHole.GetValue(1, 1)).GetComponent<Renderer>().materials;
+						ObjFootHole[lHorseCount, lActionNo] = (GameObject)Instantiate(ObjFootHole[1, 1], ObjFootHole[1, 1].transform.position, Quaternion.identity);
+						ObjFootHole[lHorseCount, lActionNo].GetComponent<Renderer>().sharedMaterials = ObjFootHole[1, 1].GetComponent<Renderer>().materials;
 					}
 				}
 			}

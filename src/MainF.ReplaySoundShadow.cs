@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
 
@@ -34,7 +33,7 @@ public partial class MainF : MonoBehaviour
                 lRunReplayVerStr[RunV.gRacReplayCount] = RunV.gGDArr[1];
                 RunV.gGDArr = PubF.getData(lRunReplayImageNoStr[RunV.gRacReplayCount], RunV.gSep);
                 // The image entry keeps its trailing separator, unlike the numeric fields.
-                RunV.gRacRunImageStr[num] = RuntimeServices.op_Addition(RunV.gGDArr[0], (object)RunV.gSep);
+                RunV.gRacRunImageStr[num] = RunV.gGDArr[0] + RunV.gSep;
                 lRunReplayImageNoStr[RunV.gRacReplayCount] = RunV.gGDArr[1];
                 RunV.gGDArr = PubF.getData(lRunReplayCurSpeedStr[RunV.gRacReplayCount], RunV.gSep);
                 RunV.gRacRunCurSpeed[num] = (float)double.Parse(RunV.gGDArr[0]);
@@ -137,7 +136,7 @@ public partial class MainF : MonoBehaviour
         // Both payouts are floored to whole credits. For example, a pay of 2.5 on a bet of 30
         // gives 75.
         lUserTotalWin = checked((long)(Mathf.Floor(((float)lUserTotalWin))));
-        lUserTotalQ = checked((long)(Convert.ToSingle(BetF.gBetQPay.GetValue(lQNo1, lQNo2))*Convert.ToSingle(BetF.gBetQBet.GetValue(lQNo1, lQNo2))));
+        lUserTotalQ = checked((long)(BetF.gBetQPay[lQNo1, lQNo2]*BetF.gBetQBet[lQNo1, lQNo2]));
         lUserTotalQ = checked((long)(Mathf.Floor(((float)lUserTotalQ))));
         lUserTotalTemp = checked(lUserTotalWin + lUserTotalQ);
         lUserTotalCount = 0;
@@ -212,8 +211,8 @@ public partial class MainF : MonoBehaviour
         if (((lUserTotalQ > MenuF.gRecordTopWin[20])))
         {
             MenuF.gRecordTopType[20] = 2L;
-            MenuF.gRecordTopPay[20] = Convert.ToSingle(BetF.gBetQPay.GetValue(lQNo1, lQNo2));
-            MenuF.gRecordTopBet[20] = checked((long)(Convert.ToSingle(BetF.gBetQBet.GetValue(lQNo1, lQNo2))));
+            MenuF.gRecordTopPay[20] = BetF.gBetQPay[lQNo1, lQNo2];
+            MenuF.gRecordTopBet[20] = checked((long)BetF.gBetQBet[lQNo1, lQNo2]);
             MenuF.gRecordTopWin[20] = lUserTotalQ;
             MenuF.SaveRecordTop20ToINI();
         }

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public partial class MainF : UnityEngine.MonoBehaviour {
@@ -287,7 +286,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 				for (;horseNo<=(RunV.gNoofRacingHorse-1); ++horseNo) {
 					horseNo2 = horseNo+1;
 					for (;horseNo2<=RunV.gNoofRacingHorse; ++horseNo2) {
-						if (horseNo!=horseNo2&&RuntimeServices.UnboxSingle(BetF.gBetQBet.GetValue(new int[]{horseNo, horseNo2}))>0) {
+						if (horseNo!=horseNo2&&BetF.gBetQBet[horseNo, horseNo2]>0) {
 							// A pair bet is highlighted when the first two places hold its two
 							// horses in either order.
 							if (RunV.gRacStatus>=8&&(horseNo==RunV.gRacRunSortHor[1]&&horseNo2==RunV.gRacRunSortHor[2]||horseNo2==RunV.gRacRunSortHor[1]&&horseNo==RunV.gRacRunSortHor[2])) {
@@ -342,8 +341,8 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 		for (;horseNo<=RunV.gNoofRacingHorse; ++horseNo) {
 			// Loads resources "No_1".."No_N" and "BetW_no1".."BetW_noN" for horses
 			// 1..gNoofRacingHorse.
-			TexSortNo[horseNo] = (UnityEngine.Texture)UnityEngine.Resources.Load(RuntimeServices.op_Addition("No_", horseNo.ToString()));
-			TexBetW_no[horseNo] = (UnityEngine.Texture)UnityEngine.Resources.Load(RuntimeServices.op_Addition("BetW_no", horseNo.ToString()));
+			TexSortNo[horseNo] = (UnityEngine.Texture)UnityEngine.Resources.Load("No_" + horseNo.ToString());
+			TexBetW_no[horseNo] = (UnityEngine.Texture)UnityEngine.Resources.Load("BetW_no" + horseNo.ToString());
 		}
 		
 		horseNo = 1;
@@ -351,7 +350,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 			for (int horseNo2=horseNo+1;horseNo2<=RunV.gNoofRacingHorse; ++horseNo2) {
 				// Resource names run "BetQ_no1_2" and so on, always smaller number first, matching
 				// the loop in OnGUI.
-				TexBetQ_no.SetValue(UnityEngine.Resources.Load(((RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("BetQ_no", horseNo.ToString()), "_"), horseNo2.ToString())))), new int[]{horseNo, horseNo2});
+				TexBetQ_no[horseNo, horseNo2] = (UnityEngine.Texture)UnityEngine.Resources.Load("BetQ_no" + horseNo.ToString() + "_" + horseNo2.ToString());
 			}
 		}
 		
@@ -359,7 +358,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 		resultNo = 1;
 		// Starts at 1 and stops before Length, loading "ResultNo1".."ResultNo6".
 		for (;resultNo<TexResultNo.Length; ++resultNo) {
-			TexResultNo[resultNo] = (UnityEngine.Texture)UnityEngine.Resources.Load(RuntimeServices.op_Addition("ResultNo", resultNo.ToString()));
+			TexResultNo[resultNo] = (UnityEngine.Texture)UnityEngine.Resources.Load("ResultNo" + resultNo.ToString());
 		}
 		
 		Texskip_screen01 = (UnityEngine.Texture)UnityEngine.Resources.Load("skip_screen01");
@@ -415,10 +414,10 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 			lHorseLRBoomMoveZ[horseNo] = 0;
 			lHorseLRBoomZ[horseNo] = 0;
 			lShadowCount[horseNo] = 1;
-			RunV.gRacRunImageStr.SetValue("", horseNo);
-			RunV.gRacUserAction.SetValue("", horseNo);
-			RunV.gRacUserActionPrev.SetValue("", horseNo);
-			RunV.gRacUserActionClick.SetValue("", horseNo);
+			RunV.gRacRunImageStr[horseNo] = "";
+			RunV.gRacUserAction[horseNo] = "";
+			RunV.gRacUserActionPrev[horseNo] = "";
+			RunV.gRacUserActionClick[horseNo] = "";
 		}
 		
 		// Both gate flags are random whole numbers from 1 to 300.

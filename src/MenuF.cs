@@ -111,7 +111,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 	{
 		this.lFullQNoInterval = new float [RunV.gNoofRacingHorse + 1];
 		this.ButBetWin = new UnityEngine.Rect [RunV.gNoofRacingHorse + 1];
-		this.ButBetQ = (UnityEngine.Rect[,])System.Array.CreateInstance(typeof(UnityEngine.Rect), new int[2]{RunV.gNoofRacingHorse + 1, RunV.gNoofRacingHorse + 1});
+		this.ButBetQ = new UnityEngine.Rect[RunV.gNoofRacingHorse + 1, RunV.gNoofRacingHorse + 1];
 		this.ButFullBetQ = new UnityEngine.Rect [RunV.gNoofRacingHorse + 1];
 	}
 
@@ -214,7 +214,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 		// DrawHorseJockeyInfo indexes this array directly by gRacHORCondition, so a condition must
 		// be 1 to 5.
 		for (; i < MenuF.TexArrow.Length; i = checked(i + 1))
-			MenuF.TexArrow[i] = (UnityEngine.Texture)UnityEngine.Resources.Load(RuntimeServices.op_Addition("arrow", i.ToString()));
+			MenuF.TexArrow[i] = (UnityEngine.Texture)UnityEngine.Resources.Load("arrow" + i.ToString());
 		MenuF.TexBG = (UnityEngine.Texture)UnityEngine.Resources.Load("main_win");
 		MenuF.TexBGQ = (UnityEngine.Texture)UnityEngine.Resources.Load("main_Q");
 		MenuF.TexBetButtonOff = (UnityEngine.Texture)UnityEngine.Resources.Load("button");
@@ -241,7 +241,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 		// Start-button animation frames are numbered 1 to 6 and loaded from button_START01 to
 		// button_START06. Slot 0 is unused.
 		for (; i < MenuF.Texbutton_START.Length; i = checked(i + 1))
-			MenuF.Texbutton_START[i] = (UnityEngine.Texture)UnityEngine.Resources.Load(RuntimeServices.op_Addition("button_START0", i.ToString()));
+			MenuF.Texbutton_START[i] = (UnityEngine.Texture)UnityEngine.Resources.Load("button_START0" + i.ToString());
 		MenuF.TexMenu_AP_bar = (UnityEngine.Texture)UnityEngine.Resources.Load("Menu_AP_bar");
 		MenuF.TexMenu_SP_bar = (UnityEngine.Texture)UnityEngine.Resources.Load("Menu_SP_bar");
 		MenuF.TexMenu_SP_AP_box = (UnityEngine.Texture)UnityEngine.Resources.Load("Menu_SP_AP_box");
@@ -254,11 +254,11 @@ public class MenuF : UnityEngine.MonoBehaviour
 		// Level badges start at index 0 (level0 to level8), because Draw_Level uses levelIndex 0
 		// to 8.
 		for (; i < MenuF.Texlevel.Length; i = checked(i + 1))
-			MenuF.Texlevel[i] = (UnityEngine.Texture)UnityEngine.Resources.Load(RuntimeServices.op_Addition("level", i.ToString()));
+			MenuF.Texlevel[i] = (UnityEngine.Texture)UnityEngine.Resources.Load("level" + i.ToString());
 		i = 1;
 		// Badge numbers run from 1 to 20 to match levelNo in Draw_Level. Slot 0 is unused.
 		for (; i < MenuF.Texlevel_BNo.Length; i = checked(i + 1))
-			MenuF.Texlevel_BNo[i] = (UnityEngine.Texture)UnityEngine.Resources.Load(RuntimeServices.op_Addition("level_BNo", i.ToString()));
+			MenuF.Texlevel_BNo[i] = (UnityEngine.Texture)UnityEngine.Resources.Load("level_BNo" + i.ToString());
 		MenuF.Texnetwork = (UnityEngine.Texture)UnityEngine.Resources.Load("network");
 	}
 
@@ -272,7 +272,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 		{
 			case 1:
 			{
-				MenuF.TexLand = (UnityEngine.Texture)UnityEngine.Resources.Load(RuntimeServices.op_Addition(RunV.gRacDistance.ToString(), "g"));
+				MenuF.TexLand = (UnityEngine.Texture)UnityEngine.Resources.Load(RunV.gRacDistance.ToString() + "g");
 				MenuF.TexGround = (UnityEngine.Texture)UnityEngine.Resources.Load("ground");
 				break;
 			}
@@ -440,7 +440,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 		{
 			second = checked(first + 1);
 			for (; second <= RunV.gNoofRacingHorse; second = checked(second + 1))
-				this.ButBetQ.SetValue(new UnityEngine.Rect(PubF.ALeft(checked(21 + (143 * (second - 1)))), PubF.ATop(checked(168 + (80 * (first - 1)))), PubF.AWidth(123), PubF.AHeight(73)), new int[2]{first, second});
+				this.ButBetQ[first, second] = new UnityEngine.Rect(PubF.ALeft(checked(21 + (143 * (second - 1)))), PubF.ATop(checked(168 + (80 * (first - 1)))), PubF.AWidth(123), PubF.AHeight(73));
 		}
 		first = 1;
 		for (; first <= RunV.gNoofRacingHorse; first = checked(first + 1))
@@ -919,9 +919,9 @@ public class MenuF : UnityEngine.MonoBehaviour
 	{
 		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.Scale(new UnityEngine.Vector3(PubF.ALeft(0.7f), PubF.ATop(0.9f), 1));
 		UnityEngine.GUI.color = UnityEngine.Color.blue;
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)78, (float)20, (float)110, (float)90), RuntimeServices.op_Addition("Lv", MenuF.gRecordLevel.ToString()));
+		UnityEngine.GUI.Label(new UnityEngine.Rect((float)78, (float)20, (float)110, (float)90), "Lv" + MenuF.gRecordLevel.ToString());
 		UnityEngine.GUI.color = UnityEngine.Color.red;
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)78, (float)44, (float)110, (float)90), RuntimeServices.op_Addition(MenuF.gRecordLevelPer.ToString(), "%"));
+		UnityEngine.GUI.Label(new UnityEngine.Rect((float)78, (float)44, (float)110, (float)90), MenuF.gRecordLevelPer.ToString() + "%");
 		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.Scale(new UnityEngine.Vector3(1, 1, 1));
 		UnityEngine.GUI.color = MenuF.lDefaultColor;
 	}
@@ -932,7 +932,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 		// The distance label uses its own scale, then the going label switches to another scale
 		// before the identity is restored at the end.
 		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.Scale(new UnityEngine.Vector3(PubF.ALeft(1), PubF.ATop(1.1f), 1));
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)302, (float)9, (float)100, (float)30), RuntimeServices.op_Addition(RunV.gRacDistance.ToString(), "m"));
+		UnityEngine.GUI.Label(new UnityEngine.Rect((float)302, (float)9, (float)100, (float)30), RunV.gRacDistance.ToString() + "m");
 		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.Scale(new UnityEngine.Vector3(PubF.ALeft(0.9f), PubF.ATop(1), 1));
 		// The going text depends on land type. Land 1 has six wordings. Land 3 merges weather 2
 		// with 3 and weather 4 to 6 into single wordings.
@@ -1073,8 +1073,8 @@ public class MenuF : UnityEngine.MonoBehaviour
 		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.Scale(new UnityEngine.Vector3(PubF.ALeft(1.2f), PubF.ATop(1.3f), 1));
 		UnityEngine.GUI.color = UnityEngine.Color.yellow;
 		UnityEngine.GUI.Label(new UnityEngine.Rect((float)125, (float)28, (float)200, (float)50), MenuF.gRecordNoofRace.ToString());
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)302, (float)28, (float)200, (float)50), RuntimeServices.op_Addition("$", MenuF.gRecordTotalWin.ToString()));
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)500, (float)28, (float)200, (float)50), RuntimeServices.op_Addition("$", MenuF.gRecordTotalLost.ToString()));
+		UnityEngine.GUI.Label(new UnityEngine.Rect((float)302, (float)28, (float)200, (float)50), "$" + MenuF.gRecordTotalWin.ToString());
+		UnityEngine.GUI.Label(new UnityEngine.Rect((float)500, (float)28, (float)200, (float)50), "$" + MenuF.gRecordTotalLost.ToString());
 		row = 1;
 		for (; row <= 10; row = checked(row + 1))
 		{
@@ -1094,7 +1094,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 				UnityEngine.GUI.Label(new UnityEngine.Rect((float)140, (float)checked(-9 + (34 * (row - 1))), (float)100, (float)200), "X");
 				UnityEngine.GUI.color = UnityEngine.Color.yellow;
 				UnityEngine.GUI.Label(new UnityEngine.Rect((float)161, (float)checked(-9 + (34 * (row - 1))), (float)100, (float)200), MenuF.gRecordTopBet[row].ToString());
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)245, (float)checked(-9 + (34 * (row - 1))), (float)100, (float)200), RuntimeServices.op_Addition("$", MenuF.gRecordTopWin[row].ToString()));
+				UnityEngine.GUI.Label(new UnityEngine.Rect((float)245, (float)checked(-9 + (34 * (row - 1))), (float)100, (float)200), "$" + MenuF.gRecordTopWin[row].ToString());
 			}
 		}
 		row = 11;
@@ -1115,7 +1115,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 				UnityEngine.GUI.Label(new UnityEngine.Rect((float)493, (float)checked(-9 + (34 * (row - 11))), (float)100, (float)200), "X");
 				UnityEngine.GUI.color = UnityEngine.Color.yellow;
 				UnityEngine.GUI.Label(new UnityEngine.Rect((float)514, (float)checked(-9 + (34 * (row - 11))), (float)100, (float)200), MenuF.gRecordTopBet[row].ToString());
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)598, (float)checked(-9 + (34 * (row - 11))), (float)100, (float)200), RuntimeServices.op_Addition("$", MenuF.gRecordTopWin[row].ToString()));
+				UnityEngine.GUI.Label(new UnityEngine.Rect((float)598, (float)checked(-9 + (34 * (row - 11))), (float)100, (float)200), "$" + MenuF.gRecordTopWin[row].ToString());
 			}
 		}
 		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.Scale(new UnityEngine.Vector3(1, 1, 1));
@@ -1244,13 +1244,13 @@ public class MenuF : UnityEngine.MonoBehaviour
 				second = checked(first + 1);
 				for (; second <= RunV.gNoofRacingHorse; second = checked(second + 1))
 				{
-					if (RuntimeServices.UnboxSingle(BetF.gBetQBet.GetValue(first, second)) > 0)
+					if (BetF.gBetQBet[first, second] > 0)
 					{
 						UnityEngine.GUI.color = MenuF.lYellowColor;
-						UnityEngine.GUI.Label(checked(new UnityEngine.Rect((float)(40 + (120 * (second - 1))), (float)(128 + (61 * (first - 1))), (float)100, (float)30)), RuntimeServices.UnboxSingle(BetF.gBetQBet.GetValue(first, second)).ToString());
+						UnityEngine.GUI.Label(checked(new UnityEngine.Rect((float)(40 + (120 * (second - 1))), (float)(128 + (61 * (first - 1))), (float)100, (float)30)), BetF.gBetQBet[first, second].ToString());
 					}
 					// Quinella odds of 30 or more are drawn in the highlight colour.
-					if (RuntimeServices.UnboxSingle(BetF.gBetQPay.GetValue(first, second)) >= 30)
+					if (BetF.gBetQPay[first, second] >= 30)
 						UnityEngine.GUI.color = MenuF.lYellowColor;
 					else
 						UnityEngine.GUI.color = MenuF.lDefaultColor;
@@ -1260,7 +1260,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 					{
 						continue;
 					}
-					UnityEngine.GUI.Label(checked(new UnityEngine.Rect((float)(22 + (120 * (second - 1))), (float)(155 + (61 * (first - 1))), (float)100, (float)30)), RuntimeServices.UnboxSingle(BetF.gBetQPay.GetValue(first, second)).ToString());
+					UnityEngine.GUI.Label(checked(new UnityEngine.Rect((float)(22 + (120 * (second - 1))), (float)(155 + (61 * (first - 1))), (float)100, (float)30)), BetF.gBetQPay[first, second].ToString());
 				}
 			}
 		}
@@ -1333,7 +1333,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 				first = 1;
 				for (; first <= RunV.gNoofRacingHorse; first = checked(first + 1))
 				{
-					if (PubF.isButton(this.ButBetWin[first], this.lPressPos.x, this.lPressPos.y, RuntimeServices.op_Addition("BetWin", first.ToString()), RunV.gTimeElapsed))
+					if (PubF.isButton(this.ButBetWin[first], this.lPressPos.x, this.lPressPos.y, "BetWin" + first.ToString(), RunV.gTimeElapsed))
 					{
 						// A return of 0 means the bet was taken, and only then is one credit
 						// deducted and the button lit.
@@ -1362,7 +1362,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 					{
 						// Only valid pairs (first < second) are tested. The button key
 						// "BetQ{first}_{second}" keeps each cell's press state separate.
-						if (PubF.isButton((UnityEngine.Rect)this.ButBetQ.GetValue(first, second), this.lPressPos.x, this.lPressPos.y, RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("BetQ", first.ToString()), "_"), second.ToString()), RunV.gTimeElapsed))
+						if (PubF.isButton(this.ButBetQ[first, second], this.lPressPos.x, this.lPressPos.y, "BetQ" + first.ToString() + "_" + second.ToString(), RunV.gTimeElapsed))
 						{
 							result = BetF.QBet(first, second, 1);
 							if (result == 0)
@@ -1386,7 +1386,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 				first = 1;
 				for (; first <= RunV.gNoofRacingHorse; first = checked(first + 1))
 				{
-					if (PubF.isButton(this.ButFullBetQ[first], this.lPressPos.x, this.lPressPos.y, RuntimeServices.op_Addition("BetFullQ", first.ToString()), RunV.gTimeElapsed))
+					if (PubF.isButton(this.ButFullBetQ[first], this.lPressPos.x, this.lPressPos.y, "BetFullQ" + first.ToString(), RunV.gTimeElapsed))
 					{
 						// A full-quinella press stakes one credit on the pressed horse paired with
 						// every other horse, always passing the lower number first. Each accepted
@@ -1671,7 +1671,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 		i = 1;
 		for (; i < MenuF.gRecordTopType.Length; i = checked(i + 1))
 		{
-			wins[i] = checked((long)UnityEngine.PlayerPrefs.GetFloat(RuntimeServices.op_Addition("RecordTopWin", i.ToString()), 0));
+			wins[i] = checked((long)UnityEngine.PlayerPrefs.GetFloat("RecordTopWin" + i.ToString(), 0));
 			MenuF.gRecordTopType[i] = 0;
 			MenuF.gRecordTopPay[i] = 0;
 			MenuF.gRecordTopBet[i] = 0;
@@ -1695,10 +1695,10 @@ public class MenuF : UnityEngine.MonoBehaviour
 			}
 			if (best > 0)
 			{
-				MenuF.gRecordTopType[rank] = UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition("RecordTopType", bestIndex.ToString()), 0);
-				MenuF.gRecordTopPay[rank] = UnityEngine.PlayerPrefs.GetFloat(RuntimeServices.op_Addition("RecordTopPay", bestIndex.ToString()), 0);
-				MenuF.gRecordTopBet[rank] = UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition("RecordTopBet", bestIndex.ToString()), 0);
-				MenuF.gRecordTopWin[rank] = UnityEngine.PlayerPrefs.GetFloat(RuntimeServices.op_Addition("RecordTopWin", bestIndex.ToString()), 0);
+				MenuF.gRecordTopType[rank] = UnityEngine.PlayerPrefs.GetInt("RecordTopType" + bestIndex.ToString(), 0);
+				MenuF.gRecordTopPay[rank] = UnityEngine.PlayerPrefs.GetFloat("RecordTopPay" + bestIndex.ToString(), 0);
+				MenuF.gRecordTopBet[rank] = UnityEngine.PlayerPrefs.GetInt("RecordTopBet" + bestIndex.ToString(), 0);
+				MenuF.gRecordTopWin[rank] = UnityEngine.PlayerPrefs.GetFloat("RecordTopWin" + bestIndex.ToString(), 0);
 				// The chosen slot is zeroed so the next pass skips it.
 				wins[bestIndex] = 0L;
 			}
@@ -1713,10 +1713,10 @@ public class MenuF : UnityEngine.MonoBehaviour
 		{
 			// Type and bet are stored as int, and pay and win as float. Slots are written by rank,
 			// so a save after a reload stores the sorted order.
-			UnityEngine.PlayerPrefs.SetInt(RuntimeServices.op_Addition("RecordTopType", i.ToString()), checked((int)MenuF.gRecordTopType[i]));
-			UnityEngine.PlayerPrefs.SetFloat(RuntimeServices.op_Addition("RecordTopPay", i.ToString()), MenuF.gRecordTopPay[i]);
-			UnityEngine.PlayerPrefs.SetInt(RuntimeServices.op_Addition("RecordTopBet", i.ToString()), checked((int)MenuF.gRecordTopBet[i]));
-			UnityEngine.PlayerPrefs.SetFloat(RuntimeServices.op_Addition("RecordTopWin", i.ToString()), MenuF.gRecordTopWin[i]);
+			UnityEngine.PlayerPrefs.SetInt("RecordTopType" + i.ToString(), checked((int)MenuF.gRecordTopType[i]));
+			UnityEngine.PlayerPrefs.SetFloat("RecordTopPay" + i.ToString(), MenuF.gRecordTopPay[i]);
+			UnityEngine.PlayerPrefs.SetInt("RecordTopBet" + i.ToString(), checked((int)MenuF.gRecordTopBet[i]));
+			UnityEngine.PlayerPrefs.SetFloat("RecordTopWin" + i.ToString(), MenuF.gRecordTopWin[i]);
 		}
 		UnityEngine.PlayerPrefs.Save();
 	}

@@ -576,25 +576,25 @@ public class SoundF : MonoBehaviour
 			SPKBackNo_3[5] = (UnityEngine.AudioClip)UnityEngine.Resources.Load("BackNo_3_5",typeof(UnityEngine.AudioClip));
 			SPKBackNo_3[6] = (UnityEngine.AudioClip)UnityEngine.Resources.Load("BackNo_3_6",typeof(UnityEngine.AudioClip));
 			
-			SPKFront2No1.SetValue((UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_1_2",typeof(UnityEngine.AudioClip)),1,2);
-			SPKFront2No1.SetValue((UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_1_3",typeof(UnityEngine.AudioClip)),1,3);
-			SPKFront2No1.SetValue((UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_1_4",typeof(UnityEngine.AudioClip)),1,4);
-			SPKFront2No1.SetValue((UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_1_5",typeof(UnityEngine.AudioClip)),1,5);
-			SPKFront2No1.SetValue((UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_1_6",typeof(UnityEngine.AudioClip)),1,6);
+			SPKFront2No1[1, 2] = (UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_1_2",typeof(UnityEngine.AudioClip));
+			SPKFront2No1[1, 3] = (UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_1_3",typeof(UnityEngine.AudioClip));
+			SPKFront2No1[1, 4] = (UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_1_4",typeof(UnityEngine.AudioClip));
+			SPKFront2No1[1, 5] = (UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_1_5",typeof(UnityEngine.AudioClip));
+			SPKFront2No1[1, 6] = (UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_1_6",typeof(UnityEngine.AudioClip));
 
-			SPKFront2No1.SetValue((UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_2_3",typeof(UnityEngine.AudioClip)),2,3);
-			SPKFront2No1.SetValue((UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_2_4",typeof(UnityEngine.AudioClip)),2,4);
-			SPKFront2No1.SetValue((UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_2_5",typeof(UnityEngine.AudioClip)),2,5);
-			SPKFront2No1.SetValue((UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_2_6",typeof(UnityEngine.AudioClip)),2,6);
+			SPKFront2No1[2, 3] = (UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_2_3",typeof(UnityEngine.AudioClip));
+			SPKFront2No1[2, 4] = (UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_2_4",typeof(UnityEngine.AudioClip));
+			SPKFront2No1[2, 5] = (UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_2_5",typeof(UnityEngine.AudioClip));
+			SPKFront2No1[2, 6] = (UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_2_6",typeof(UnityEngine.AudioClip));
 			
-			SPKFront2No1.SetValue((UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_3_4",typeof(UnityEngine.AudioClip)),3,4);
-			SPKFront2No1.SetValue((UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_3_5",typeof(UnityEngine.AudioClip)),3,5);
-			SPKFront2No1.SetValue((UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_3_6",typeof(UnityEngine.AudioClip)),3,6);
+			SPKFront2No1[3, 4] = (UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_3_4",typeof(UnityEngine.AudioClip));
+			SPKFront2No1[3, 5] = (UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_3_5",typeof(UnityEngine.AudioClip));
+			SPKFront2No1[3, 6] = (UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_3_6",typeof(UnityEngine.AudioClip));
 			
-			SPKFront2No1.SetValue((UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_4_5",typeof(UnityEngine.AudioClip)),4,5);
-			SPKFront2No1.SetValue((UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_4_6",typeof(UnityEngine.AudioClip)),4,6);
+			SPKFront2No1[4, 5] = (UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_4_5",typeof(UnityEngine.AudioClip));
+			SPKFront2No1[4, 6] = (UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_4_6",typeof(UnityEngine.AudioClip));
 			
-			SPKFront2No1.SetValue((UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_5_6",typeof(UnityEngine.AudioClip)),5,6);
+			SPKFront2No1[5, 6] = (UnityEngine.AudioClip)UnityEngine.Resources.Load("Front2No_1_5_6",typeof(UnityEngine.AudioClip));
 		}
 		
 		// Resets the line-progress flag so the first SpeakerSound call starts fresh.
@@ -1663,7 +1663,7 @@ public class SoundF : MonoBehaviour
 			// (2,5), because only the upper triangle is loaded.
 			if(!gisSpeaking)
 			{
-				SoundPlay(3,(AudioClip)SPKFront2No1.GetValue(lNo1,lNo2),1,true);
+				SoundPlay(3,SPKFront2No1[lNo1,lNo2],1,true);
 				gisSpeaking = true;
 			}
 			else if(!AudSource[3].isPlaying)
@@ -1692,7 +1692,7 @@ public class SoundF : MonoBehaviour
 			{
 				if(!gisSpeakingNo)
 				{
-					SoundPlay(3,(AudioClip)SPKFront2No1.GetValue(lNo1,lNo2),1,true);
+					SoundPlay(3,SPKFront2No1[lNo1,lNo2],1,true);
 					gisSpeakingNo = true;
 				}
 				else if(!AudSource[3].isPlaying)

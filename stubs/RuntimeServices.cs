@@ -6,16 +6,6 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		public static string op_Addition(string lLeft, string lRight)
-		{
-			return string.Concat(lLeft, lRight);
-		}
-
-		public static string op_Addition(string lLeft, object lRight)
-		{
-			return string.Concat(lLeft, lRight);
-		}
-
 		// Numbers (and flags, as 0 or 1) compare by value whatever their type; anything else by Equals.
 		public static bool EqualityOperator(object lLeft, object lRight)
 		{
@@ -24,11 +14,6 @@ namespace Boo.Lang.Runtime
 			if (lLeft is IConvertible && lRight is IConvertible && !(lLeft is string) && !(lRight is string))
 				return Convert.ToDouble(lLeft) == Convert.ToDouble(lRight);
 			return lLeft.Equals(lRight);
-		}
-
-		public static float UnboxSingle(object lValue)
-		{
-			return Convert.ToSingle(lValue);
 		}
 	}
 }
