@@ -15,7 +15,7 @@ public class PubF : MonoBehaviour
 /// </summary>
 public static float ATop(float lValue)
 	{
-		return (RunV.gRunScreenHeight == 640 ? lValue : lValue / 640f * (float) RunV.gRunScreenHeight);
+		return (RunV.gRunScreenHeight == 640 ? lValue : lValue / 640f * RunV.gRunScreenHeight);
 	}
 
 	/// <summary>
@@ -23,17 +23,17 @@ public static float ATop(float lValue)
 	/// </summary>
 	public static float ALeft(float lValue)
 	{
-		return (RunV.gRunScreenWidth == 960 ? lValue : lValue / 960f * (float) RunV.gRunScreenWidth);
+		return (RunV.gRunScreenWidth == 960 ? lValue : lValue / 960f * RunV.gRunScreenWidth);
 	}
 
 	public static float AHeight(float lValue)
 	{
-		return (RunV.gRunScreenHeight == 640 ? lValue : lValue / 640f * (float) RunV.gRunScreenHeight);
+		return (RunV.gRunScreenHeight == 640 ? lValue : lValue / 640f * RunV.gRunScreenHeight);
 	}
 
 	public static float AWidth(float lValue)
 	{
-		return (RunV.gRunScreenWidth == 960 ? lValue : lValue / 960f * (float) RunV.gRunScreenWidth);
+		return (RunV.gRunScreenWidth == 960 ? lValue : lValue / 960f * RunV.gRunScreenWidth);
 	}
 
 	/// <summary>
@@ -43,8 +43,7 @@ public static float ATop(float lValue)
 	/// </summary>
 	public static bool isButton(Rect lRect, float lMX, float lMY, string lButCurStr, float lTimeElapsed)
 	{
-		bool lButton = default(bool);
-		lButton = false;
+		bool lButton = false;
 		if ( !(lMX <= lRect.xMin) && !(lMX >= lRect.xMax) && !(lMY <= lRect.yMin) && !(lMY >= lRect.yMax) )
 		{
 			// Switching to a different button id restarts the hold timer and the repeat stages.
@@ -104,15 +103,11 @@ public static float ATop(float lValue)
 	/// </summary>
 	public static long TimeToNumber(string lTime)
 	{
-		long grs = default(long);
-		long gss = default(long);
-		int gms = default(int);
-		int gvn = default(int);
-		grs = checked((long) (double.Parse(Mid(lTime, 1, 2)) * 60000));
-		gss = checked((long) (double.Parse(Mid(lTime, 4, 2)) * 1000));
-		gms = checked((int) (double.Parse(Mid(lTime, 7, 2)) * 10));
-		gvn = checked((int) (double.Parse(Mid(lTime, 10, 1))));
-		return checked(grs + gss + (long) (gms) + (long) (gvn));
+		long lMinutes = checked((long) (double.Parse(Mid(lTime, 1, 2)) * 60000));
+		long lSeconds = checked((long) (double.Parse(Mid(lTime, 4, 2)) * 1000));
+		int lHundredths = checked((int) (double.Parse(Mid(lTime, 7, 2)) * 10));
+		int lLastDigit = checked((int) double.Parse(Mid(lTime, 10, 1)));
+		return checked(lMinutes + lSeconds + lHundredths + lLastDigit);
 	}
 
 	/// <summary>
@@ -131,91 +126,87 @@ public static float ATop(float lValue)
 
 	public static string Right(string lStr, int lPos)
 	{
-		string gs = null;
-		gs = string.Empty;
+		string lResult = string.Empty;
 		if ( lStr != null && lStr != string.Empty )
 		{
 			if ( lPos > lStr.Length )
 			{
-				lPos = (int) (lStr.Length);
+				lPos = lStr.Length;
 			}
 			if ( lStr.Length > 0 )
 			{
 				// Takes the last lPos characters, capped at the string length; null or empty input
 				// gives an empty string.
-				gs = (string) (lStr.Substring(checked(lStr.Length-lPos), (int) (lPos)));
+				lResult = lStr.Substring(checked(lStr.Length-lPos), lPos);
 			}
 		}
-		return gs;
+		return lResult;
 	}
 
 	public static string Left(string lStr, int lPos)
 	{
-		string gs = null;
-		gs = string.Empty;
+		string lResult = string.Empty;
 		if ( lStr != null && lStr != string.Empty )
 		{
 			if ( lPos > lStr.Length )
 			{
-				lPos = (int) (lStr.Length);
+				lPos = lStr.Length;
 			}
 			if ( lStr.Length > 0 )
 			{
-				gs = (string) (lStr.Substring(0, (int) (lPos)));
+				lResult = lStr.Substring(0, lPos);
 			}
 		}
-		return gs;
+		return lResult;
 	}
 
 	/// <summary>
 	/// Splits at the first delimiter into {text before, text after}. Without a delimiter, both
 	/// parts are empty.
 	/// </summary>
-	public static string[] getData(string lData, string lDelimitor)
+	public static string[] getData(string lData, string lDelimiter)
 	{
 		string lString = null;
-		if ( inStr(lData,lDelimitor) > 0 )
+		if ( inStr(lData,lDelimiter) > 0 )
 		{
-			lString = (string) (Left(lData,checked(inStr(lData,lDelimitor)-1)));
+			lString = Left(lData,checked(inStr(lData,lDelimiter)-1));
 			// The count of characters after the delimiter. For "ab,cd" with ",", the delimiter is
 			// at position 3, so 5 - 3 - 0 = 2 characters, giving "cd".
-			lData = (string) (Right(lData,checked(Len(lData)-inStr(lData,lDelimitor)-(Len(lDelimitor)-1))));
+			lData = Right(lData,checked(Len(lData)-inStr(lData,lDelimiter)-(Len(lDelimiter)-1)));
 		}
 		else
 		{
-			lString = (string) (string.Empty);
-			lData = (string) (string.Empty);
+			lString = string.Empty;
+			lData = string.Empty;
 		}
-		return new string[]{(string) lString, (string) lData};
+		return new string[]{lString, lData};
 	}
 
 	/// <summary>
 	/// Returns a 1-based position, 0 never occurs; -1 means not found or empty input.
 	/// </summary>
-	public static int inStr(string lStr, string lDelimitor)
+	public static int inStr(string lStr, string lDelimiter)
 	{
-		int gn = default(int);
-		gn = -1;
-		if ( lStr != null && lDelimitor != null && lStr != string.Empty && lDelimitor != string.Empty )
+		int lPos = -1;
+		if ( lStr != null && lDelimiter != null && lStr != string.Empty && lDelimiter != string.Empty )
 		{
-			gn = (int) (lStr.IndexOf(lDelimitor));
-			if ( gn >= 0 )
+			lPos = lStr.IndexOf(lDelimiter);
+			if ( lPos >= 0 )
 			{
-				gn = checked(gn + 1);
+				lPos = checked(lPos + 1);
 			}
 		}
-		return gn;
+		return lPos;
 	}
 
 	public static int Len(string lStr)
 	{
-		int gn = default(int);
-		gn = 0;
+		int lLength = 0;
 		if ( lStr != null && lStr != string.Empty )
 		{
-			gn = (int) (lStr.Length);
+			lLength = lStr.Length;
 		}
-		return gn;
+		return lLength;
 	}
 
 	/// <summary>
@@ -224,60 +215,58 @@ public static float ATop(float lValue)
 	/// </summary>
 	public static string Mid(string lStr, int lStart, int lNoofChar)
 	{
-		string gs = null;
-		gs = string.Empty;
+		string lResult = string.Empty;
 		if ( lStr != null && lStr != string.Empty && lStart >= 1 && lStart <= lStr.Length )
 		{
 			if ( lNoofChar > checked(lStr.Length-lStart) )
 			{
-				lNoofChar = (int) (checked(lStr.Length-(lStart-1)));
+				lNoofChar = checked(lStr.Length-(lStart-1));
 			}
-			gs = (string) (lStr.Substring(checked(lStart-1), (int) (lNoofChar)));
+			lResult = lStr.Substring(checked(lStart-1), lNoofChar);
 		}
-		return gs;
+		return lResult;
 	}
 
 	public static float Round(float lValue, int lDigit)
 	{
-		float gv = default(float);
-		float gn = default(float);
-		gv = (float) (lValue);
-		int lDigitCase = (int) (lDigit);
+		float lResult = lValue;
+		float lFactor = 0;
+		int lDigitCase = lDigit;
 		// Digits outside 0..5 leave the factor at zero, which makes the result NaN.
 		if ( lDigitCase == 0 )
 		{
-			gn = 1;
+			lFactor = 1;
 		}
 		else if ( lDigitCase == 1 )
 		{
-			gn = 10;
+			lFactor = 10;
 		}
 		else if ( lDigitCase == 2 )
 		{
-			gn = 100;
+			lFactor = 100;
 		}
 		else if ( lDigitCase == 3 )
 		{
-			gn = 1000;
+			lFactor = 1000;
 		}
 		else if ( lDigitCase == 4 )
 		{
-			gn = 10000;
+			lFactor = 10000;
 		}
 		else if ( lDigitCase == 5 )
 		{
-			gn = 100000;
+			lFactor = 100000;
 		}
-		gv *= gn;
-		gv = (float) (Mathf.Round(gv));
-		gv /= gn;
-		return gv;
+		lResult *= lFactor;
+		lResult = Mathf.Round(lResult);
+		lResult /= lFactor;
+		return lResult;
 	}
 
 	public static int Asc(string lStr)
 	{
 		char[] lChar = lStr.ToCharArray();
-		return (int) (System.Convert.ToInt32(lChar[0]));
+		return System.Convert.ToInt32(lChar[0]);
 	}
 
 	public static char Chr(int lAscii)
@@ -348,38 +337,38 @@ public static float ATop(float lValue)
 	/// </summary>
 	public static Texture2D CombineTex(Texture2D lTex1, Texture2D lTex2, int lLeft, int lBottom)
 	{
-		int gIdx = default(int);
-		int gJdx = default(int);
-		int gKdx = default(int);
-		int gLdx = default(int);
-		float lFr = default(float);
+		int lSrcIdx = 0;
+		int lDstIdx = 0;
+		int lCol = 0;
+		int lRow = 0;
+		float lFr = 0;
 		Color[] lClrs1 = lTex1.GetPixels();
 		Color[] lClrs2 = lTex2.GetPixels();
 		if ( lClrs1.Length >= lClrs2.Length )
 		{
-			gLdx = 0;
-			while ( gLdx < lTex2.height && gLdx+lBottom < lTex1.height )
+			lRow = 0;
+			while ( lRow < lTex2.height && lRow+lBottom < lTex1.height )
 			{
-				gKdx = 0;
-				while ( gKdx < lTex2.width && gKdx+lLeft < lTex1.width )
+				lCol = 0;
+				while ( lCol < lTex2.width && lCol+lLeft < lTex1.width )
 				{
-					gIdx = (int) (checked(gKdx+gLdx*lTex2.width));
-					gJdx = (int) (checked(gKdx+lLeft+(gLdx+lBottom)*lTex1.width));
-					if ( lClrs2[gIdx].a == 1 )
+					lSrcIdx = checked(lCol+lRow*lTex2.width);
+					lDstIdx = checked(lCol+lLeft+(lRow+lBottom)*lTex1.width);
+					if ( lClrs2[lSrcIdx].a == 1 )
 					{
-						lClrs1[gJdx] = (Color) (lClrs2[gIdx]);
+						lClrs1[lDstIdx] = lClrs2[lSrcIdx];
 					}
-					else if ( !(lClrs2[gIdx].a <= 0) )
+					else if ( !(lClrs2[lSrcIdx].a <= 0) )
 					{
-						lFr = (float) (1-lClrs2[gIdx].a);
-						lClrs1[gJdx].r = (float) (lClrs1[gJdx].r*lFr+lClrs2[gIdx].r*lClrs2[gIdx].a);
-						lClrs1[gJdx].g = (float) (lClrs1[gJdx].g*lFr+lClrs2[gIdx].g*lClrs2[gIdx].a);
-						lClrs1[gJdx].b = (float) (lClrs1[gJdx].b*lFr+lClrs2[gIdx].b*lClrs2[gIdx].a);
-						lClrs1[gJdx].a = 1;
+						lFr = 1-lClrs2[lSrcIdx].a;
+						lClrs1[lDstIdx].r = lClrs1[lDstIdx].r*lFr+lClrs2[lSrcIdx].r*lClrs2[lSrcIdx].a;
+						lClrs1[lDstIdx].g = lClrs1[lDstIdx].g*lFr+lClrs2[lSrcIdx].g*lClrs2[lSrcIdx].a;
+						lClrs1[lDstIdx].b = lClrs1[lDstIdx].b*lFr+lClrs2[lSrcIdx].b*lClrs2[lSrcIdx].a;
+						lClrs1[lDstIdx].a = 1;
 					}
-					gKdx = checked(gKdx + 1);
+					lCol = checked(lCol + 1);
 				}
-				gLdx = checked(gLdx + 1);
+				lRow = checked(lRow + 1);
 			}
 			lTex1.SetPixels(lClrs1);
 			lTex1.Apply();
