@@ -22,7 +22,7 @@ public class AdmobF : MonoBehaviour
     /// </summary>
     public static void Admob_createBanner(int lPos)
     {
-        if ((Mathf.Floor(Random.value * 5) == 1))
+        if (Mathf.Floor(Random.value * 5) == 1)
         {
             MenuF.gShowTopAdv = true;
             MenuF.gShowTopInterval = 5000;

@@ -181,8 +181,8 @@ public partial class MainF : MonoBehaviour {
                 lRunCurCamMove = lRunCamMove;
             }
         }
-        lFocus.x = lVec.x - (lDiffDistance) * Mathf.Sin((lAngle - 180) / 180f * RunV.gPI);
-        lFocus.z = lVec.z - (lDiffDistance) * Mathf.Cos((lAngle - 180) / 180f * RunV.gPI);
+        lFocus.x = lVec.x - lDiffDistance * Mathf.Sin((lAngle - 180) / 180f * RunV.gPI);
+        lFocus.z = lVec.z - lDiffDistance * Mathf.Cos((lAngle - 180) / 180f * RunV.gPI);
         if (lControlHorseCamNo == 1) {
             // Track (x, z) maps to world (z/100, −x/100), the same mapping the gate uses. For
             // example, a focus of x=200, z=500 gives world x=5, z=−2.

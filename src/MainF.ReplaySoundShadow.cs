@@ -14,10 +14,10 @@ public partial class MainF : MonoBehaviour
         num = default(int);
         // An empty frame is skipped once, but only while a later frame exists. This keeps the
         // index inside the array.
-        if ((lRunReplayHorStr[RunV.gRacReplayCount] == ((string)(string.Empty)) && RunV.gRacReplayCount < ((lRunReplayHorStr.Length - 1)))) RunV.gRacReplayCount = checked(RunV.gRacReplayCount + 1);
+        if (lRunReplayHorStr[RunV.gRacReplayCount] == ((string)string.Empty) && RunV.gRacReplayCount < (lRunReplayHorStr.Length - 1)) RunV.gRacReplayCount = checked(RunV.gRacReplayCount + 1);
         // When the frame is still empty, either the last frame was reached or two empty frames
         // came in a row. The replay is then treated as finished.
-        if ((lRunReplayHorStr[RunV.gRacReplayCount] != ((string)(string.Empty))))
+        if (lRunReplayHorStr[RunV.gRacReplayCount] != ((string)string.Empty))
         {
             num = 1;
             for (; num <= RunV.gNoofRacingHorse; num = checked(num + 1))
@@ -45,7 +45,7 @@ public partial class MainF : MonoBehaviour
             // The replay ends once the horse ranked third in gRacRunSortHor has run 20 units past
             // the race distance. Positions are scaled by 100, so a distance of 1200 ends the
             // replay at 122000.
-            if (!(RunV.gRacRunHor[RunV.gRacRunSortHor[3]] < ((((RunV.gRacDistance) + (20))) * 100)))
+            if (!(RunV.gRacRunHor[RunV.gRacRunSortHor[3]] < ((RunV.gRacDistance + 20) * 100)))
             {
                 AdmobF.Admob_destroyBanner();
                 lShowPhoto = true;
@@ -67,43 +67,43 @@ public partial class MainF : MonoBehaviour
         // The sound follows the horse the user controls first, then the viewer's focused horse,
         // and otherwise the current leader.
         if (RunV.gRacUserControlHorse > 0) lLastPeopleSoundHorNo = RunV.gRacUserControlHorse; else if (lRunViewerFocusHorse == 0) lLastPeopleSoundHorNo = RunV.gRacRunSortHor[1]; else lLastPeopleSoundHorNo = lRunViewerFocusHorse;
-        if ((RunV.gRacMode != 6 && SoundF.gSoundOpen && RunV.gRacStatus >= 8))
+        if (RunV.gRacMode != 6 && SoundF.gSoundOpen && RunV.gRacStatus >= 8)
         {
             if (RunV.gRacUserControlHorse == 0)
             {
                 // The running sound climbs at 0.1 per 1000 time units up to 0.1, or falls at the
                 // same rate to 0. Both the running and crowd channels share lRunningSoundVolume,
                 // so the crowd ramp below also moves this value.
-                if (lRunningSoundUpDown == 1) if (((lRunningSoundVolume >= 0.1f))) lRunningSoundVolume = (float)0.1f; else lRunningSoundVolume += ((((float)0.1f) * RunV.gTimeElapsed)) * ((0.001f)); else if (((lRunningSoundVolume > 0))) lRunningSoundVolume -= ((((float)0.1f) * RunV.gTimeElapsed)) * ((0.001f)); else lRunningSoundVolume = 0;
+                if (lRunningSoundUpDown == 1) if (lRunningSoundVolume >= 0.1f) lRunningSoundVolume = 0.1f; else lRunningSoundVolume += (0.1f * RunV.gTimeElapsed) * 0.001f; else if (lRunningSoundVolume > 0) lRunningSoundVolume -= (0.1f * RunV.gTimeElapsed) * 0.001f; else lRunningSoundVolume = 0;
                 SoundF.SoundPlay(1, SoundF.AudHorseRun, lRunningSoundVolume, true);
             }
             // The crowd sound swells from the horse's position at gRacRunDistance[4] up to the
             // finish line, rising at 0.2 per 1000 time units and capped at 0.6.
-            if (((RunV.gRacRunHor[lLastPeopleSoundHorNo] >= RunV.gRacRunDistance[4]) && RunV.gRacRunHor[lLastPeopleSoundHorNo] <= ((RunV.gRacDistance) * 100)))
+            if ((RunV.gRacRunHor[lLastPeopleSoundHorNo] >= RunV.gRacRunDistance[4]) && RunV.gRacRunHor[lLastPeopleSoundHorNo] <= (RunV.gRacDistance * 100))
             {
-                if (((lRunningSoundVolume >= 0.6f))) lRunningSoundVolume = (float)0.6f; else lRunningSoundVolume += ((((float)0.2f) * RunV.gTimeElapsed)) * ((0.001f));
+                if (lRunningSoundVolume >= 0.6f) lRunningSoundVolume = 0.6f; else lRunningSoundVolume += (0.2f * RunV.gTimeElapsed) * 0.001f;
                 SoundF.SoundPlay(2, SoundF.AudPeople1, lRunningSoundVolume, true);
                 SoundF.SoundPlay(0, SoundF.AudPeople4, lRunningSoundVolume, true);
             }
-            else if (((RunV.gRacRunHor[lLastPeopleSoundHorNo] > ((RunV.gRacDistance) * 100))))
+            else if (RunV.gRacRunHor[lLastPeopleSoundHorNo] > (RunV.gRacDistance * 100))
             {
                 // Past the finish, the volume fades at 0.4 per 1000 time units. Playback stops
                 // once the volume is no longer positive.
-                lRunningSoundVolume -= ((((float)0.4f) * RunV.gTimeElapsed)) * ((0.001f));
-                if (((lRunningSoundVolume > 0))) { SoundF.SoundPlay(2, SoundF.AudPeople1, lRunningSoundVolume, true); SoundF.SoundPlay(0, SoundF.AudPeople4, lRunningSoundVolume, true); }
+                lRunningSoundVolume -= (0.4f * RunV.gTimeElapsed) * 0.001f;
+                if (lRunningSoundVolume > 0) { SoundF.SoundPlay(2, SoundF.AudPeople1, lRunningSoundVolume, true); SoundF.SoundPlay(0, SoundF.AudPeople4, lRunningSoundVolume, true); }
             }
         }
-        else if (((RunV.gRacMode == 6 && SoundF.gSoundOpen)))
+        else if (RunV.gRacMode == 6 && SoundF.gSoundOpen)
         {
-            if (((RunV.gRacRunHor[lLastPeopleSoundHorNo] <= ((RunV.gRacDistance) * 100))))
+            if (RunV.gRacRunHor[lLastPeopleSoundHorNo] <= (RunV.gRacDistance * 100))
             {
-                lRunningSoundVolume = (float)0.3f;
+                lRunningSoundVolume = 0.3f;
                 if (RunV.gRacGroup > 0) SoundF.SoundPlay(1, SoundF.AudRunningBG3, lRunningSoundVolume, true); else SoundF.SoundPlay(1, SoundF.AudRunningBG2, lRunningSoundVolume, true);
             }
             else
             {
-                lRunningSoundVolume -= ((((float)0.4f) * RunV.gTimeElapsed)) * ((0.001f));
-                if (((lRunningSoundVolume >= 0))) if (RunV.gRacGroup > 0) SoundF.SoundPlay(1, SoundF.AudRunningBG3, lRunningSoundVolume, true); else SoundF.SoundPlay(1, SoundF.AudRunningBG2, lRunningSoundVolume, true);
+                lRunningSoundVolume -= (0.4f * RunV.gTimeElapsed) * 0.001f;
+                if (lRunningSoundVolume >= 0) if (RunV.gRacGroup > 0) SoundF.SoundPlay(1, SoundF.AudRunningBG3, lRunningSoundVolume, true); else SoundF.SoundPlay(1, SoundF.AudRunningBG2, lRunningSoundVolume, true);
             }
         }
     }
@@ -122,7 +122,7 @@ public partial class MainF : MonoBehaviour
         lFinishStep = 1;
         // The pair tables are indexed with the smaller horse number first, so the first two
         // finishers are put in order.
-        if (((RunV.gRacRunResult[1] > RunV.gRacRunResult[2])))
+        if (RunV.gRacRunResult[1] > RunV.gRacRunResult[2])
         {
             lQNo1 = RunV.gRacRunResult[2];
             lQNo2 = RunV.gRacRunResult[1];
@@ -135,59 +135,59 @@ public partial class MainF : MonoBehaviour
         lUserTotalWin = checked((long)(BetF.gBetWinPay[RunV.gRacRunResult[1]]*BetF.gBetWinBet[RunV.gRacRunResult[1]]));
         // Both payouts are floored to whole credits. For example, a pay of 2.5 on a bet of 30
         // gives 75.
-        lUserTotalWin = checked((long)(Mathf.Floor(((float)lUserTotalWin))));
+        lUserTotalWin = checked((long)Mathf.Floor((float)lUserTotalWin));
         lUserTotalQ = checked((long)(BetF.gBetQPay[lQNo1, lQNo2]*BetF.gBetQBet[lQNo1, lQNo2]));
-        lUserTotalQ = checked((long)(Mathf.Floor(((float)lUserTotalQ))));
+        lUserTotalQ = checked((long)Mathf.Floor((float)lUserTotalQ));
         lUserTotalTemp = checked(lUserTotalWin + lUserTotalQ);
         lUserTotalCount = 0;
         MenuF.getRecordFromINI();
         // With no stake on this race, no record beyond the loaded one is changed or saved.
-        if ((BetF.gBetTotalWin + BetF.gBetTotalQ <= 0)) return;
+        if (BetF.gBetTotalWin + BetF.gBetTotalQ <= 0) return;
         MenuF.getRecordTop20FromINI();
         MenuF.gRecordNoofRace = checked(MenuF.gRecordNoofRace + 1L);
-        if (((BetF.gBetTotalWin + BetF.gBetTotalQ < checked(lUserTotalWin + lUserTotalQ))))
-            MenuF.gRecordTotalWin = checked((long)((MenuF.gRecordTotalWin + (((lUserTotalWin + lUserTotalQ) - ((BetF.gBetTotalWin + BetF.gBetTotalQ)))))));
-        else if (((BetF.gBetTotalWin + BetF.gBetTotalQ > checked(lUserTotalWin + lUserTotalQ))))
-            MenuF.gRecordTotalLost = checked((long)((MenuF.gRecordTotalLost + (((BetF.gBetTotalWin + BetF.gBetTotalQ) - ((lUserTotalWin + lUserTotalQ)))))));
+        if (BetF.gBetTotalWin + BetF.gBetTotalQ < checked(lUserTotalWin + lUserTotalQ))
+            MenuF.gRecordTotalWin = checked((long)(MenuF.gRecordTotalWin + ((lUserTotalWin + lUserTotalQ) - (BetF.gBetTotalWin + BetF.gBetTotalQ))));
+        else if (BetF.gBetTotalWin + BetF.gBetTotalQ > checked(lUserTotalWin + lUserTotalQ))
+            MenuF.gRecordTotalLost = checked((long)(MenuF.gRecordTotalLost + ((BetF.gBetTotalWin + BetF.gBetTotalQ) - (lUserTotalWin + lUserTotalQ))));
         float exp;
         exp = default(float);
         // Experience comes only from net profit. For example, a stake of 100 returning 400 gives a
         // profit of 300, which is divided by 20 at level 5 to give 15 percent.
-        exp = checked(lUserTotalWin + lUserTotalQ) - ((BetF.gBetTotalWin + BetF.gBetTotalQ));
+        exp = checked(lUserTotalWin + lUserTotalQ) - (BetF.gBetTotalWin + BetF.gBetTotalQ);
         lOldLevel = MenuF.gRecordLevel;
         lOldLevelPer = MenuF.gRecordLevelPer;
-        if ((exp > 0))
+        if (exp > 0)
         {
             // The divisor grows with the old level, so higher levels gain percent more slowly.
-            if ((lOldLevel <= 2)) exp /= (float)10; else if ((lOldLevel <= 9)) exp /= (float)20; else if ((lOldLevel <= 19)) exp /= (float)30; else if ((lOldLevel <= 29)) exp /= (float)40; else if ((lOldLevel <= 39)) exp /= (float)50; else if ((lOldLevel <= 49)) exp /= (float)60; else if ((lOldLevel <= 59)) exp /= (float)70; else if ((lOldLevel <= 69)) exp /= (float)80; else if ((lOldLevel <= 79)) exp /= (float)90; else if ((lOldLevel <= 89)) exp /= (float)100; else if ((lOldLevel <= 99)) exp /= (float)110; else if ((lOldLevel <= 109)) exp /= (float)130; else if ((lOldLevel <= 119)) exp /= (float)150; else if ((lOldLevel <= 129)) exp /= (float)170; else if ((lOldLevel <= 139)) exp /= (float)190; else exp /= (float)210;
+            if (lOldLevel <= 2) exp /= (float)10; else if (lOldLevel <= 9) exp /= (float)20; else if (lOldLevel <= 19) exp /= (float)30; else if (lOldLevel <= 29) exp /= (float)40; else if (lOldLevel <= 39) exp /= (float)50; else if (lOldLevel <= 49) exp /= (float)60; else if (lOldLevel <= 59) exp /= (float)70; else if (lOldLevel <= 69) exp /= (float)80; else if (lOldLevel <= 79) exp /= (float)90; else if (lOldLevel <= 89) exp /= (float)100; else if (lOldLevel <= 99) exp /= (float)110; else if (lOldLevel <= 109) exp /= (float)130; else if (lOldLevel <= 119) exp /= (float)150; else if (lOldLevel <= 129) exp /= (float)170; else if (lOldLevel <= 139) exp /= (float)190; else exp /= (float)210;
         }
         else
             exp = (float)0;
         exp = PubF.Round(exp, 1);
         // exp is never negative here, so lUpDownPer is always 1 and the downward loop cannot run.
-        if ((exp >= 0)) lUpDownPer = 1; else lUpDownPer = 2;
-        lNewLevelPer = (lOldLevelPer + exp);
+        if (exp >= 0) lUpDownPer = 1; else lUpDownPer = 2;
+        lNewLevelPer = lOldLevelPer + exp;
         lNewLevel = lOldLevel;
         lCurLevel = lOldLevel;
         lCurLevelPer = lOldLevelPer;
         lLevelUpCredits = 0;
         lCurLevelUpCredits = 0;
-        if (((lUpDownPer == 1)))
-            while (((lNewLevelPer >= 100)))
+        if (lUpDownPer == 1)
+            while (lNewLevelPer >= 100)
             {
                 lNewLevelPer -= (float)100;
                 lNewLevel = checked(lNewLevel + 1);
-                if (((lNewLevel <= 39)))
+                if (lNewLevel <= 39)
                     lLevelUpCredits = checked(lLevelUpCredits + 500);
-                else if (((lNewLevel <= 99)))
+                else if (lNewLevel <= 99)
                     lLevelUpCredits = checked(lLevelUpCredits + 1000);
                 else
                     lLevelUpCredits = checked(lLevelUpCredits + 2000);
             }
-        else if (((lUpDownPer == 2)))
-            for (; ((lNewLevelPer <= 0)); lNewLevel = checked(lNewLevel - 1))
+        else if (lUpDownPer == 2)
+            for (; lNewLevelPer <= 0; lNewLevel = checked(lNewLevel - 1))
                 lNewLevelPer += (float)100;
-        if (((lNewLevel < 0)))
+        if (lNewLevel < 0)
         {
             lNewLevel = 0;
             lNewLevelPer = (float)0;
@@ -199,16 +199,16 @@ public partial class MainF : MonoBehaviour
         // Slot 20 is the lowest top-20 entry. A payout larger than it replaces it. Saving and then
         // reloading puts the list back in order before the pair payout is compared with the new
         // slot 20.
-        if (((lUserTotalWin > MenuF.gRecordTopWin[20])))
+        if (lUserTotalWin > MenuF.gRecordTopWin[20])
         {
             MenuF.gRecordTopType[20] = 1L;
             MenuF.gRecordTopPay[20] = BetF.gBetWinPay[RunV.gRacRunResult[1]];
-            MenuF.gRecordTopBet[20] = checked((long)(BetF.gBetWinBet[RunV.gRacRunResult[1]]));
+            MenuF.gRecordTopBet[20] = checked((long)BetF.gBetWinBet[RunV.gRacRunResult[1]]);
             MenuF.gRecordTopWin[20] = lUserTotalWin;
             MenuF.SaveRecordTop20ToINI();
             MenuF.getRecordTop20FromINI();
         }
-        if (((lUserTotalQ > MenuF.gRecordTopWin[20])))
+        if (lUserTotalQ > MenuF.gRecordTopWin[20])
         {
             MenuF.gRecordTopType[20] = 2L;
             MenuF.gRecordTopPay[20] = BetF.gBetQPay[lQNo1, lQNo2];
@@ -225,17 +225,17 @@ public partial class MainF : MonoBehaviour
     {
         int num;
         num = default(int);
-        if (((RunV.gRacRunHor[lHorseNo] > 0)))
+        if (RunV.gRacRunHor[lHorseNo] > 0)
         {
             // Faster horses cycle through the shadow frames more quickly. At a speed of 990 or
             // more, the frame changes after 200 time units, compared with 400 below 975.
             if (RunV.gRacRunCurSpeed[lHorseNo] >= 990)
                 num = 200;
-            else if (((RunV.gRacRunCurSpeed[lHorseNo] >= 985)))
+            else if (RunV.gRacRunCurSpeed[lHorseNo] >= 985)
                 num = 250;
-            else if (((RunV.gRacRunCurSpeed[lHorseNo] >= 980)))
+            else if (RunV.gRacRunCurSpeed[lHorseNo] >= 980)
                 num = 300;
-            else if (((RunV.gRacRunCurSpeed[lHorseNo] >= 975)))
+            else if (RunV.gRacRunCurSpeed[lHorseNo] >= 975)
                 num = 350;
             else
                 num = 400;
@@ -250,7 +250,7 @@ public partial class MainF : MonoBehaviour
             ObjHorseShadow[lHorseNo].renderer.material.mainTexture = TexHorse_Shadow[lShadowCount[lHorseNo]];
         }
         // The shadow is lifted 0.01 above the horse so it is not hidden inside the track surface.
-        ObjHorseShadow[lHorseNo].transform.position = new Vector3(RunV.gRunHorse[lHorseNo].transform.position.x, ((((float)(RunV.gRunHorse[lHorseNo].transform.position.y + 0.01f)))), RunV.gRunHorse[lHorseNo].transform.position.z);
+        ObjHorseShadow[lHorseNo].transform.position = new Vector3(RunV.gRunHorse[lHorseNo].transform.position.x, (float)(RunV.gRunHorse[lHorseNo].transform.position.y + 0.01f), RunV.gRunHorse[lHorseNo].transform.position.z);
         ObjHorseShadow[lHorseNo].transform.rotation = new Quaternion(RunV.gRunHorse[lHorseNo].transform.rotation.x, RunV.gRunHorse[lHorseNo].transform.rotation.y, RunV.gRunHorse[lHorseNo].transform.rotation.z, ObjHorseShadow[lHorseNo].transform.rotation.w);
     }
 
@@ -260,9 +260,9 @@ public partial class MainF : MonoBehaviour
     public virtual void Draw_FootHole(int lHorseNo)
     {
         bool lDraw = true;
-        if (((RunV.gRacRunHor[lHorseNo] - lOldHorseHor[lHorseNo] < 250))) lDraw = false; else lOldHorseHor[lHorseNo] = RunV.gRacRunHor[lHorseNo];
+        if (RunV.gRacRunHor[lHorseNo] - lOldHorseHor[lHorseNo] < 250) lDraw = false; else lOldHorseHor[lHorseNo] = RunV.gRacRunHor[lHorseNo];
         // When no horse is user-controlled, prints stop 25 units past the finish line.
-        if ((RunV.gRacUserControlHorse == 0 && RunV.gRacRunHor[lHorseNo] > 0 && RunV.gRacRunHor[lHorseNo] > ((((RunV.gRacDistance) * 100)) + 2500))) lDraw = false;
+        if (RunV.gRacUserControlHorse == 0 && RunV.gRacRunHor[lHorseNo] > 0 && RunV.gRacRunHor[lHorseNo] > ((RunV.gRacDistance * 100) + 2500)) lDraw = false;
         if (lDraw)
         {
             lHorseHoleCur[lHorseNo] = checked(lHorseHoleCur[lHorseNo] + 1);
@@ -270,7 +270,7 @@ public partial class MainF : MonoBehaviour
             GameObject gameObject = ObjFootHole[lHorseNo, lHorseHoleCur[lHorseNo]];
             Vector3 position;
             // A random offset along z of 0, 0.1, 0.2, 0.3 or 0.4 keeps the prints from lining up.
-            position = new Vector3(RunV.gRunHorse[lHorseNo].transform.position.x, ((((float)(RunV.gRunHorse[lHorseNo].transform.position.y + 0.01f)))), RunV.gRunHorse[lHorseNo].transform.position.z - Mathf.Floor(UnityEngine.Random.value * 5) / 10);
+            position = new Vector3(RunV.gRunHorse[lHorseNo].transform.position.x, (float)(RunV.gRunHorse[lHorseNo].transform.position.y + 0.01f), RunV.gRunHorse[lHorseNo].transform.position.z - Mathf.Floor(UnityEngine.Random.value * 5) / 10);
             Quaternion rotation;
             rotation = new Quaternion(RunV.gRunHorse[lHorseNo].transform.rotation.x, RunV.gRunHorse[lHorseNo].transform.rotation.y, RunV.gRunHorse[lHorseNo].transform.rotation.z, gameObject.transform.rotation.w);
             gameObject.transform.position = position;

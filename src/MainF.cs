@@ -264,7 +264,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 					if (BetF.gBetWinBet[horseNo]>0) {
 						// Only the leader's win bet is drawn at full alpha, and only once
 						// gRacStatus reaches 8; the rest are dimmed to half alpha.
-						if ((horseNo==RunV.gRacRunSortHor[1]&&RunV.gRacStatus>=8)) {
+						if (horseNo==RunV.gRacRunSortHor[1]&&RunV.gRacStatus>=8) {
 							UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(posX),PubF.ATop(posY),PubF.AWidth(32),PubF.AHeight(32)),TexBetW_no[horseNo]);
 						}
 						else {
@@ -406,7 +406,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 		horseNo = 1;
 		for (;horseNo<=RunV.gNoofRacingHorse; ++horseNo) {
 			// Start positions fan out 150 apart across x, e.g. horse 1 at 350 and horse 3 at 650.
-			lHorsePos[horseNo] = new UnityEngine.Vector3((200+horseNo*150), 32, 0);
+			lHorsePos[horseNo] = new UnityEngine.Vector3(200+horseNo*150, 32, 0);
 			lHorseRot[horseNo] = new UnityEngine.Vector3(0, 180, 0);
 			lHorseCamRot[horseNo] = new UnityEngine.Vector3(0, 180, 0);
 			lHorseLRRotY[horseNo] = 0;
@@ -421,9 +421,9 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 		}
 		
 		// Both gate flags are random whole numbers from 1 to 300.
-		lGateStartingFlag = ((long)((UnityEngine.Mathf.Floor(UnityEngine.Random.value*300)+1)));
+		lGateStartingFlag = (long)(UnityEngine.Mathf.Floor(UnityEngine.Random.value*300)+1);
 		lGateStartingUp = true;
-		lGateControlFlag = ((long)((UnityEngine.Mathf.Floor(UnityEngine.Random.value*300)+1)));
+		lGateControlFlag = (long)(UnityEngine.Mathf.Floor(UnityEngine.Random.value*300)+1);
 		lGateControlUp = false;
 		lGateDelateOK = false;
 		RunV.gGateOpen = false;
@@ -570,7 +570,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 					SetCamfocusVector(lHorsePos[RunV.gRacUserControlHorse], lHorseCamRot[RunV.gRacUserControlHorse].y-180+lRunCamRotY, -400+lRunCamPosX+512, 0);
 				}
 			}
-			if ((RunV.gRacRunHor[RunV.gRacUserControlHorse]>0)) {
+			if (RunV.gRacRunHor[RunV.gRacUserControlHorse]>0) {
 				// The screen bob goes between 0 and 5 at 20 per second, clamped at each end so the
 				// equality checks can flip direction.
 				if (lScreenUpDownMove==1) {

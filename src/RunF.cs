@@ -309,7 +309,7 @@ public class RunF : MonoBehaviour {
 		lTHNoofItem = lIdx;
 
 		for (lCheckAll = 1; lCheckAll <= RunV.gNoofRacingHorse; lCheckAll++) {
-			lTHNo[lCheckAll] = (-1);
+			lTHNo[lCheckAll] = -1;
 		}
 		lLoopIdx = 1;
 		while (lLoopIdx <= RunV.gNoofRacingHorse) {
@@ -336,7 +336,7 @@ public class RunF : MonoBehaviour {
 			lTempHorNo = lTHNo[lHorX];
 			RunV.gRacHORID[lHorX] = lfgTHNo[lTempHorNo];
 			// About 1 draw in 20 gives condition 4 or 5. Otherwise the condition is 1, 2 or 3.
-			if ((Mathf.Floor(UnityEngine.Random.value * 20) == 1)) {
+			if (Mathf.Floor(UnityEngine.Random.value * 20) == 1) {
 				RunV.gRacHORCondition[lHorX] = Convert.ToInt32(Mathf.Floor(UnityEngine.Random.value * 2) + 4);
 			}
 			else {
@@ -448,7 +448,7 @@ public class RunF : MonoBehaviour {
 		// Slots above RunV.gNoofRacingHorse are never set to -1 and stay 0. As with the horse
 		// draw, they cannot collide with a draw, which is always 1 or more.
 		for (lHorX = 1; lHorX <= RunV.gNoofRacingHorse; lHorX++) {
-			lTHNo[lHorX] = (-1);
+			lTHNo[lHorX] = -1;
 		}
 		lLoopIdx = 1;
 		// This always draws exactly 6 distinct jockeys from 1 to 69, whatever
@@ -496,7 +496,7 @@ public class RunF : MonoBehaviour {
 	/// </summary>
 	public static long  getRacLastTime (float lDistance, int lWeather) {
 		string lTimeSpan = null;
-		if ((((lWeather == 4) || (lWeather == 5)) || (lWeather == 6))) {
+		if (((lWeather == 4) || (lWeather == 5)) || (lWeather == 6)) {
 			if (lDistance == 1000) {
 				lTimeSpan = "01:00:00.0";
 			}
@@ -622,7 +622,7 @@ public class RunF : MonoBehaviour {
 			lFlagBySecond = 0;
 		}
 		else {
-			lFlagBySecond = (Mathf.Abs(lOld - lNew)) / lSecond;
+			lFlagBySecond = Mathf.Abs(lOld - lNew) / lSecond;
 		}
 		return lFlagBySecond;
 	}
@@ -716,7 +716,7 @@ public class RunF : MonoBehaviour {
 	public static string getRNDSex () {
 		string rndsex = null;
 		// About 1 in 30 draws gives "F".
-		if ((Mathf.Floor(UnityEngine.Random.value * 30)) == 0) {
+		if (Mathf.Floor(UnityEngine.Random.value * 30) == 0) {
 			rndsex = "F";
 		}
 		else {
@@ -748,8 +748,8 @@ public class RunF : MonoBehaviour {
 				}
 				else {
 					if (lAvgSpeed >= -10 && lAvgSpeed <= 0) {
-						if ((lCurPos <= lRMPos - 4)) {
-							if ((lAvgSpeed >= -1 && lAvgSpeed <= 0)) {
+						if (lCurPos <= lRMPos - 4) {
+							if (lAvgSpeed >= -1 && lAvgSpeed <= 0) {
 								if (lFastSpeed == 0) {
 									lSpeedStatus = 4;
 								}
@@ -758,7 +758,7 @@ public class RunF : MonoBehaviour {
 								}
 							}
 							else {
-								if ((lAvgSpeed >= -6 && lAvgSpeed <= -1)) {
+								if (lAvgSpeed >= -6 && lAvgSpeed <= -1) {
 									lSpeedStatus = 5;
 								}
 								else {
@@ -767,8 +767,8 @@ public class RunF : MonoBehaviour {
 							}
 						}
 						else {
-							if ((lCurPos <= lRMPos - 3)) {
-								if ((lAvgSpeed >= -2 && lAvgSpeed <= 0)) {
+							if (lCurPos <= lRMPos - 3) {
+								if (lAvgSpeed >= -2 && lAvgSpeed <= 0) {
 									if (lFastSpeed == 0) {
 										lSpeedStatus = 4;
 									}
@@ -777,7 +777,7 @@ public class RunF : MonoBehaviour {
 									}
 								}
 								else {
-									if ((lAvgSpeed >= -7 && lAvgSpeed <= -2)) {
+									if (lAvgSpeed >= -7 && lAvgSpeed <= -2) {
 										lSpeedStatus = 5;
 									}
 									else {
@@ -786,8 +786,8 @@ public class RunF : MonoBehaviour {
 								}
 							}
 							else {
-								if ((lCurPos <= lRMPos - 2)) {
-									if ((lAvgSpeed >= -3 && lAvgSpeed <= 0)) {
+								if (lCurPos <= lRMPos - 2) {
+									if (lAvgSpeed >= -3 && lAvgSpeed <= 0) {
 										if (lFastSpeed == 0) {
 											lSpeedStatus = 4;
 										}
@@ -796,7 +796,7 @@ public class RunF : MonoBehaviour {
 										}
 									}
 									else {
-										if ((lAvgSpeed >= -8 && lAvgSpeed <= -3)) {
+										if (lAvgSpeed >= -8 && lAvgSpeed <= -3) {
 											lSpeedStatus = 5;
 										}
 										else {
@@ -805,8 +805,8 @@ public class RunF : MonoBehaviour {
 									}
 								}
 								else {
-									if ((lCurPos <= lRMPos - 1)) {
-										if ((lAvgSpeed >= -4 && lAvgSpeed <= 0)) {
+									if (lCurPos <= lRMPos - 1) {
+										if (lAvgSpeed >= -4 && lAvgSpeed <= 0) {
 											if (lFastSpeed == 0) {
 												lSpeedStatus = 4;
 											}
@@ -815,7 +815,7 @@ public class RunF : MonoBehaviour {
 											}
 										}
 										else {
-											if ((lAvgSpeed >= -9 && lAvgSpeed <= -4)) {
+											if (lAvgSpeed >= -9 && lAvgSpeed <= -4) {
 												lSpeedStatus = 5;
 											}
 											else {
@@ -828,7 +828,7 @@ public class RunF : MonoBehaviour {
 										// below -10 are handled by the outer branches. This inner
 										// branch therefore covers -10 to 0 completely, and the
 										// status is never left at 0 here.
-										if ((lAvgSpeed >= -5 && lAvgSpeed <= 0)) {
+										if (lAvgSpeed >= -5 && lAvgSpeed <= 0) {
 											if (lFastSpeed == 0) {
 												lSpeedStatus = 4;
 											}
@@ -837,7 +837,7 @@ public class RunF : MonoBehaviour {
 											}
 										}
 										else {
-											if ((lAvgSpeed >= -10 && lAvgSpeed <= -5)) {
+											if (lAvgSpeed >= -10 && lAvgSpeed <= -5) {
 												lSpeedStatus = 5;
 											}
 										}
@@ -847,11 +847,11 @@ public class RunF : MonoBehaviour {
 						}
 					}
 					else {
-						if ((lAvgSpeed >= -30 && lAvgSpeed <= -10)) {
+						if (lAvgSpeed >= -30 && lAvgSpeed <= -10) {
 							lSpeedStatus = 6;
 						}
 						else {
-							if ((lAvgSpeed >= -90 && lAvgSpeed <= -30)) {
+							if (lAvgSpeed >= -90 && lAvgSpeed <= -30) {
 								lSpeedStatus = 7;
 							}
 							else {
@@ -873,12 +873,12 @@ public class RunF : MonoBehaviour {
 		bool lTooSlow;
 		lTooSlow = false;
 		if (lCheckVeryVerySlow) {
-			if (!((RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacHORMaxSpeed[lHorseNo] - 220))) {
+			if (!(RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacHORMaxSpeed[lHorseNo] - 220)) {
 				lTooSlow = true;
 			}
 		}
 		else {
-			if (!((RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacHORMaxSpeed[lHorseNo] - 160))) {
+			if (!(RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacHORMaxSpeed[lHorseNo] - 160)) {
 				lTooSlow = true;
 			}
 		}
@@ -893,12 +893,12 @@ public class RunF : MonoBehaviour {
 	public static int getPacingStatusPoint (float lAvgSpeed, float lFastSpeed, float lCurPos, int lRMPos) {
 		int lPacingStatusP;
 		lPacingStatusP = 0;
-		if ((lCurPos <= lRMPos - 4)) {
+		if (lCurPos <= lRMPos - 4) {
 			if (lAvgSpeed > 0) {
 				lPacingStatusP = -4;
 			}
 			else {
-				if ((lAvgSpeed >= -1 && lAvgSpeed <= 0)) {
+				if (lAvgSpeed >= -1 && lAvgSpeed <= 0) {
 					if (lFastSpeed == 0) {
 						lPacingStatusP = 3;
 					}
@@ -907,7 +907,7 @@ public class RunF : MonoBehaviour {
 					}
 				}
 				else {
-					if ((lAvgSpeed >= -6 && lAvgSpeed <= -1)) {
+					if (lAvgSpeed >= -6 && lAvgSpeed <= -1) {
 						lPacingStatusP = 1;
 					}
 					else {
@@ -917,12 +917,12 @@ public class RunF : MonoBehaviour {
 			}
 		}
 		else {
-			if ((lCurPos <= lRMPos - 3)) {
+			if (lCurPos <= lRMPos - 3) {
 				if (lAvgSpeed > 0) {
 					lPacingStatusP = -4;
 				}
 				else {
-					if ((lAvgSpeed >= -2 && lAvgSpeed <= 0)) {
+					if (lAvgSpeed >= -2 && lAvgSpeed <= 0) {
 						if (lFastSpeed == 0) {
 							lPacingStatusP = 3;
 						}
@@ -931,7 +931,7 @@ public class RunF : MonoBehaviour {
 						}
 					}
 					else {
-						if ((lAvgSpeed >= -7 && lAvgSpeed <= -2)) {
+						if (lAvgSpeed >= -7 && lAvgSpeed <= -2) {
 							lPacingStatusP = 1;
 						}
 						else {
@@ -941,12 +941,12 @@ public class RunF : MonoBehaviour {
 				}
 			}
 			else {
-				if ((lCurPos <= lRMPos - 2)) {
+				if (lCurPos <= lRMPos - 2) {
 					if (lAvgSpeed > 0) {
 						lPacingStatusP = -4;
 					}
 					else {
-						if ((lAvgSpeed >= -3 && lAvgSpeed <= 0)) {
+						if (lAvgSpeed >= -3 && lAvgSpeed <= 0) {
 							if (lFastSpeed == 0) {
 								lPacingStatusP = 3;
 							}
@@ -955,7 +955,7 @@ public class RunF : MonoBehaviour {
 							}
 						}
 						else {
-							if ((lAvgSpeed >= -8 && lAvgSpeed <= -3)) {
+							if (lAvgSpeed >= -8 && lAvgSpeed <= -3) {
 								lPacingStatusP = 1;
 							}
 							else {
@@ -965,12 +965,12 @@ public class RunF : MonoBehaviour {
 					}
 				}
 				else {
-					if ((lCurPos <= lRMPos - 1)) {
+					if (lCurPos <= lRMPos - 1) {
 						if (lAvgSpeed > 0) {
 							lPacingStatusP = -4;
 						}
 						else {
-							if ((lAvgSpeed >= -4 && lAvgSpeed <= 0)) {
+							if (lAvgSpeed >= -4 && lAvgSpeed <= 0) {
 								if (lFastSpeed == 0) {
 									lPacingStatusP = 3;
 								}
@@ -979,7 +979,7 @@ public class RunF : MonoBehaviour {
 								}
 							}
 							else {
-								if ((lAvgSpeed >= -9 && lAvgSpeed <= -4)) {
+								if (lAvgSpeed >= -9 && lAvgSpeed <= -4) {
 									lPacingStatusP = 1;
 								}
 								else {
@@ -993,7 +993,7 @@ public class RunF : MonoBehaviour {
 							lPacingStatusP = -4;
 						}
 						else {
-							if ((lAvgSpeed >= -5 && lAvgSpeed <= 0)) {
+							if (lAvgSpeed >= -5 && lAvgSpeed <= 0) {
 								if (lFastSpeed == 0) {
 									lPacingStatusP = 3;
 								}
@@ -1002,7 +1002,7 @@ public class RunF : MonoBehaviour {
 								}
 							}
 							else {
-								if ((lAvgSpeed >= -10 && lAvgSpeed <= -5)) {
+								if (lAvgSpeed >= -10 && lAvgSpeed <= -5) {
 									lPacingStatusP = 1;
 								}
 								else {
@@ -1037,29 +1037,29 @@ public class RunF : MonoBehaviour {
 			RunV.gRacUserAction[lHorseNo] = string.Empty;
 			// Out of the gate, this only holds speed at current max minus Adj1. No steering is
 			// attempted.
-			if ((RunV.gRacRunHor[lHorseNo] >= 0 && RunV.gRacRunHor[lHorseNo] <= RunV.gRacFirstDistance[1])) {
+			if (RunV.gRacRunHor[lHorseNo] >= 0 && RunV.gRacRunHor[lHorseNo] <= RunV.gRacFirstDistance[1]) {
 				RunV.gRacUserAction[lHorseNo] = ComputerPushHorse(lHorseNo, RunV.gRacRunCurMaxSpeed[lHorseNo] - RunV.gRacHorRunningMethodAdj1[lHorseNo], true);
 				if (RunV.gRacUserAction[lHorseNo] == string.Empty) {
 					RunV.gRacUserAction[lHorseNo] = ComputerStopHorse(lHorseNo, RunV.gRacRunCurMaxSpeed[lHorseNo] - RunV.gRacHorRunningMethodAdj1[lHorseNo], false);
 				}
 			}
 			else {
-				if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacFirstDistance[1] && RunV.gRacRunHor[lHorseNo] <= RunV.gRacRunDistance[3])) {
+				if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacFirstDistance[1] && RunV.gRacRunHor[lHorseNo] <= RunV.gRacRunDistance[3]) {
 					if (RunV.gRacUserAction[lHorseNo] == string.Empty) {
 						if (!(RunV.gRacRunCurSpeed[lHorseNo] < RunV.gRacRunCurMaxSpeed[lHorseNo] - 160)) {
-							if ((RunV.gRacRunHor[lHorseNo] <= RunV.gRacRunDistance[1])) {
-								if ((CheckRightHorse(lHorseNo, 80) > 40)) {
+							if (RunV.gRacRunHor[lHorseNo] <= RunV.gRacRunDistance[1]) {
+								if (CheckRightHorse(lHorseNo, 80) > 40) {
 									RunV.gRacUserAction[lHorseNo] = ComputerRightHorse(lHorseNo, lisRound, true, 2);
 								}
 								else {
-									if ((CheckRightHorse(lHorseNo, 40) > 0)) {
+									if (CheckRightHorse(lHorseNo, 40) > 0) {
 										RunV.gRacUserAction[lHorseNo] = ComputerRightHorse(lHorseNo, lisRound, true, 1);
 									}
 								}
 							}
 							else {
-								if ((RunV.gRacUserActionStopLR[lHorseNo] == 0)) {
-									if ((CheckRightHorse(lHorseNo, 40) > 0)) {
+								if (RunV.gRacUserActionStopLR[lHorseNo] == 0) {
+									if (CheckRightHorse(lHorseNo, 40) > 0) {
 										RunV.gRacUserAction[lHorseNo] = ComputerRightHorse(lHorseNo, lisRound, false, 2);
 									}
 								}
@@ -1071,13 +1071,13 @@ public class RunF : MonoBehaviour {
 						// weak push tries to close the gap. Past gRacLastDistance[8] the target is
 						// closer to max speed (-100) than before it (-130).
 						lPos = SortHorseHOR(lHorseNo);
-						if ((lPos > 1)) {
+						if (lPos > 1) {
 							lPos = lPos - 1;
 							lNoofFrontHorse = FindHorsePos(lPos);
 							// lNoofFrontHorse holds a horse index here, not a count. It comes from
 							// FindHorsePos for the rank directly ahead.
-							if ((RunV.gRacRunHor[lNoofFrontHorse] - RunV.gRacRunHor[lHorseNo] > 400)) {
-								if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacLastDistance[8])) {
+							if (RunV.gRacRunHor[lNoofFrontHorse] - RunV.gRacRunHor[lHorseNo] > 400) {
+								if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacLastDistance[8]) {
 									RunV.gRacUserAction[lHorseNo] = ComputerPushHorse(lHorseNo, RunV.gRacRunCurMaxSpeed[lHorseNo] - 100, false);
 								}
 								else {
@@ -1086,7 +1086,7 @@ public class RunF : MonoBehaviour {
 							}
 						}
 						if (RunV.gRacUserAction[lHorseNo] == string.Empty) {
-							if ((RunV.gRacRunHor[lHorseNo] <= RunV.gRacFirstDistance[4])) {
+							if (RunV.gRacRunHor[lHorseNo] <= RunV.gRacFirstDistance[4]) {
 								RunV.gRacUserAction[lHorseNo] = ComputerPushHorse(lHorseNo, RunV.gRacRunCurMaxSpeed[lHorseNo] - RunV.gRacHorRunningMethodAdj1[lHorseNo], true);
 								if (RunV.gRacUserAction[lHorseNo] == string.Empty) {
 									RunV.gRacUserAction[lHorseNo] = ComputerStopHorse(lHorseNo, RunV.gRacRunCurMaxSpeed[lHorseNo] - RunV.gRacHorRunningMethodAdj1[lHorseNo], false);
@@ -1102,8 +1102,8 @@ public class RunF : MonoBehaviour {
 					}
 				}
 				else {
-					if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacRunDistance[3] && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd)) {
-						if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFStart)) {
+					if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacRunDistance[3] && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd) {
+						if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFStart) {
 							if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacHorRunningMethodLeftMove[lHorseNo]) {
 								// This moves left toward the rail only when another horse is
 								// within 3.2, 6.4 or 9.6 m ahead in the current lane. It also
@@ -1111,7 +1111,7 @@ public class RunF : MonoBehaviour {
 								// relying on the gCLHRetHorseNo left by the CheckLeftHorse call in
 								// the condition.
 								if ((CheckFrontHorse(lHorseNo, 320, 0) < 320) || (CheckFrontHorse(lHorseNo, 640, 0) < 640) || (CheckFrontHorse(lHorseNo, 960, 0) < 960)) {
-									if ((CheckLeftHorse(lHorseNo, 30) == 30)) {
+									if (CheckLeftHorse(lHorseNo, 30) == 30) {
 										RunV.gRacUserAction[lHorseNo] = ComputerLeftHorse(lHorseNo, lisRound, true, 2);
 									}
 									else {
@@ -1130,15 +1130,15 @@ public class RunF : MonoBehaviour {
 							}
 						}
 						else {
-							if ((RunV.gRacUserAction[lHorseNo] == string.Empty)) {
+							if (RunV.gRacUserAction[lHorseNo] == string.Empty) {
 								// More than 100 m before the bend-control zone, the horse drifts
 								// right whenever there is room. Inside those last 100 m it only
 								// moves right if the lane it would move into is clear for 6 m
 								// ahead.
-								if ((RunV.gRacRunHor[lHorseNo] < RunV.gRacControlLFStart - 10000)) {
+								if (RunV.gRacRunHor[lHorseNo] < RunV.gRacControlLFStart - 10000) {
 									if (!(RunV.gRacRunCurSpeed[lHorseNo] < RunV.gRacRunCurMaxSpeed[lHorseNo] - 160)) {
 										if (RunV.gRacUserActionStopLR[lHorseNo] == 0) {
-											if ((CheckRightHorse(lHorseNo, 40) > 0)) {
+											if (CheckRightHorse(lHorseNo, 40) > 0) {
 												RunV.gRacUserAction[lHorseNo] = ComputerRightHorse(lHorseNo, lisRound, false, 2);
 											}
 										}
@@ -1149,8 +1149,8 @@ public class RunF : MonoBehaviour {
 										if (!(RunV.gRacRunCurSpeed[lHorseNo] < RunV.gRacRunCurMaxSpeed[lHorseNo] - 160)) {
 											if (RunV.gRacUserActionStopLR[lHorseNo] == 0) {
 												lCRHDistance = CheckRightHorse(lHorseNo, 40);
-												if ((lCRHDistance > 0)) {
-													if ((CheckFrontHorse(lHorseNo, 600, lCRHDistance * (-1)) == 600)) {
+												if (lCRHDistance > 0) {
+													if (CheckFrontHorse(lHorseNo, 600, lCRHDistance * (-1)) == 600) {
 														RunV.gRacUserAction[lHorseNo] = ComputerRightHorse(lHorseNo, lisRound, false, 2);
 													}
 												}
@@ -1174,11 +1174,11 @@ public class RunF : MonoBehaviour {
 						// offset, the horse clicks every frame. Between gRacLastDistance[4] and
 						// that point it clicks every other frame. Before that it only pushes to
 						// max minus 30.
-						if ((RunV.gRacRunHor[lHorseNo] > RunV.gRacLastDistance[3] + RunV.gRacHorRunningMethodAdjHit[lHorseNo])) {
+						if (RunV.gRacRunHor[lHorseNo] > RunV.gRacLastDistance[3] + RunV.gRacHorRunningMethodAdjHit[lHorseNo]) {
 							lDefaultLR = 2;
 						}
 						else {
-							if ((RunV.gRacRunHor[lHorseNo] > RunV.gRacLastDistance[4])) {
+							if (RunV.gRacRunHor[lHorseNo] > RunV.gRacLastDistance[4]) {
 								lDefaultLR = 1;
 							}
 						}
@@ -1204,35 +1204,35 @@ public class RunF : MonoBehaviour {
 		}
 		else {
 			if (RunV.gRacUserAction[lHorseNo] == string.Empty) {
-				if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacFirstDistance[1] && RunV.gRacRunHor[lHorseNo] <= RunV.gRacRunDistance[1])) {
+				if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacFirstDistance[1] && RunV.gRacRunHor[lHorseNo] <= RunV.gRacRunDistance[1]) {
 					if (!(RunV.gRacRunCurSpeed[lHorseNo] < RunV.gRacRunCurMaxSpeed[lHorseNo] - 160)) {
-						if ((CheckRightHorse(lHorseNo, 80) > 40)) {
+						if (CheckRightHorse(lHorseNo, 80) > 40) {
 							RunV.gRacUserAction[lHorseNo] = ComputerRightHorse(lHorseNo, lisRound, true, 2);
 						}
 						else {
-							if ((CheckRightHorse(lHorseNo, 40) > 0)) {
+							if (CheckRightHorse(lHorseNo, 40) > 0) {
 								RunV.gRacUserAction[lHorseNo] = ComputerRightHorse(lHorseNo, lisRound, true, 1);
 							}
 						}
 					}
 				}
 				else {
-					if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacRunDistance[1] && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFStart - 10000)) {
+					if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacRunDistance[1] && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFStart - 10000) {
 						if (!(RunV.gRacRunCurSpeed[lHorseNo] < RunV.gRacRunCurMaxSpeed[lHorseNo] - 160)) {
 							if (RunV.gRacUserActionStopLR[lHorseNo] == 0) {
-								if ((CheckRightHorse(lHorseNo, 40) > 0)) {
+								if (CheckRightHorse(lHorseNo, 40) > 0) {
 									RunV.gRacUserAction[lHorseNo] = ComputerRightHorse(lHorseNo, lisRound, false, 2);
 								}
 							}
 						}
 					}
 					else {
-						if (((RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFStart - 10000) && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFStart)) {
+						if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFStart - 10000) && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFStart) {
 							if (!(RunV.gRacRunCurSpeed[lHorseNo] < RunV.gRacRunCurMaxSpeed[lHorseNo] - 160)) {
 								if (RunV.gRacUserActionStopLR[lHorseNo] == 0) {
 									lCRHDistance = CheckRightHorse(lHorseNo, 40);
-									if ((lCRHDistance > 0)) {
-										if ((CheckFrontHorse(lHorseNo, 600, lCRHDistance * (-1)) == 600)) {
+									if (lCRHDistance > 0) {
+										if (CheckFrontHorse(lHorseNo, 600, lCRHDistance * (-1)) == 600) {
 											RunV.gRacUserAction[lHorseNo] = ComputerRightHorse(lHorseNo, lisRound, false, 2);
 										}
 									}
@@ -1303,13 +1303,13 @@ public class RunF : MonoBehaviour {
 	public static string ComputerLeftHorse (int lHorseNo, bool lisRound, bool lRestrict, int lPower) {
 		string lAction = null;
 		lAction = string.Empty;
-		if ((RunV.gRacDistance != 1000)) {
+		if (RunV.gRacDistance != 1000) {
 			if (!lRestrict) {
-				if ((CheckLeftHorse(lHorseNo, 80) > 40)) {
+				if (CheckLeftHorse(lHorseNo, 80) > 40) {
 					lAction = "22";
 				}
 				else {
-					if ((CheckLeftHorse(lHorseNo, 40) > 0)) {
+					if (CheckLeftHorse(lHorseNo, 40) > 0) {
 						lAction = "2";
 					}
 				}
@@ -1332,13 +1332,13 @@ public class RunF : MonoBehaviour {
 	public static string ComputerRightHorse (int lHorseNo, bool lisRound, bool lRestrict, int lPower) {
 		string lAction = null;
 		lAction = string.Empty;
-		if ((RunV.gRacDistance != 1000)) {
+		if (RunV.gRacDistance != 1000) {
 			if (!lRestrict) {
-				if ((CheckRightHorse(lHorseNo, 80) > 40)) {
+				if (CheckRightHorse(lHorseNo, 80) > 40) {
 					lAction = "33";
 				}
 				else {
-					if ((CheckRightHorse(lHorseNo, 40) > 0)) {
+					if (CheckRightHorse(lHorseNo, 40) > 0) {
 						lAction = "3";
 					}
 				}
@@ -1366,21 +1366,21 @@ public class RunF : MonoBehaviour {
 		string lAction;
 		string lClickLR;
 		lAction = string.Empty;
-		if ((RunV.gRacHorTempClickRec[lHorseNo] != string.Empty)) {
+		if (RunV.gRacHorTempClickRec[lHorseNo] != string.Empty) {
 			RunV.gGDArr = PubF.getData(RunV.gRacHorTempClickRec[lHorseNo], RunV.gSep);
 			lClickLR = RunV.gGDArr[0];
 			RunV.gRacHorTempClickRec[lHorseNo] = RunV.gGDArr[1];
 			lAction = lClickLR;
 		}
-		if ((lAction == string.Empty)) {
-			if ((lDefaultLR == 1)) {
+		if (lAction == string.Empty) {
+			if (lDefaultLR == 1) {
 				lAction = "6";
 			}
 			else {
 				lAction = "5";
 			}
 			if ((CheckLeftHorse(lHorseNo, 20) < 20) && (CheckRightHorse(lHorseNo, 20) < 20)) {
-				if ((RunV.gRacHorTempLastClickLR[lHorseNo] != string.Empty)) {
+				if (RunV.gRacHorTempLastClickLR[lHorseNo] != string.Empty) {
 					lAction = RunV.gRacHorTempLastClickLR[lHorseNo];
 				}
 			}
@@ -1414,7 +1414,7 @@ public class RunF : MonoBehaviour {
 		HorseHor = 0;
 		int i;
 		i = 0;
-		if ((lHorseNo == 0)) {
+		if (lHorseNo == 0) {
 			HorseHor = 0;
 			for (i = 1; i <= RunV.gNoofRacingHorse; i++) {
 				if (RunV.gRacRunHor[i] > HorseHor) {
@@ -1425,7 +1425,7 @@ public class RunF : MonoBehaviour {
 		}
 		else {
 			HorseHor = (long)RunV.gRacRunHor[lHorseNo];
-			if ((RunV.gRacUserControlHorse == lHorseNo)) {
+			if (RunV.gRacUserControlHorse == lHorseNo) {
 				RunV.gRacRunUserTime = RunV.gRacRunUserTime + RunV.gRacTimeFlag;
 			}
 		}
@@ -1436,7 +1436,7 @@ public class RunF : MonoBehaviour {
 			// In this group a position of exactly 0 is not counted, so time before the first move
 			// is not added to section 1. The other groups start at >= 0.
 			if (HorseHor > 0 && HorseHor <= 20000) {
-				if ((lHorseNo == 0)) {
+				if (lHorseNo == 0) {
 					RunV.gRacTime[1] = RunV.gRacTime[1] + RunV.gRacTimeFlag;
 				}
 				else {
@@ -1444,8 +1444,8 @@ public class RunF : MonoBehaviour {
 				}
 			}
 			else {
-				if ((HorseHor > 20000 && HorseHor <= 60000)) {
-					if ((lHorseNo == 0)) {
+				if (HorseHor > 20000 && HorseHor <= 60000) {
+					if (lHorseNo == 0) {
 						RunV.gRacTime[2] = RunV.gRacTime[2] + RunV.gRacTimeFlag;
 					}
 					else {
@@ -1453,8 +1453,8 @@ public class RunF : MonoBehaviour {
 					}
 				}
 				else {
-					if ((HorseHor > 60000 && HorseHor <= 100000)) {
-						if ((lHorseNo == 0)) {
+					if (HorseHor > 60000 && HorseHor <= 100000) {
+						if (lHorseNo == 0) {
 							RunV.gRacTime[3] = RunV.gRacTime[3] + RunV.gRacTimeFlag;
 						}
 						else {
@@ -1462,40 +1462,40 @@ public class RunF : MonoBehaviour {
 						}
 					}
 					else {
-						if ((HorseHor > 100000 && HorseHor <= 140000)) {
-							if ((lHorseNo == 0)) {
-								if ((RunV.gRacDistance >= 1400)) {
+						if (HorseHor > 100000 && HorseHor <= 140000) {
+							if (lHorseNo == 0) {
+								if (RunV.gRacDistance >= 1400) {
 									RunV.gRacTime[4] = RunV.gRacTime[4] + RunV.gRacTimeFlag;
 								}
 							}
 							else {
-								if ((RunV.gRacDistance >= 1400)) {
+								if (RunV.gRacDistance >= 1400) {
 									RunV.gRacRunTime4[lHorseNo] = RunV.gRacRunTime4[lHorseNo] + RunV.gRacTimeFlag;
 								}
 							}
 						}
 						else {
-							if ((HorseHor > 140000 && HorseHor <= 180000)) {
-								if ((lHorseNo == 0)) {
-									if ((RunV.gRacDistance >= 1800)) {
+							if (HorseHor > 140000 && HorseHor <= 180000) {
+								if (lHorseNo == 0) {
+									if (RunV.gRacDistance >= 1800) {
 										RunV.gRacTime[5] = RunV.gRacTime[5] + RunV.gRacTimeFlag;
 									}
 								}
 								else {
-									if ((RunV.gRacDistance >= 1800)) {
+									if (RunV.gRacDistance >= 1800) {
 										RunV.gRacRunTime5[lHorseNo] = RunV.gRacRunTime5[lHorseNo] + RunV.gRacTimeFlag;
 									}
 								}
 							}
 							else {
-								if ((HorseHor > 180000 && HorseHor <= 220000)) {
-									if ((lHorseNo == 0)) {
-										if ((RunV.gRacDistance >= 2200)) {
+								if (HorseHor > 180000 && HorseHor <= 220000) {
+									if (lHorseNo == 0) {
+										if (RunV.gRacDistance >= 2200) {
 											RunV.gRacTime[6] = RunV.gRacTime[6] + RunV.gRacTimeFlag;
 										}
 									}
 									else {
-										if ((RunV.gRacDistance >= 2200)) {
+										if (RunV.gRacDistance >= 2200) {
 											RunV.gRacRunTime6[lHorseNo] = RunV.gRacRunTime6[lHorseNo] + RunV.gRacTimeFlag;
 										}
 									}
@@ -1510,7 +1510,7 @@ public class RunF : MonoBehaviour {
 			// Even-hundred distances use plain 400 m sections. A position on a boundary, such as
 			// 40000, goes to the earlier section because that test comes first.
 			if (HorseHor >= 0 && HorseHor <= 40000) {
-				if ((lHorseNo == 0)) {
+				if (lHorseNo == 0) {
 					RunV.gRacTime[1] = RunV.gRacTime[1] + RunV.gRacTimeFlag;
 				}
 				else {
@@ -1518,8 +1518,8 @@ public class RunF : MonoBehaviour {
 				}
 			}
 			else {
-				if ((HorseHor >= 40000 && HorseHor <= 80000)) {
-					if ((lHorseNo == 0)) {
+				if (HorseHor >= 40000 && HorseHor <= 80000) {
+					if (lHorseNo == 0) {
 						RunV.gRacTime[2] = RunV.gRacTime[2] + RunV.gRacTimeFlag;
 					}
 					else {
@@ -1527,8 +1527,8 @@ public class RunF : MonoBehaviour {
 					}
 				}
 				else {
-					if ((HorseHor >= 80000 && HorseHor <= 120000)) {
-						if ((lHorseNo == 0)) {
+					if (HorseHor >= 80000 && HorseHor <= 120000) {
+						if (lHorseNo == 0) {
 							RunV.gRacTime[3] = RunV.gRacTime[3] + RunV.gRacTimeFlag;
 						}
 						else {
@@ -1536,40 +1536,40 @@ public class RunF : MonoBehaviour {
 						}
 					}
 					else {
-						if ((HorseHor >= 120000 && HorseHor <= 160000)) {
-							if ((lHorseNo == 0)) {
-								if ((RunV.gRacDistance >= 1600)) {
+						if (HorseHor >= 120000 && HorseHor <= 160000) {
+							if (lHorseNo == 0) {
+								if (RunV.gRacDistance >= 1600) {
 									RunV.gRacTime[4] = RunV.gRacTime[4] + RunV.gRacTimeFlag;
 								}
 							}
 							else {
-								if ((RunV.gRacDistance >= 1600)) {
+								if (RunV.gRacDistance >= 1600) {
 									RunV.gRacRunTime4[lHorseNo] = RunV.gRacRunTime4[lHorseNo] + RunV.gRacTimeFlag;
 								}
 							}
 						}
 						else {
-							if ((HorseHor >= 160000 && HorseHor <= 200000)) {
-								if ((lHorseNo == 0)) {
-									if ((RunV.gRacDistance >= 2000)) {
+							if (HorseHor >= 160000 && HorseHor <= 200000) {
+								if (lHorseNo == 0) {
+									if (RunV.gRacDistance >= 2000) {
 										RunV.gRacTime[5] = RunV.gRacTime[5] + RunV.gRacTimeFlag;
 									}
 								}
 								else {
-									if ((RunV.gRacDistance >= 2000)) {
+									if (RunV.gRacDistance >= 2000) {
 										RunV.gRacRunTime5[lHorseNo] = RunV.gRacRunTime5[lHorseNo] + RunV.gRacTimeFlag;
 									}
 								}
 							}
 							else {
-								if ((HorseHor >= 200000 && HorseHor <= 240000)) {
-									if ((lHorseNo == 0)) {
-										if ((RunV.gRacDistance >= 2400)) {
+								if (HorseHor >= 200000 && HorseHor <= 240000) {
+									if (lHorseNo == 0) {
+										if (RunV.gRacDistance >= 2400) {
 											RunV.gRacTime[6] = RunV.gRacTime[6] + RunV.gRacTimeFlag;
 										}
 									}
 									else {
-										if ((RunV.gRacDistance >= 2400)) {
+										if (RunV.gRacDistance >= 2400) {
 											RunV.gRacRunTime6[lHorseNo] = RunV.gRacRunTime6[lHorseNo] + RunV.gRacTimeFlag;
 										}
 									}
@@ -1584,7 +1584,7 @@ public class RunF : MonoBehaviour {
 			// 1650 starts with a 450 m section, then 400 m sections up to 165000. Beyond that no
 			// section is updated.
 			if (HorseHor >= 0 && HorseHor <= 45000) {
-				if ((lHorseNo == 0)) {
+				if (lHorseNo == 0) {
 					RunV.gRacTime[1] = RunV.gRacTime[1] + RunV.gRacTimeFlag;
 				}
 				else {
@@ -1592,8 +1592,8 @@ public class RunF : MonoBehaviour {
 				}
 			}
 			else {
-				if ((HorseHor >= 45000 && HorseHor <= 85000)) {
-					if ((lHorseNo == 0)) {
+				if (HorseHor >= 45000 && HorseHor <= 85000) {
+					if (lHorseNo == 0) {
 						RunV.gRacTime[2] = RunV.gRacTime[2] + RunV.gRacTimeFlag;
 					}
 					else {
@@ -1601,8 +1601,8 @@ public class RunF : MonoBehaviour {
 					}
 				}
 				else {
-					if ((HorseHor >= 85000 && HorseHor <= 125000)) {
-						if ((lHorseNo == 0)) {
+					if (HorseHor >= 85000 && HorseHor <= 125000) {
+						if (lHorseNo == 0) {
 							RunV.gRacTime[3] = RunV.gRacTime[3] + RunV.gRacTimeFlag;
 						}
 						else {
@@ -1610,8 +1610,8 @@ public class RunF : MonoBehaviour {
 						}
 					}
 					else {
-						if ((HorseHor >= 125000 && HorseHor <= 165000)) {
-							if ((lHorseNo == 0)) {
+						if (HorseHor >= 125000 && HorseHor <= 165000) {
+							if (lHorseNo == 0) {
 								RunV.gRacTime[4] = RunV.gRacTime[4] + RunV.gRacTimeFlag;
 							}
 							else {
@@ -1673,17 +1673,17 @@ public class RunF : MonoBehaviour {
 		lIsRound = false;
 		switch (RunV.gRacLand) {
 		case 1:
-			if ((RunV.gRacDistance != 1000)) {
+			if (RunV.gRacDistance != 1000) {
 				// On grass, races from 2000 to 2400 check the first bend (RoundDistance 1 to 2).
 				// Other grass distances check only the second (3 to 4). 1000 races are never on a
 				// bend.
-				if ((RunV.gRacDistance >= 2000 && RunV.gRacDistance <= 2400)) {
-					if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacRoundDistance[1] && RunV.gRacRunHor[lHorseNo] <= RunV.gRacRoundDistance[2])) {
+				if (RunV.gRacDistance >= 2000 && RunV.gRacDistance <= 2400) {
+					if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacRoundDistance[1] && RunV.gRacRunHor[lHorseNo] <= RunV.gRacRoundDistance[2]) {
 						lIsRound = true;
 					}
 				}
 				else {
-					if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacRoundDistance[3] && RunV.gRacRunHor[lHorseNo] <= RunV.gRacRoundDistance[4])) {
+					if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacRoundDistance[3] && RunV.gRacRunHor[lHorseNo] <= RunV.gRacRoundDistance[4]) {
 						lIsRound = true;
 					}
 				}
@@ -1692,11 +1692,11 @@ public class RunF : MonoBehaviour {
 		case 2:
 			break;
 		case 3:
-			if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacRoundDistance[1] && RunV.gRacRunHor[lHorseNo] <= RunV.gRacRoundDistance[2])) {
+			if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacRoundDistance[1] && RunV.gRacRunHor[lHorseNo] <= RunV.gRacRoundDistance[2]) {
 				lIsRound = true;
 			}
 			else {
-				if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacRoundDistance[3] && RunV.gRacRunHor[lHorseNo] <= RunV.gRacRoundDistance[4])) {
+				if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacRoundDistance[3] && RunV.gRacRunHor[lHorseNo] <= RunV.gRacRoundDistance[4]) {
 					lIsRound = true;
 				}
 			}
@@ -1706,15 +1706,15 @@ public class RunF : MonoBehaviour {
 			switch (RunV.gRacLand) {
 			case 1:
 				if (RunV.gRacDistance >= 2000) {
-					if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacRoundDistance[1] && RunV.gRacRunHor[lHorseNo] <= RunV.gRacRoundDistance[1] + 10000)) {
+					if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacRoundDistance[1] && RunV.gRacRunHor[lHorseNo] <= RunV.gRacRoundDistance[1] + 10000) {
 						lAddSpeed = (lAddSpeed * (RunV.gRunGrassHalfRoundLenght - RunV.gRacRunVer[lHorseNo] * 0.3f * RunV.gPI)) / RunV.gRunGrassHalfRoundLenght;
 					}
 					else {
-						if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFStart && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd - 5000)) {
+						if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFStart && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd - 5000) {
 							lAddSpeed = (lAddSpeed * (RunV.gRunGrassHalfRoundLenght - RunV.gRacRunVer[lHorseNo] * 0.4f * RunV.gPI)) / RunV.gRunGrassHalfRoundLenght;
 						}
 						else {
-							if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFEnd - 5000 && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd)) {
+							if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFEnd - 5000 && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd) {
 								lAddSpeed = (lAddSpeed * (RunV.gRunGrassHalfRoundLenght - RunV.gRacRunVer[lHorseNo] * 0.3f * RunV.gPI)) / RunV.gRunGrassHalfRoundLenght;
 							}
 							else {
@@ -1724,11 +1724,11 @@ public class RunF : MonoBehaviour {
 					}
 				}
 				else {
-					if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFStart && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd - 5000)) {
+					if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFStart && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd - 5000) {
 						lAddSpeed = (lAddSpeed * (RunV.gRunGrassHalfRoundLenght - RunV.gRacRunVer[lHorseNo] * 0.4f * RunV.gPI)) / RunV.gRunGrassHalfRoundLenght;
 					}
 					else {
-						if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFEnd - 5000 && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd)) {
+						if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFEnd - 5000 && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd) {
 							lAddSpeed = (lAddSpeed * (RunV.gRunGrassHalfRoundLenght - RunV.gRacRunVer[lHorseNo] * 0.3f * RunV.gPI)) / RunV.gRunGrassHalfRoundLenght;
 						}
 						else {
@@ -1741,15 +1741,15 @@ public class RunF : MonoBehaviour {
 				break;
 			case 3:
 				if (RunV.gRacDistance >= 1650) {
-					if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacRoundDistance[1] && RunV.gRacRunHor[lHorseNo] <= RunV.gRacRoundDistance[1] + 10000)) {
+					if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacRoundDistance[1] && RunV.gRacRunHor[lHorseNo] <= RunV.gRacRoundDistance[1] + 10000) {
 						lAddSpeed = (lAddSpeed * (RunV.gRunDirtHalfRoundLenght - RunV.gRacRunVer[lHorseNo] * 0.3f * RunV.gPI)) / RunV.gRunDirtHalfRoundLenght;
 					}
 					else {
-						if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFStart && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd - 5000f)) {
+						if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFStart && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd - 5000f) {
 							lAddSpeed = (lAddSpeed * (RunV.gRunDirtHalfRoundLenght - RunV.gRacRunVer[lHorseNo] * 0.4f * RunV.gPI)) / RunV.gRunDirtHalfRoundLenght;
 						}
 						else {
-							if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFEnd - 5000 && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd)) {
+							if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFEnd - 5000 && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd) {
 								lAddSpeed = (lAddSpeed * (RunV.gRunDirtHalfRoundLenght - RunV.gRacRunVer[lHorseNo] * 0.3f * RunV.gPI)) / RunV.gRunDirtHalfRoundLenght;
 							}
 							else {
@@ -1759,11 +1759,11 @@ public class RunF : MonoBehaviour {
 					}
 				}
 				else {
-					if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFStart && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd - 5000f)) {
+					if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFStart && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd - 5000f) {
 						lAddSpeed = (lAddSpeed * (RunV.gRunDirtHalfRoundLenght - RunV.gRacRunVer[lHorseNo] * 0.4f * RunV.gPI)) / RunV.gRunDirtHalfRoundLenght;
 					}
 					else {
-						if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFEnd - 5000 && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd)) {
+						if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFEnd - 5000 && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd) {
 							lAddSpeed = (lAddSpeed * (RunV.gRunDirtHalfRoundLenght - RunV.gRacRunVer[lHorseNo] * 0.3f * RunV.gPI)) / RunV.gRunDirtHalfRoundLenght;
 						}
 						else {
@@ -1787,31 +1787,31 @@ public class RunF : MonoBehaviour {
 	/// </summary>
 	public static void BallOut (int lHorseNo) {
 		float lAdjValue;
-		if ((RunV.gRacDistance != 1000)) {
-			if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFStart && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd)) {
+		if (RunV.gRacDistance != 1000) {
+			if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFStart && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd) {
 				lAdjValue = 0;
 				lAdjValue = lAdjValue + (1.5f - (RunV.gRacHORTurnRound[lHorseNo] / 100));
-				if ((RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[lHorseNo] - 50)) {
+				if (RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[lHorseNo] - 50) {
 					RunV.gRacRunRemindLeft[lHorseNo] = RunV.gRacRunRemindLeft[lHorseNo] + 24 * lAdjValue;
 				}
 				else {
-					if ((RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[lHorseNo] - 100)) {
+					if (RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[lHorseNo] - 100) {
 						RunV.gRacRunRemindLeft[lHorseNo] = RunV.gRacRunRemindLeft[lHorseNo] + 20 * lAdjValue;
 					}
 					else {
-						if ((RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[lHorseNo] - 110)) {
+						if (RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[lHorseNo] - 110) {
 							RunV.gRacRunRemindLeft[lHorseNo] = RunV.gRacRunRemindLeft[lHorseNo] + 16 * lAdjValue;
 						}
 						else {
-							if ((RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[lHorseNo] - 120)) {
+							if (RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[lHorseNo] - 120) {
 								RunV.gRacRunRemindLeft[lHorseNo] = RunV.gRacRunRemindLeft[lHorseNo] + 12 * lAdjValue;
 							}
 							else {
-								if ((RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[lHorseNo] - 130)) {
+								if (RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[lHorseNo] - 130) {
 									RunV.gRacRunRemindLeft[lHorseNo] = RunV.gRacRunRemindLeft[lHorseNo] + 8 * lAdjValue;
 								}
 								else {
-									if ((RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[lHorseNo] - 140)) {
+									if (RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[lHorseNo] - 140) {
 										RunV.gRacRunRemindLeft[lHorseNo] = RunV.gRacRunRemindLeft[lHorseNo] + 4 * lAdjValue;
 									}
 								}
@@ -2117,11 +2117,11 @@ public class RunF : MonoBehaviour {
 		lThisHorseBottomVertical = lStat15 + RunV.gRunHorseActualHeight;
 		lResult = -1;
 		for (lHorX = 1; lHorX <= RunV.gNoofRacingHorse; lHorX++) {
-			if ((lHorseNo != lHorX)) {
+			if (lHorseNo != lHorX) {
 				lOtherHorseTopVertical = RunV.gRacRunVer[lHorX];
 				lOtherHorseBottomVertical = lOtherHorseTopVertical + RunV.gRunHorseActualHeight;
 				if ((!(lOtherHorseTopVertical > lThisHorseBottomVertical) && lOtherHorseBottomVertical >= lStat15) || (!(lStat15 > lOtherHorseBottomVertical) && !(lThisHorseBottomVertical < lOtherHorseTopVertical))) {
-					if ((RunV.gRacRunHor[lHorX] > RunV.gRacRunHor[lHorseNo])) {
+					if (RunV.gRacRunHor[lHorX] > RunV.gRacRunHor[lHorseNo]) {
 						if ((lResult == -1) || !(RunV.gRacRunHor[lHorX] - RunV.gRacRunHor[lHorseNo] >= lResult)) {
 							lResult = RunV.gRacRunHor[lHorX] - RunV.gRacRunHor[lHorseNo];
 						}
@@ -2129,7 +2129,7 @@ public class RunF : MonoBehaviour {
 				}
 			}
 		}
-		if ((lResult == -1)) {
+		if (lResult == -1) {
 			lResult = 2000;
 		}
 		return lResult;
@@ -2260,15 +2260,15 @@ public class RunF : MonoBehaviour {
 		lCFHHorseNo = RunV.gCFHRetHorseNo;
 		lNoofFrontHorse = RunV.gCFHNoofFrontHorse;
 		if (lCFHHorseNo > 0) {
-			if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacRunDistance[4])) {
+			if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacRunDistance[4]) {
 				lDefaultMoveLeftRight = 0;
-				if ((RunV.gRacRunVer[lHorseNo] <= RunV.gRacRunVer[lCFHHorseNo])) {
+				if (RunV.gRacRunVer[lHorseNo] <= RunV.gRacRunVer[lCFHHorseNo]) {
 					lLefMoveAdj = RunV.gRunHorseActualHeight + (RunV.gRacRunVer[lCFHHorseNo] - RunV.gRacRunVer[lHorseNo]) + 5;
 				}
 				else {
 					lLefMoveAdj = RunV.gRunHorseActualHeight - (RunV.gRacRunVer[lHorseNo] - RunV.gRacRunVer[lCFHHorseNo]) + 5;
 				}
-				if ((RunV.gRacRunVer[lHorseNo] <= RunV.gRacRunVer[lCFHHorseNo])) {
+				if (RunV.gRacRunVer[lHorseNo] <= RunV.gRacRunVer[lCFHHorseNo]) {
 					lRightMoveAdj = RunV.gRunHorseActualHeight - (RunV.gRacRunVer[lCFHHorseNo] - RunV.gRacRunVer[lHorseNo]) + 5;
 				}
 				else {
@@ -2280,16 +2280,16 @@ public class RunF : MonoBehaviour {
 				if (!(lRightMoveAdj <= RunV.gRunHorseActualHeight + 5)) {
 					lRightMoveAdj = RunV.gRunHorseActualHeight + 5;
 				}
-				if ((lDefaultMoveLeftRight == 0)) {
+				if (lDefaultMoveLeftRight == 0) {
 					// The sideways distance to clear the blocker is the horse height, plus or
 					// minus the current lane offset, plus 5. It is capped at height + 5, so a
 					// horse already partly past needs less.
-					if ((RunV.gRacRunVer[lHorseNo] < RunV.gRacRunVer[lCFHHorseNo] && RunV.gRacRunVer[lHorseNo] - lRightMoveAdj < 1)) {
-						if ((CheckLeftHorse(lCFHHorseNo, lRightMoveAdj) == lRightMoveAdj)) {
+					if (RunV.gRacRunVer[lHorseNo] < RunV.gRacRunVer[lCFHHorseNo] && RunV.gRacRunVer[lHorseNo] - lRightMoveAdj < 1) {
+						if (CheckLeftHorse(lCFHHorseNo, lRightMoveAdj) == lRightMoveAdj) {
 							lDefaultMoveLeftRight = 3;
 						}
 						else {
-							if ((CheckLeftHorse(lHorseNo, lLefMoveAdj) == lLefMoveAdj)) {
+							if (CheckLeftHorse(lHorseNo, lLefMoveAdj) == lLefMoveAdj) {
 								lDefaultMoveLeftRight = 1;
 							}
 							else {
@@ -2298,16 +2298,16 @@ public class RunF : MonoBehaviour {
 						}
 					}
 					else {
-						if ((RunV.gRacRunVer[lHorseNo] >= RunV.gRacRunVer[lCFHHorseNo] && RunV.gRacRunVer[lHorseNo] - lRightMoveAdj < 1)) {
+						if (RunV.gRacRunVer[lHorseNo] >= RunV.gRacRunVer[lCFHHorseNo] && RunV.gRacRunVer[lHorseNo] - lRightMoveAdj < 1) {
 							lDefaultMoveLeftRight = 1;
 						}
 						else {
-							if ((RunV.gRacRunVer[lHorseNo] < RunV.gRacRunVer[lCFHHorseNo])) {
+							if (RunV.gRacRunVer[lHorseNo] < RunV.gRacRunVer[lCFHHorseNo]) {
 								if ((CheckRightHorse(lHorseNo, lRightMoveAdj) == lRightMoveAdj) && (CheckFrontHorse(lHorseNo, 320, lRightMoveAdj * (-1)) == 320)) {
 									lDefaultMoveLeftRight = 2;
 								}
 								else {
-									if ((CheckLeftHorse(lCFHHorseNo, lRightMoveAdj) == lRightMoveAdj)) {
+									if (CheckLeftHorse(lCFHHorseNo, lRightMoveAdj) == lRightMoveAdj) {
 										lDefaultMoveLeftRight = 3;
 									}
 									else {
@@ -2325,7 +2325,7 @@ public class RunF : MonoBehaviour {
 									lDefaultMoveLeftRight = 1;
 								}
 								else {
-									if ((CheckRightHorse(lCFHHorseNo, lLefMoveAdj) == lLefMoveAdj)) {
+									if (CheckRightHorse(lCFHHorseNo, lLefMoveAdj) == lLefMoveAdj) {
 										lDefaultMoveLeftRight = 4;
 									}
 									else {
@@ -2341,7 +2341,7 @@ public class RunF : MonoBehaviour {
 						}
 					}
 				}
-				if ((lDefaultMoveLeftRight == 0)) {
+				if (lDefaultMoveLeftRight == 0) {
 					lDefaultMoveLeftRight = 1;
 				}
 				// A blocker that is far below its max speed is always moved aside and loses top
@@ -2412,7 +2412,7 @@ public class RunF : MonoBehaviour {
 				}
 			}
 			else {
-				if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacRunDistance[1] && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFStart)) {
+				if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacRunDistance[1] && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFStart) {
 					if (!CheckHorseTooSlow(lCFHHorseNo, false)) {
 						if (!RunV.gRacComputerControl[lHorseNo]) {
 							lSpeedMargin = 5;
@@ -2424,7 +2424,7 @@ public class RunF : MonoBehaviour {
 						// the blocker". The margin is 5 for a user horse and 15 for a computer
 						// horse.
 						if (!(RunV.gRacRunCurSpeed[lHorseNo] - RunV.gRacRunCurSpeed[lCFHHorseNo] < lSpeedMargin) && !(RunV.gRacRunCurSpeed[lHorseNo] - lSpeedMargin < RunV.gRacRunCurSpeed[lCFHHorseNo])) {
-							if ((RunV.gRacRunVer[lHorseNo] <= RunV.gRacRunVer[lCFHHorseNo])) {
+							if (RunV.gRacRunVer[lHorseNo] <= RunV.gRacRunVer[lCFHHorseNo]) {
 								lLefMoveAdj = RunV.gRunHorseActualHeight + (RunV.gRacRunVer[lCFHHorseNo] - RunV.gRacRunVer[lHorseNo]) + 1;
 							}
 							else {
@@ -2434,7 +2434,7 @@ public class RunF : MonoBehaviour {
 							CheckLeftHorse(lHorseNo, lLefMoveAdj);
 							lCLHHorseNo = RunV.gCLHRetHorseNo;
 							lCLHNoofLeftHorse = RunV.gCLHNoofLeftHorse;
-							if ((lCLHNoofLeftHorse == 0)) {
+							if (lCLHNoofLeftHorse == 0) {
 								lHaveToBallOut = true;
 								if ((RunV.gRacUserLeftImageCount[lHorseNo] == 0) || (RunV.gRacUserImagePrev[lHorseNo] != 5 && RunV.gRacUserImagePrev[lHorseNo] != 6)) {
 									RunV.gRacUserLeftImageCount[lHorseNo] = 6;
@@ -2448,7 +2448,7 @@ public class RunF : MonoBehaviour {
 									// enough, that horse is marked with StopLR 5 and this horse
 									// pays 1 top power. With a second horse in the way the cost is
 									// 2 and both are marked.
-									if ((CheckLeftHorse(lCLHHorseNo, lLefMoveAdj) == lLefMoveAdj)) {
+									if (CheckLeftHorse(lCLHHorseNo, lLefMoveAdj) == lLefMoveAdj) {
 										lHaveToBallOut = true;
 										RunV.gRacUserActionStopLR[lCLHHorseNo] = 5;
 										ReduceTopPower(lHorseNo, 1);
@@ -2461,7 +2461,7 @@ public class RunF : MonoBehaviour {
 									else {
 										lCLHHorseNo2 = RunV.gCLHRetHorseNo;
 										lCLHNoofLeftHorse2 = RunV.gCLHNoofLeftHorse;
-										if ((CheckLeftHorse(lCLHHorseNo2, lLefMoveAdj) == lLefMoveAdj)) {
+										if (CheckLeftHorse(lCLHHorseNo2, lLefMoveAdj) == lLefMoveAdj) {
 											lHaveToBallOut = true;
 											RunV.gRacUserActionStopLR[lCLHHorseNo] = 5;
 											RunV.gRacUserActionStopLR[lCLHHorseNo2] = 5;
@@ -2514,7 +2514,7 @@ public class RunF : MonoBehaviour {
 					}
 				}
 				else {
-					if ((RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFStart && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd)) {
+					if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFStart && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd) {
 						if (CheckHorseTooSlow(lCFHHorseNo, false)) {
 							CalLeftMove(lCFHHorseNo, 100, true, false);
 							RunV.gRacUserActionStopLR[lCFHHorseNo] = 5;
@@ -2974,25 +2974,25 @@ public class RunF : MonoBehaviour {
 				if (!(RunV.gRacRunHor[lHorseNo] <= RunV.gRacRunDistance[4])) {
 					// The LR click code records the last click for CalFrontMove: 1 is right weak,
 					// 3 right strong, 2 left weak, 4 left strong.
-					if ((lLR == 1 && lPower == 1)) {
+					if (lLR == 1 && lPower == 1) {
 						RunV.gRacUserActionLRClick[lHorseNo] = 1;
 					}
 					else {
-						if ((lLR == 1 && lPower == 2)) {
+						if (lLR == 1 && lPower == 2) {
 							RunV.gRacUserActionLRClick[lHorseNo] = 3;
 						}
 						else {
-							if ((lLR == 2 && lPower == 1)) {
+							if (lLR == 2 && lPower == 1) {
 								RunV.gRacUserActionLRClick[lHorseNo] = 2;
 							}
 							else {
-								if ((lLR == 2 && lPower == 2)) {
+								if (lLR == 2 && lPower == 2) {
 									RunV.gRacUserActionLRClick[lHorseNo] = 4;
 								}
 							}
 						}
 					}
-					if ((RunV.gRacHORControl[lHorseNo] >= 0 && RunV.gRacHORControl[lHorseNo] <= 10)) {
+					if (RunV.gRacHORControl[lHorseNo] >= 0 && RunV.gRacHORControl[lHorseNo] <= 10) {
 						if (lPower == 1) {
 							lRemind = 6;
 						}
@@ -3001,7 +3001,7 @@ public class RunF : MonoBehaviour {
 						}
 					}
 					else {
-						if ((RunV.gRacHORControl[lHorseNo] >= 10 && RunV.gRacHORControl[lHorseNo] <= 30)) {
+						if (RunV.gRacHORControl[lHorseNo] >= 10 && RunV.gRacHORControl[lHorseNo] <= 30) {
 							if (lPower == 1) {
 								lRemind = 5;
 							}
@@ -3010,7 +3010,7 @@ public class RunF : MonoBehaviour {
 							}
 						}
 						else {
-							if ((RunV.gRacHORControl[lHorseNo] >= 30 && RunV.gRacHORControl[lHorseNo] <= 50)) {
+							if (RunV.gRacHORControl[lHorseNo] >= 30 && RunV.gRacHORControl[lHorseNo] <= 50) {
 								if (lPower == 1) {
 									lRemind = 4;
 								}
@@ -3019,7 +3019,7 @@ public class RunF : MonoBehaviour {
 								}
 							}
 							else {
-								if ((RunV.gRacHORControl[lHorseNo] >= 50 && RunV.gRacHORControl[lHorseNo] <= 70)) {
+								if (RunV.gRacHORControl[lHorseNo] >= 50 && RunV.gRacHORControl[lHorseNo] <= 70) {
 									if (lPower == 1) {
 										lRemind = 3;
 									}
@@ -3028,7 +3028,7 @@ public class RunF : MonoBehaviour {
 									}
 								}
 								else {
-									if ((RunV.gRacHORControl[lHorseNo] >= 70 && RunV.gRacHORControl[lHorseNo] <= 90)) {
+									if (RunV.gRacHORControl[lHorseNo] >= 70 && RunV.gRacHORControl[lHorseNo] <= 90) {
 										if (lPower == 1) {
 											lRemind = 2;
 										}
@@ -3037,7 +3037,7 @@ public class RunF : MonoBehaviour {
 										}
 									}
 									else {
-										if ((RunV.gRacHORControl[lHorseNo] >= 90 && RunV.gRacHORControl[lHorseNo] <= 100)) {
+										if (RunV.gRacHORControl[lHorseNo] >= 90 && RunV.gRacHORControl[lHorseNo] <= 100) {
 											if (lPower == 1) {
 												lRemind = 1;
 											}
@@ -3051,8 +3051,8 @@ public class RunF : MonoBehaviour {
 						}
 					}
 				}
-				if ((lLR == 1)) {
-					if ((lRemind > 0)) {
+				if (lLR == 1) {
+					if (lRemind > 0) {
 						RunV.gRacRunRemindRight[lHorseNo] = RunV.gRacRunRemindRight[lHorseNo] + lRemind;
 						if (CheckRightHorse(lHorseNo, 10) == 0) {
 							lMove = lMove * 0.9f;
@@ -3060,8 +3060,8 @@ public class RunF : MonoBehaviour {
 					}
 				}
 				else {
-					if ((lLR == 2)) {
-						if ((lRemind > 0)) {
+					if (lLR == 2) {
+						if (lRemind > 0) {
 							RunV.gRacRunRemindLeft[lHorseNo] = RunV.gRacRunRemindLeft[lHorseNo] + lRemind;
 							if (CheckLeftHorse(lHorseNo, 10) == 0) {
 								lMove = lMove * 0.9f;
@@ -3123,12 +3123,12 @@ public class RunF : MonoBehaviour {
 		lIdx = 0;
 		lSortHor = 1;
 		for (lIdx = 1; lIdx <= RunV.gNoofRacingHorse; lIdx++) {
-			if ((lHorseNo != lIdx)) {
+			if (lHorseNo != lIdx) {
 				if (!(RunV.gRacRunHor[lHorseNo] >= RunV.gRacRunHor[lIdx])) {
 					lSortHor = lSortHor + 1;
 				}
 				else {
-					if ((RunV.gRacRunHor[lHorseNo] == RunV.gRacRunHor[lIdx] && lHorseNo > lIdx)) {
+					if (RunV.gRacRunHor[lHorseNo] == RunV.gRacRunHor[lIdx] && lHorseNo > lIdx) {
 						lSortHor = lSortHor + 1;
 					}
 				}
@@ -3148,7 +3148,7 @@ public class RunF : MonoBehaviour {
 		lIdx = 0;
 		lRetIdx = 1;
 		for (lIdx = 1; lIdx <= RunV.gNoofRacingHorse; lIdx++) {
-			if ((SortHorseHOR(lIdx) == lNo)) {
+			if (SortHorseHOR(lIdx) == lNo) {
 				lRetIdx = lIdx;
 				break;
 			}
@@ -3264,43 +3264,43 @@ public class RunF : MonoBehaviour {
 		if (RunV.gRacWT == 0) {
 			switch (RunV.gRacClass) {
 			case 6:
-				if ((RunV.gRacHORPoint[lHorseNo] == 70)) {
+				if (RunV.gRacHORPoint[lHorseNo] == 70) {
 					lWT = 126;
 				}
 				else {
-					if ((RunV.gRacHORPoint[lHorseNo] < 70)) {
+					if (RunV.gRacHORPoint[lHorseNo] < 70) {
 						lWT = 126 - (70 - RunV.gRacHORPoint[lHorseNo]);
 					}
 					else {
 						lWT = 126 + (RunV.gRacHORPoint[lHorseNo] - 70);
 					}
 				}
-				if ((lWT > 135)) {
+				if (lWT > 135) {
 					lWT = 135;
 				}
 				else {
-					if ((lWT < 116)) {
+					if (lWT < 116) {
 						lWT = 116;
 					}
 				}
 				break;
 			case 7:
-				if ((RunV.gRacHORPoint[lHorseNo] == 90)) {
+				if (RunV.gRacHORPoint[lHorseNo] == 90) {
 					lWT = 126;
 				}
 				else {
-					if ((RunV.gRacHORPoint[lHorseNo] < 90)) {
+					if (RunV.gRacHORPoint[lHorseNo] < 90) {
 						lWT = 126 - (90 - RunV.gRacHORPoint[lHorseNo]);
 					}
 					else {
 						lWT = 126 + (RunV.gRacHORPoint[lHorseNo] - 90);
 					}
 				}
-				if ((lWT > 135)) {
+				if (lWT > 135) {
 					lWT = 135;
 				}
 				else {
-					if ((lWT < 116)) {
+					if (lWT < 116) {
 						lWT = 116;
 					}
 				}
@@ -3308,11 +3308,11 @@ public class RunF : MonoBehaviour {
 			case 8:
 				lWT = 126;
 				lWT = lWT + RunV.gRacHORG1[lHorseNo];
-				if ((lWT > 135)) {
+				if (lWT > 135) {
 					lWT = 135;
 				}
 				else {
-					if ((lWT < 126)) {
+					if (lWT < 126) {
 						lWT = 126;
 					}
 				}
@@ -3324,10 +3324,10 @@ public class RunF : MonoBehaviour {
 			case 7:
 				lWT = RunV.gRacWT;
 				if (RunV.gRacSession == 2) {
-					if ((RunV.gRacHORPoint[lHorseNo] >= 100)) {
+					if (RunV.gRacHORPoint[lHorseNo] >= 100) {
 						lWT = lWT + RunV.gRacHORG1[lHorseNo] * 3;
 						lWT = lWT + RunV.gRacHORG2[lHorseNo];
-						if ((lWT > 135)) {
+						if (lWT > 135) {
 							lWT = 135;
 						}
 					}
@@ -3348,13 +3348,13 @@ public class RunF : MonoBehaviour {
 		switch (lClass) {
 		case 8:
 		case 9:
-			RunV.gRacHORBMaxSpeed[lHorseNo] = Convert.ToInt32((972 + Mathf.Floor(UnityEngine.Random.value * 2)));
+			RunV.gRacHORBMaxSpeed[lHorseNo] = Convert.ToInt32(972 + Mathf.Floor(UnityEngine.Random.value * 2));
 			break;
 		case 7:
-			RunV.gRacHORBMaxSpeed[lHorseNo] = Convert.ToInt32((972 + Mathf.Floor(UnityEngine.Random.value * 2)));
+			RunV.gRacHORBMaxSpeed[lHorseNo] = Convert.ToInt32(972 + Mathf.Floor(UnityEngine.Random.value * 2));
 			break;
 		default:
-			RunV.gRacHORBMaxSpeed[lHorseNo] = Convert.ToInt32((972 + Mathf.Floor(UnityEngine.Random.value * 2)));
+			RunV.gRacHORBMaxSpeed[lHorseNo] = Convert.ToInt32(972 + Mathf.Floor(UnityEngine.Random.value * 2));
 			break;
 		}
 		RunV.gRacHORMaxSpeed[lHorseNo] = RunV.gRacHORBMaxSpeed[lHorseNo];
@@ -3368,13 +3368,13 @@ public class RunF : MonoBehaviour {
 		switch (lClass) {
 		case 8:
 		case 9:
-			RunV.gRacHORBTopPower[lHorseNo] = Convert.ToInt32((390 + Mathf.Floor(UnityEngine.Random.value * 20)));
+			RunV.gRacHORBTopPower[lHorseNo] = Convert.ToInt32(390 + Mathf.Floor(UnityEngine.Random.value * 20));
 			break;
 		case 7:
-			RunV.gRacHORBTopPower[lHorseNo] = Convert.ToInt32((380 + Mathf.Floor(UnityEngine.Random.value * 20)));
+			RunV.gRacHORBTopPower[lHorseNo] = Convert.ToInt32(380 + Mathf.Floor(UnityEngine.Random.value * 20));
 			break;
 		default:
-			RunV.gRacHORBTopPower[lHorseNo] = Convert.ToInt32((370 + Mathf.Floor(UnityEngine.Random.value * 20)));
+			RunV.gRacHORBTopPower[lHorseNo] = Convert.ToInt32(370 + Mathf.Floor(UnityEngine.Random.value * 20));
 			break;
 		}
 		RunV.gRacHORTopPower[lHorseNo] = RunV.gRacHORBTopPower[lHorseNo];
@@ -3386,8 +3386,8 @@ public class RunF : MonoBehaviour {
 	/// CalHorseRacingSpeedTopPower.
 	/// </summary>
 	public static void getRNDWeight (int lHorseNo) {
-		RunV.gRacHORBWeight1[lHorseNo] = Convert.ToInt32((950 + Mathf.Floor(UnityEngine.Random.value * 200)));
-		RunV.gRacHORBWeight2[lHorseNo] = Convert.ToInt32((RunV.gRacHORBWeight1[lHorseNo] + 50 + Mathf.Floor(UnityEngine.Random.value * 151)));
+		RunV.gRacHORBWeight1[lHorseNo] = Convert.ToInt32(950 + Mathf.Floor(UnityEngine.Random.value * 200));
+		RunV.gRacHORBWeight2[lHorseNo] = Convert.ToInt32(RunV.gRacHORBWeight1[lHorseNo] + 50 + Mathf.Floor(UnityEngine.Random.value * 151));
 		RunV.gRacHORWeight[lHorseNo] = RunV.gRacHORBWeight1[lHorseNo] + 10;
 	}
 
@@ -3428,7 +3428,7 @@ public class RunF : MonoBehaviour {
 			RunV.gRacHORMaxSpeed[lHorseNo] = CalMaxSpeedDependDistance(Convert.ToInt32(RunV.gRacHORDistance[lHorseNo]), RunV.gRacHORMaxSpeed[lHorseNo]);
 		}
 		// A start delay from 0 to 99 is drawn, and a copy is kept for later use.
-		RunV.gRacRunGateDelate[lHorseNo] = Convert.ToInt32((0 + Mathf.Floor(UnityEngine.Random.value * 100)));
+		RunV.gRacRunGateDelate[lHorseNo] = Convert.ToInt32(0 + Mathf.Floor(UnityEngine.Random.value * 100));
 		RunV.gRacRunStoreGateDelate[lHorseNo] = RunV.gRacRunGateDelate[lHorseNo];
 		RunV.gRacRunLeftBoom[lHorseNo] = 0;
 		RunV.gRacRunRightBoom[lHorseNo] = 0;
@@ -3566,39 +3566,39 @@ public class RunF : MonoBehaviour {
 		lStat2 = RunV.gRacHORMaxSpeed[lHorseNo];
 		lStat3 = RunV.gRacHORTopPower[lHorseNo];
 		lStat1 = RunV.gRacHORWT[lHorseNo] - 126;
-		if ((lStat1 > 0)) {
-			if ((lStat1 > 9)) {
+		if (lStat1 > 0) {
+			if (lStat1 > 9) {
 				lStat1 = 9;
 			}
 			// lStat1 / 9 is integer division, so only a horse 9 or more over 126 (135) loses 50
 			// top power. Smaller excesses lose nothing. Below 126 it works the same way: only 10
 			// or more under (116 or less) gains 30.
-			lStat3 = lStat3 - Mathf.Floor((50 * Convert.ToInt32((lStat1 / 9))));
+			lStat3 = lStat3 - Mathf.Floor(50 * Convert.ToInt32(lStat1 / 9));
 		}
 		else {
-			if ((lStat1 < 0)) {
+			if (lStat1 < 0) {
 				lStat1 = 126 - RunV.gRacHORWT[lHorseNo];
-				if ((lStat1 > 10)) {
+				if (lStat1 > 10) {
 					lStat1 = 10;
 				}
-				lStat3 = lStat3 + Mathf.Floor((30 * Convert.ToInt32((lStat1 / 10))));
+				lStat3 = lStat3 + Mathf.Floor(30 * Convert.ToInt32(lStat1 / 10));
 			}
 		}
 		// Weight inside the ideal band gives +1 speed. The +3 case needs both band bounds equal,
 		// which getRNDWeight never produces. More than 50 outside the band costs 2.
-		if ((RunV.gRacHORWeight[lHorseNo] == RunV.gRacHORBWeight1[lHorseNo] && RunV.gRacHORWeight[lHorseNo] == RunV.gRacHORBWeight2[lHorseNo])) {
+		if (RunV.gRacHORWeight[lHorseNo] == RunV.gRacHORBWeight1[lHorseNo] && RunV.gRacHORWeight[lHorseNo] == RunV.gRacHORBWeight2[lHorseNo]) {
 			lStat2 = lStat2 + 3;
 		}
 		else {
-			if ((RunV.gRacHORWeight[lHorseNo] >= RunV.gRacHORBWeight1[lHorseNo] && RunV.gRacHORWeight[lHorseNo] <= RunV.gRacHORBWeight2[lHorseNo])) {
+			if (RunV.gRacHORWeight[lHorseNo] >= RunV.gRacHORBWeight1[lHorseNo] && RunV.gRacHORWeight[lHorseNo] <= RunV.gRacHORBWeight2[lHorseNo]) {
 				lStat2 = lStat2 + 1;
 			}
 			else {
-				if ((RunV.gRacHORWeight[lHorseNo] < RunV.gRacHORBWeight1[lHorseNo] - 50)) {
+				if (RunV.gRacHORWeight[lHorseNo] < RunV.gRacHORBWeight1[lHorseNo] - 50) {
 					lStat2 = lStat2 - 2;
 				}
 				else {
-					if ((RunV.gRacHORWeight[lHorseNo] > RunV.gRacHORBWeight2[lHorseNo] + 50)) {
+					if (RunV.gRacHORWeight[lHorseNo] > RunV.gRacHORBWeight2[lHorseNo] + 50) {
 						lStat2 = lStat2 - 2;
 					}
 				}
@@ -3606,14 +3606,14 @@ public class RunF : MonoBehaviour {
 		}
 		// If the chosen running method appears among the horse's listed methods, top power gets
 		// +20, otherwise -20.
-		if ((PubF.inStr(RunV.gRacHORBRunningMethod[lHorseNo], Convert.ToString(RunV.gRacHORRunningMethod[lHorseNo]))) > 0) {
+		if (PubF.inStr(RunV.gRacHORBRunningMethod[lHorseNo], Convert.ToString(RunV.gRacHORRunningMethod[lHorseNo])) > 0) {
 			lStat3 = lStat3 + 20;
 		}
 		else {
 			lStat3 = lStat3 - 20;
 		}
 		// This matches the two-digit race number, such as "03", in the good-race list.
-		if ((PubF.inStr(RunV.gRacHORGoodRaceNo[lHorseNo], PubF.Right("0" + RunV.gRacNo.ToString(), 2))) > 0) {
+		if (PubF.inStr(RunV.gRacHORGoodRaceNo[lHorseNo], PubF.Right("0" + RunV.gRacNo.ToString(), 2)) > 0) {
 			lStat2 = lStat2 + 2;
 			lStat3 = lStat3 + 20;
 		}
@@ -3621,19 +3621,19 @@ public class RunF : MonoBehaviour {
 		case 1:
 			// Distances are matched by their first two characters, for example "16" for 1600 and
 			// "20" for 2000.
-			if ((PubF.inStr(RunV.gRacHORGoodGreenDistance[lHorseNo], PubF.Left(RunV.gRacDistance.ToString(), 2))) > 0) {
+			if (PubF.inStr(RunV.gRacHORGoodGreenDistance[lHorseNo], PubF.Left(RunV.gRacDistance.ToString(), 2)) > 0) {
 				lStat2 = lStat2 + 1;
 				lStat3 = lStat3 + 10;
 			}
 			break;
 		default:
-			if ((PubF.inStr(RunV.gRacHORGoodDirtDistance[lHorseNo], PubF.Left(RunV.gRacDistance.ToString(), 2))) > 0) {
+			if (PubF.inStr(RunV.gRacHORGoodDirtDistance[lHorseNo], PubF.Left(RunV.gRacDistance.ToString(), 2)) > 0) {
 				lStat2 = lStat2 + 1;
 				lStat3 = lStat3 + 10;
 			}
 			break;
 		}
-		if ((RunV.gRacLand == 1)) {
+		if (RunV.gRacLand == 1) {
 			lStat2 = lStat2 + RunV.gRacHORGreen[lHorseNo];
 		}
 		else {
@@ -3655,34 +3655,34 @@ public class RunF : MonoBehaviour {
 		}
 		// Rain penalties stack with the general weather adjustment below. For example, weather 6
 		// with rain rating 0 costs 6 + 5 = 11 speed.
-		if ((RunV.gRacWeather == 4)) {
-			if ((RunV.gRacHORRain[lHorseNo] <= 0)) {
+		if (RunV.gRacWeather == 4) {
+			if (RunV.gRacHORRain[lHorseNo] <= 0) {
 				lStat2 = lStat2 - 3;
 			}
 			else {
-				if ((RunV.gRacHORRain[lHorseNo] == 1)) {
+				if (RunV.gRacHORRain[lHorseNo] == 1) {
 					lStat2 = lStat2 - 1;
 				}
 			}
 		}
 		else {
-			if ((RunV.gRacWeather == 5 || RunV.gRacWeather == 6)) {
-				if ((RunV.gRacHORRain[lHorseNo] <= 0)) {
+			if (RunV.gRacWeather == 5 || RunV.gRacWeather == 6) {
+				if (RunV.gRacHORRain[lHorseNo] <= 0) {
 					lStat2 = lStat2 - 6;
 				}
 				else {
-					if ((RunV.gRacHORRain[lHorseNo] == 1)) {
+					if (RunV.gRacHORRain[lHorseNo] == 1) {
 						lStat2 = lStat2 - 4;
 					}
 					else {
-						if ((RunV.gRacHORRain[lHorseNo] == 2)) {
+						if (RunV.gRacHORRain[lHorseNo] == 2) {
 							lStat2 = lStat2 - 2;
 						}
 					}
 				}
 			}
 		}
-		if ((RunV.gRacDistance == RunV.gRacHORMinDistance[lHorseNo] && RunV.gRacDistance == RunV.gRacHORMaxDistance[lHorseNo])) {
+		if (RunV.gRacDistance == RunV.gRacHORMinDistance[lHorseNo] && RunV.gRacDistance == RunV.gRacHORMaxDistance[lHorseNo]) {
 			lStat2 = lStat2 + 1;
 		}
 		switch (RunV.gRacWeather) {
@@ -3706,16 +3706,16 @@ public class RunF : MonoBehaviour {
 		}
 		// Horses with fewer than 10 G1 wins get +10, +20 or +30 top power after 3, 5 or 10 G1
 		// losses.
-		if ((RunV.gRacUserG1[lHorseNo] < 10)) {
-			if ((RunV.gRacUserNoofLostG1[lHorseNo] >= 10)) {
+		if (RunV.gRacUserG1[lHorseNo] < 10) {
+			if (RunV.gRacUserNoofLostG1[lHorseNo] >= 10) {
 				lStat3 = lStat3 + 30;
 			}
 			else {
-				if ((RunV.gRacUserNoofLostG1[lHorseNo] >= 5)) {
+				if (RunV.gRacUserNoofLostG1[lHorseNo] >= 5) {
 					lStat3 = lStat3 + 20;
 				}
 				else {
-					if ((RunV.gRacUserNoofLostG1[lHorseNo] >= 3)) {
+					if (RunV.gRacUserNoofLostG1[lHorseNo] >= 3) {
 						lStat3 = lStat3 + 10;
 					}
 				}
@@ -3734,13 +3734,13 @@ public class RunF : MonoBehaviour {
 		lIdx = 0;
 		int lHorX;
 		lHorX = 0;
-		if ((PubF.Len(RunV.gRacReplayHorStr[RunV.gRacReplayCount]) > 6000 && RunV.gRacReplayCount < RunV.gRacReplayHorStr.Length - 1)) {
+		if (PubF.Len(RunV.gRacReplayHorStr[RunV.gRacReplayCount]) > 6000 && RunV.gRacReplayCount < RunV.gRacReplayHorStr.Length - 1) {
 			RunV.gRacReplayCount = RunV.gRacReplayCount + 1;
 		}
 		if (RunV.gRacReplayCount < RunV.gRacReplayHorStr.Length) {
 			// With no user-controlled horse, the race clock and all section times are recorded.
 			// Otherwise the user horse's own times are recorded.
-			if ((RunV.gRacUserControlHorse == 0)) {
+			if (RunV.gRacUserControlHorse == 0) {
 				RunV.gRacReplayTime[RunV.gRacReplayCount] = RunV.gRacReplayTime[RunV.gRacReplayCount] + RunV.gRacTotalTime.ToString() + RunV.gSep;
 				for (lIdx = 1; lIdx < RunV.gRacTime.Length; lIdx++) {
 					RunV.gRacReplayTime[RunV.gRacReplayCount] = RunV.gRacReplayTime[RunV.gRacReplayCount] + RunV.gRacTime[lIdx].ToString() + RunV.gSep;
@@ -3796,7 +3796,7 @@ public class RunF : MonoBehaviour {
 				RunV.gRacReplayWind[lIdx] = string.Empty;
 			}
 			for (lHorX = 1; lHorX <= RunV.gNoofRacingHorse; lHorX++) {
-				if ((RunV.gRacUserID[lHorX] == 0)) {
+				if (RunV.gRacUserID[lHorX] == 0) {
 					RunV.gRacNoofComputerHorse = RunV.gRacNoofComputerHorse + 1;
 				}
 				RunV.gRacRunHor[lHorX] = 0;

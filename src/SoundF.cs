@@ -169,13 +169,13 @@ public class SoundF : MonoBehaviour
 			
 			// Floor(Random.value*4)+1 gives 1..4. Random.value can return exactly 1.0, which would
 			// give 5.
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*4)+1;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*4)+1;
 			SPKWaitOpenGate = (UnityEngine.AudioClip)UnityEngine.Resources.Load("WaitOpenGate"+lRan,typeof(UnityEngine.AudioClip));
 			
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*3)+1;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*3)+1;
 			SPKOpenGate = (UnityEngine.AudioClip)UnityEngine.Resources.Load("OpenGate"+lRan,typeof(UnityEngine.AudioClip));
 			
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*3)+1;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*3)+1;
 			SPKFirst200 = (UnityEngine.AudioClip)UnityEngine.Resources.Load("First200_"+lRan,typeof(UnityEngine.AudioClip));
 			switch(lRan)
 			{
@@ -188,10 +188,10 @@ public class SoundF : MonoBehaviour
 					break;
 			}
 			
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*2)+1;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*2)+1;
 			SPKFirst200Avg = (UnityEngine.AudioClip)UnityEngine.Resources.Load("First200Avg_"+lRan,typeof(UnityEngine.AudioClip));
 			
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*3)+1;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*3)+1;
 			SPKStartSlowHorse = (UnityEngine.AudioClip)UnityEngine.Resources.Load("StartSlowHorse_"+lRan,typeof(UnityEngine.AudioClip));
 			switch(lRan)
 			{
@@ -204,10 +204,10 @@ public class SoundF : MonoBehaviour
 					break;
 			}
 			
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*2)+1;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*2)+1;
 			SPKSeeFront = (UnityEngine.AudioClip)UnityEngine.Resources.Load("SeeFront_"+lRan,typeof(UnityEngine.AudioClip));
 			
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*2)+1;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*2)+1;
 			SPKSeeFrontLead = (UnityEngine.AudioClip)UnityEngine.Resources.Load("SeeFrontLead_"+lRan,typeof(UnityEngine.AudioClip));
 			gSeeFrontLeadFB = "F1";
 			
@@ -240,7 +240,7 @@ public class SoundF : MonoBehaviour
 			SPKTooSlowHorse[1] = (UnityEngine.AudioClip)UnityEngine.Resources.Load("TooSlowHorse_1",typeof(UnityEngine.AudioClip));
 			SPKTooSlowHorse[2] = (UnityEngine.AudioClip)UnityEngine.Resources.Load("TooSlowHorse_2",typeof(UnityEngine.AudioClip));
 			
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*2)+1;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*2)+1;
 			if(lRan == 1)
 			{
 				SPKHorseDistance[3] = (UnityEngine.AudioClip)UnityEngine.Resources.Load("HorseDistance_1_3",typeof(UnityEngine.AudioClip));
@@ -264,10 +264,10 @@ public class SoundF : MonoBehaviour
 				SPKHorseDistance[10] = (UnityEngine.AudioClip)UnityEngine.Resources.Load("HorseDistance_2_10",typeof(UnityEngine.AudioClip));
 			}
 			
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*4)+1;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*4)+1;
 			SPKLast400 = (UnityEngine.AudioClip)UnityEngine.Resources.Load("Last400_"+lRan,typeof(UnityEngine.AudioClip));
 			
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*5)+1;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*5)+1;
 			SPK400First = (UnityEngine.AudioClip)UnityEngine.Resources.Load("400First_"+lRan,typeof(UnityEngine.AudioClip));
 			switch(lRan)
 			{
@@ -282,27 +282,27 @@ public class SoundF : MonoBehaviour
 					break;
 			}
 			
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*4)+1;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*4)+1;
 			SPK400Second = (UnityEngine.AudioClip)UnityEngine.Resources.Load("400Second_"+lRan,typeof(UnityEngine.AudioClip));
 			// Gives "F2" or "F3".
-			g400SecondFB = "F"+((UnityEngine.Mathf.Floor((UnityEngine.Random.value)*2)+2));
+			g400SecondFB = "F"+(UnityEngine.Mathf.Floor(UnityEngine.Random.value*2)+2);
 			
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*5)+1;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*5)+1;
 			SPK400Third = (UnityEngine.AudioClip)UnityEngine.Resources.Load("400Third_"+lRan,typeof(UnityEngine.AudioClip));
 			g400ThirdFB = "F7";
 			
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*4)+1;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*4)+1;
 			SPK400Fourth = (UnityEngine.AudioClip)UnityEngine.Resources.Load("400Fourth_"+lRan,typeof(UnityEngine.AudioClip));
 			g400FourthFB = "F4";
 			
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*4)+1;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*4)+1;
 			SPK400Fifth = (UnityEngine.AudioClip)UnityEngine.Resources.Load("400Fifth_"+lRan,typeof(UnityEngine.AudioClip));
 			g400FifthFB = "F7";
 			
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*3)+1;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*3)+1;
 			SPKLast200 = (UnityEngine.AudioClip)UnityEngine.Resources.Load("Last200_"+lRan,typeof(UnityEngine.AudioClip));
 				
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*3)+1;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*3)+1;
 			SPK200OutSide = (UnityEngine.AudioClip)UnityEngine.Resources.Load("200OutSide_"+lRan,typeof(UnityEngine.AudioClip));
 			// The center clip is drawn so its number differs from the outside clip's; for example,
 			// outside 1 gives a center clip of 2 or 3.
@@ -310,14 +310,14 @@ public class SoundF : MonoBehaviour
 			switch(lRan)
 			{
 				case 1:
-					var intCount1 = UnityEngine.Mathf.Floor((UnityEngine.Random.value)*2) + 1;
-					lSpkC = int.Parse(PubF.Mid("23",(int)(intCount1),1));
+					var intCount1 = UnityEngine.Mathf.Floor(UnityEngine.Random.value*2) + 1;
+					lSpkC = int.Parse(PubF.Mid("23",(int)intCount1,1));
 					break;
 				case 2:
-					lSpkC = int.Parse(PubF.Mid("13",(int)(UnityEngine.Mathf.Floor((UnityEngine.Random.value)*2)+1),1));
+					lSpkC = int.Parse(PubF.Mid("13",(int)(UnityEngine.Mathf.Floor(UnityEngine.Random.value*2)+1),1));
 					break;
 				case 3:
-					lSpkC = int.Parse(PubF.Mid("12",(int)(UnityEngine.Mathf.Floor((UnityEngine.Random.value)*2)+1),1));
+					lSpkC = int.Parse(PubF.Mid("12",(int)(UnityEngine.Mathf.Floor(UnityEngine.Random.value*2)+1),1));
 					break;
 			}
 			
@@ -342,14 +342,14 @@ public class SoundF : MonoBehaviour
 				lSpk += "3";
 			}
 			
-			var intCount2 = UnityEngine.Mathf.Floor((UnityEngine.Random.value)*PubF.Len(lSpk)) + 1;
-			int lSpkI = (int)int.Parse(PubF.Mid(lSpk, (int)(intCount2), 1));
+			var intCount2 = UnityEngine.Mathf.Floor(UnityEngine.Random.value*PubF.Len(lSpk)) + 1;
+			int lSpkI = (int)int.Parse(PubF.Mid(lSpk, (int)intCount2, 1));
 			
 			SPK200InSide = (UnityEngine.AudioClip)UnityEngine.Resources.Load("200InSide_"+lSpkI,typeof(UnityEngine.AudioClip));
 			
 			// Picks one of the six speaking orders of the first, second and third horses for the
 			// final-200 calls.
-			var rndSpk = UnityEngine.Mathf.Floor((UnityEngine.Random.value)*6)+1;
+			var rndSpk = UnityEngine.Mathf.Floor(UnityEngine.Random.value*6)+1;
 			if(rndSpk == 1)
 			{
 				g200SpeakNo[1] = BetF.gFirstHorseNo;
@@ -391,26 +391,26 @@ public class SoundF : MonoBehaviour
 
 			// Slot 2 takes F2 or F3. Slot 3 takes F3 or F4 when slot 2 is F2, and F4 otherwise, so
 			// slot 3 is never F2 and never equals slot 2.
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*2)+2;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*2)+2;
 			g200SideFB[2] = "F"+lRan;
 			if(lRan == 2)
 			{
-				g200SideFB[3] = "F"+((UnityEngine.Mathf.Floor((UnityEngine.Random.value)*2)+3));
+				g200SideFB[3] = "F"+(UnityEngine.Mathf.Floor(UnityEngine.Random.value*2)+3);
 			}
 			else
 			{
 				g200SideFB[3] = "F4";
 			}
 			
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*3)+1;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*3)+1;
 			SPKLast50 = (UnityEngine.AudioClip)UnityEngine.Resources.Load("Last50_"+lRan,typeof(UnityEngine.AudioClip));
 			
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*4)+1;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*4)+1;
 			SPK50Run1 = (UnityEngine.AudioClip)UnityEngine.Resources.Load("50Run_"+lRan,typeof(UnityEngine.AudioClip));
 			
 			// Gives variant 5..12; variants 7, 8 and 10 set flag 1, which sends the leading horse
 			// to steps 2202 and 2204.
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*8)+5;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*8)+5;
 			SPK50Run2 = (UnityEngine.AudioClip)UnityEngine.Resources.Load("50Run_"+lRan,typeof(UnityEngine.AudioClip));
 			switch(lRan)
 			{
@@ -424,23 +424,23 @@ public class SoundF : MonoBehaviour
 					break;
 			}
 			
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*3)+1;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*3)+1;
 			SPKFinish = (UnityEngine.AudioClip)UnityEngine.Resources.Load("Finish_"+lRan,typeof(UnityEngine.AudioClip));
 			
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*3)+1;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*3)+1;
 			SPKFinishWin = (UnityEngine.AudioClip)UnityEngine.Resources.Load("FinishWin_"+lRan,typeof(UnityEngine.AudioClip));
 			switch(lRan)
 			{
 				case 1:
 				case 3:
-					gFinishWinFB = "F"+((UnityEngine.Mathf.Floor((UnityEngine.Random.value)*2)+5));
+					gFinishWinFB = "F"+(UnityEngine.Mathf.Floor(UnityEngine.Random.value*2)+5);
 					break;
 				default:
-					gFinishWinFB = "B"+((UnityEngine.Mathf.Floor((UnityEngine.Random.value)*2)+2));
+					gFinishWinFB = "B"+(UnityEngine.Mathf.Floor(UnityEngine.Random.value*2)+2);
 					break;
 			}
 			
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*5)+1;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*5)+1;
 			SPKFinishWinPhoto = (UnityEngine.AudioClip)UnityEngine.Resources.Load("FinishWinPhoto_"+lRan,typeof(UnityEngine.AudioClip));
 			switch(lRan)
 			{
@@ -458,21 +458,21 @@ public class SoundF : MonoBehaviour
 					break;
 			}
 			
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*4)+1;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*4)+1;
 			SPKFinishSecond = (UnityEngine.AudioClip)UnityEngine.Resources.Load("FinishSecond_"+lRan,typeof(UnityEngine.AudioClip));
 			switch(lRan)
 			{
 				case 1:
 				case 2:
 				case 4:
-					gFinishSecondFB = "B"+((UnityEngine.Mathf.Floor((UnityEngine.Random.value)*2)+2));
+					gFinishSecondFB = "B"+(UnityEngine.Mathf.Floor(UnityEngine.Random.value*2)+2);
 					break;
 				default:
 					gFinishSecondFB = "F7";
 					break;
 			}
 			
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*7)+1;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*7)+1;
 			SPKFinishSecondPhoto = (UnityEngine.AudioClip)UnityEngine.Resources.Load("FinishSecondPhoto_"+lRan,typeof(UnityEngine.AudioClip));
 			switch(lRan)
 			{
@@ -492,7 +492,7 @@ public class SoundF : MonoBehaviour
 					break;
 			}
 			
-			lRan = (int)UnityEngine.Mathf.Floor((UnityEngine.Random.value)*4)+1;
+			lRan = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value*4)+1;
 			SPKFinishThird = (UnityEngine.AudioClip)UnityEngine.Resources.Load("FinishThird_"+lRan,typeof(UnityEngine.AudioClip));
 			switch(lRan)
 			{
@@ -502,7 +502,7 @@ public class SoundF : MonoBehaviour
 					gFinishThirdFB = "F7";
 					break;
 				default:
-					gFinishThirdFB = "B"+((UnityEngine.Mathf.Floor((UnityEngine.Random.value)*2)+2));
+					gFinishThirdFB = "B"+(UnityEngine.Mathf.Floor(UnityEngine.Random.value*2)+2);
 					break;
 			}
 			
@@ -1729,7 +1729,7 @@ public class SoundF : MonoBehaviour
 	public static void RandNearHorseNo()
 	{
 		int ran = 0;
-		for(; gSpeakNearRndNo == ran || ran == 0; ran = (int)(UnityEngine.Mathf.Floor((UnityEngine.Random.value)*3)+1));
+		for(; gSpeakNearRndNo == ran || ran == 0; ran = (int)(UnityEngine.Mathf.Floor(UnityEngine.Random.value*3)+1));
 		gSpeakNearRndNo = ran;
 		switch(gSpeakNearRndNo)
 		{
@@ -1746,19 +1746,19 @@ public class SoundF : MonoBehaviour
 		gSpeakNearOutSideRndNo = 1;
 		gSpeakNearOutSideFB = "B1"; //아웃코스 상세항목
 		
-		for(ran = 0; gSpeak1BodyRndNo == ran || ran == 0; ran = (int)(UnityEngine.Mathf.Floor((UnityEngine.Random.value)*4)+1));
+		for(ran = 0; gSpeak1BodyRndNo == ran || ran == 0; ran = (int)(UnityEngine.Mathf.Floor(UnityEngine.Random.value*4)+1));
 		gSpeak1BodyRndNo = ran;
 		gSpeak1BodyFB = "B1";
 
-		for(ran = 0; gSpeak2BodyRndNo == ran || ran == 0; ran = (int)(UnityEngine.Mathf.Floor((UnityEngine.Random.value)*4)+1));
+		for(ran = 0; gSpeak2BodyRndNo == ran || ran == 0; ran = (int)(UnityEngine.Mathf.Floor(UnityEngine.Random.value*4)+1));
 		gSpeak2BodyRndNo = ran;
 		gSpeak2BodyFB = "B1";
 		
-		for(ran = 0; gSpeak3BodyRndNo == ran || ran == 0; ran = (int)(UnityEngine.Mathf.Floor((UnityEngine.Random.value)*3)+1));
+		for(ran = 0; gSpeak3BodyRndNo == ran || ran == 0; ran = (int)(UnityEngine.Mathf.Floor(UnityEngine.Random.value*3)+1));
 		gSpeak3BodyRndNo = ran;
 		gSpeak3BodyFB = "B1";
 		
-		for(ran = 0; gBackHorseRndNo == ran || ran == 0; ran = (int)(UnityEngine.Mathf.Floor((UnityEngine.Random.value)*3)+1));
+		for(ran = 0; gBackHorseRndNo == ran || ran == 0; ran = (int)(UnityEngine.Mathf.Floor(UnityEngine.Random.value*3)+1));
 		gBackHorseRndNo = ran;
 		gBackHorseFB = "B1";
 	}
