@@ -205,7 +205,7 @@ public partial class MainF : MonoBehaviour {
 
         Camera.mainCamera.transform.position = RunV.gMainCamPos;
         Camera.mainCamera.transform.eulerAngles = RunV.gMainCamRot;
-        Camera.mainCamera.fieldOfView = (float) 25;
+        Camera.mainCamera.fieldOfView = 25;
     }
     
     /// <summary>
@@ -240,42 +240,42 @@ public partial class MainF : MonoBehaviour {
                 case 1000:
                 // The ±140 z offset goes with the turn: −140 with +90, +140 with +270. After the
                 // final −90, the net yaw is 0 or 180.
-                lGatePos = new Vector3((float) RunV.gRunGrass1000StartX, (float) 0, RunV.gRunGrass1000StartZ - 140);
+                lGatePos = new Vector3(RunV.gRunGrass1000StartX, 0, RunV.gRunGrass1000StartZ - 140);
                 RunV.gGateObject.transform.eulerAngles = new Vector3(RunV.gGateObject.transform.eulerAngles.x, RunV.gGateObject.transform.eulerAngles.y + 90, RunV.gGateObject.transform.eulerAngles.z);
                 break;
                         
                 case 1200:
-                lGatePos = new Vector3(RunV.gRunGrass1200StartX, (float) 0, RunV.gRunGrass1200StartZ + 140);
+                lGatePos = new Vector3(RunV.gRunGrass1200StartX, 0, RunV.gRunGrass1200StartZ + 140);
                 RunV.gGateObject.transform.eulerAngles = new Vector3(RunV.gGateObject.transform.eulerAngles.x, RunV.gGateObject.transform.eulerAngles.y + 270, RunV.gGateObject.transform.eulerAngles.z);
                 break;
                         
                 case 1400:
-                lGatePos = new Vector3(RunV.gRunGrass1400StartX, (float) 0, RunV.gRunGrass1400StartZ + 140);
+                lGatePos = new Vector3(RunV.gRunGrass1400StartX, 0, RunV.gRunGrass1400StartZ + 140);
                 RunV.gGateObject.transform.eulerAngles = new Vector3(RunV.gGateObject.transform.eulerAngles.x, RunV.gGateObject.transform.eulerAngles.y + 270, RunV.gGateObject.transform.eulerAngles.z);
                 break;
                         
                 case 1600:
-                lGatePos = new Vector3(RunV.gRunGrass1600StartX, (float) 0, RunV.gRunGrass1600StartZ + 140);
+                lGatePos = new Vector3(RunV.gRunGrass1600StartX, 0, RunV.gRunGrass1600StartZ + 140);
                 RunV.gGateObject.transform.eulerAngles = new Vector3(RunV.gGateObject.transform.eulerAngles.x, RunV.gGateObject.transform.eulerAngles.y + 270, RunV.gGateObject.transform.eulerAngles.z);
                 break;
                         
                 case 1800:
-                lGatePos = new Vector3(RunV.gRunGrass1800StartX, (float) 0, RunV.gRunGrass1800StartZ + 140);
+                lGatePos = new Vector3(RunV.gRunGrass1800StartX, 0, RunV.gRunGrass1800StartZ + 140);
                 RunV.gGateObject.transform.eulerAngles = new Vector3(RunV.gGateObject.transform.eulerAngles.x, RunV.gGateObject.transform.eulerAngles.y + 270, RunV.gGateObject.transform.eulerAngles.z);
                 break;
                         
                 case 2000:
-                lGatePos = new Vector3((float) RunV.gRunGrass2000StartX, (float) 0, RunV.gRunGrass2000StartZ - 140);
+                lGatePos = new Vector3(RunV.gRunGrass2000StartX, 0, RunV.gRunGrass2000StartZ - 140);
                 RunV.gGateObject.transform.eulerAngles = new Vector3(RunV.gGateObject.transform.eulerAngles.x, RunV.gGateObject.transform.eulerAngles.y + 90, RunV.gGateObject.transform.eulerAngles.z);
                 break;
                         
                 case 2200:
-                lGatePos = new Vector3((float) RunV.gRunGrass2200StartX, (float) 0, RunV.gRunGrass2200StartZ - 140);
+                lGatePos = new Vector3(RunV.gRunGrass2200StartX, 0, RunV.gRunGrass2200StartZ - 140);
                 RunV.gGateObject.transform.eulerAngles = new Vector3(RunV.gGateObject.transform.eulerAngles.x, RunV.gGateObject.transform.eulerAngles.y + 90, RunV.gGateObject.transform.eulerAngles.z);
                 break;
                         
                 case 2400:
-                lGatePos = new Vector3((float) RunV.gRunGrass2400StartX, (float) 0, RunV.gRunGrass2400StartZ - 140);
+                lGatePos = new Vector3(RunV.gRunGrass2400StartX, 0, RunV.gRunGrass2400StartZ - 140);
                 RunV.gGateObject.transform.eulerAngles = new Vector3(RunV.gGateObject.transform.eulerAngles.x, RunV.gGateObject.transform.eulerAngles.y + 90, RunV.gGateObject.transform.eulerAngles.z);
                 break;
             }
@@ -284,22 +284,22 @@ public partial class MainF : MonoBehaviour {
             case 3:
             switch ((int) RunV.gRacDistance) {
                 case 1200:
-                lGatePos = new Vector3((float) RunV.gRunDirt1200StartX, (float) 0, RunV.gRunDirt1200StartZ + 140);
+                lGatePos = new Vector3(RunV.gRunDirt1200StartX, 0, RunV.gRunDirt1200StartZ + 140);
                 RunV.gGateObject.transform.eulerAngles = new Vector3(RunV.gGateObject.transform.eulerAngles.x, RunV.gGateObject.transform.eulerAngles.y + 270, RunV.gGateObject.transform.eulerAngles.z);
                 break;
                         
                 case 1650:
-                lGatePos = new Vector3((float) RunV.gRunDirt1650StartX, (float) 0, RunV.gRunDirt1650StartZ - 140);
+                lGatePos = new Vector3(RunV.gRunDirt1650StartX, 0, RunV.gRunDirt1650StartZ - 140);
                 RunV.gGateObject.transform.eulerAngles = new Vector3(RunV.gGateObject.transform.eulerAngles.x, RunV.gGateObject.transform.eulerAngles.y + 90, RunV.gGateObject.transform.eulerAngles.z);
                 break;
                         
                 case 1800:
-                lGatePos = new Vector3((float) RunV.gRunDirt1800StartX, (float) 0, RunV.gRunDirt1800StartZ - 140);
+                lGatePos = new Vector3(RunV.gRunDirt1800StartX, 0, RunV.gRunDirt1800StartZ - 140);
                 RunV.gGateObject.transform.eulerAngles = new Vector3(RunV.gGateObject.transform.eulerAngles.x, RunV.gGateObject.transform.eulerAngles.y + 90, RunV.gGateObject.transform.eulerAngles.z);
                 break;
                         
                 case 2000:
-                lGatePos = new Vector3((float) RunV.gRunDirt2000StartX, (float) 0, RunV.gRunDirt2000StartZ - 140);
+                lGatePos = new Vector3(RunV.gRunDirt2000StartX, 0, RunV.gRunDirt2000StartZ - 140);
                 RunV.gGateObject.transform.eulerAngles = new Vector3(RunV.gGateObject.transform.eulerAngles.x, RunV.gGateObject.transform.eulerAngles.y + 90, RunV.gGateObject.transform.eulerAngles.z);
                 break;
             }

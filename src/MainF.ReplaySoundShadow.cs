@@ -14,10 +14,10 @@ public partial class MainF : MonoBehaviour
         num = default(int);
         // An empty frame is skipped once, but only while a later frame exists. This keeps the
         // index inside the array.
-        if (lRunReplayHorStr[RunV.gRacReplayCount] == ((string)string.Empty) && RunV.gRacReplayCount < (lRunReplayHorStr.Length - 1)) RunV.gRacReplayCount = checked(RunV.gRacReplayCount + 1);
+        if (lRunReplayHorStr[RunV.gRacReplayCount] == string.Empty && RunV.gRacReplayCount < (lRunReplayHorStr.Length - 1)) RunV.gRacReplayCount = checked(RunV.gRacReplayCount + 1);
         // When the frame is still empty, either the last frame was reached or two empty frames
         // came in a row. The replay is then treated as finished.
-        if (lRunReplayHorStr[RunV.gRacReplayCount] != ((string)string.Empty))
+        if (lRunReplayHorStr[RunV.gRacReplayCount] != string.Empty)
         {
             num = 1;
             for (; num <= RunV.gNoofRacingHorse; num = checked(num + 1))
@@ -115,7 +115,7 @@ public partial class MainF : MonoBehaviour
     public virtual void RacingResult_Start()
     {
         lTimeCount = 0;
-        lTimeStartPaid = (float)1000;
+        lTimeStartPaid = 1000;
         lUserTotalWin = 0L;
         lUserTotalQ = 0L;
         lSoundChannel = 0;
@@ -159,10 +159,10 @@ public partial class MainF : MonoBehaviour
         if (exp > 0)
         {
             // The divisor grows with the old level, so higher levels gain percent more slowly.
-            if (lOldLevel <= 2) exp /= (float)10; else if (lOldLevel <= 9) exp /= (float)20; else if (lOldLevel <= 19) exp /= (float)30; else if (lOldLevel <= 29) exp /= (float)40; else if (lOldLevel <= 39) exp /= (float)50; else if (lOldLevel <= 49) exp /= (float)60; else if (lOldLevel <= 59) exp /= (float)70; else if (lOldLevel <= 69) exp /= (float)80; else if (lOldLevel <= 79) exp /= (float)90; else if (lOldLevel <= 89) exp /= (float)100; else if (lOldLevel <= 99) exp /= (float)110; else if (lOldLevel <= 109) exp /= (float)130; else if (lOldLevel <= 119) exp /= (float)150; else if (lOldLevel <= 129) exp /= (float)170; else if (lOldLevel <= 139) exp /= (float)190; else exp /= (float)210;
+            if (lOldLevel <= 2) exp /= 10; else if (lOldLevel <= 9) exp /= 20; else if (lOldLevel <= 19) exp /= 30; else if (lOldLevel <= 29) exp /= 40; else if (lOldLevel <= 39) exp /= 50; else if (lOldLevel <= 49) exp /= 60; else if (lOldLevel <= 59) exp /= 70; else if (lOldLevel <= 69) exp /= 80; else if (lOldLevel <= 79) exp /= 90; else if (lOldLevel <= 89) exp /= 100; else if (lOldLevel <= 99) exp /= 110; else if (lOldLevel <= 109) exp /= 130; else if (lOldLevel <= 119) exp /= 150; else if (lOldLevel <= 129) exp /= 170; else if (lOldLevel <= 139) exp /= 190; else exp /= 210;
         }
         else
-            exp = (float)0;
+            exp = 0;
         exp = PubF.Round(exp, 1);
         // exp is never negative here, so lUpDownPer is always 1 and the downward loop cannot run.
         if (exp >= 0) lUpDownPer = 1; else lUpDownPer = 2;
@@ -175,7 +175,7 @@ public partial class MainF : MonoBehaviour
         if (lUpDownPer == 1)
             while (lNewLevelPer >= 100)
             {
-                lNewLevelPer -= (float)100;
+                lNewLevelPer -= 100;
                 lNewLevel = checked(lNewLevel + 1);
                 if (lNewLevel <= 39)
                     lLevelUpCredits = checked(lLevelUpCredits + 500);
@@ -186,11 +186,11 @@ public partial class MainF : MonoBehaviour
             }
         else if (lUpDownPer == 2)
             for (; lNewLevelPer <= 0; lNewLevel = checked(lNewLevel - 1))
-                lNewLevelPer += (float)100;
+                lNewLevelPer += 100;
         if (lNewLevel < 0)
         {
             lNewLevel = 0;
-            lNewLevelPer = (float)0;
+            lNewLevelPer = 0;
         }
         lNewLevelPer = PubF.Round(lNewLevelPer, 1);
         MenuF.gRecordLevel = lNewLevel;
@@ -250,7 +250,7 @@ public partial class MainF : MonoBehaviour
             ObjHorseShadow[lHorseNo].renderer.material.mainTexture = TexHorse_Shadow[lShadowCount[lHorseNo]];
         }
         // The shadow is lifted 0.01 above the horse so it is not hidden inside the track surface.
-        ObjHorseShadow[lHorseNo].transform.position = new Vector3(RunV.gRunHorse[lHorseNo].transform.position.x, (float)(RunV.gRunHorse[lHorseNo].transform.position.y + 0.01f), RunV.gRunHorse[lHorseNo].transform.position.z);
+        ObjHorseShadow[lHorseNo].transform.position = new Vector3(RunV.gRunHorse[lHorseNo].transform.position.x, RunV.gRunHorse[lHorseNo].transform.position.y + 0.01f, RunV.gRunHorse[lHorseNo].transform.position.z);
         ObjHorseShadow[lHorseNo].transform.rotation = new Quaternion(RunV.gRunHorse[lHorseNo].transform.rotation.x, RunV.gRunHorse[lHorseNo].transform.rotation.y, RunV.gRunHorse[lHorseNo].transform.rotation.z, ObjHorseShadow[lHorseNo].transform.rotation.w);
     }
 
@@ -270,7 +270,7 @@ public partial class MainF : MonoBehaviour
             GameObject gameObject = ObjFootHole[lHorseNo, lHorseHoleCur[lHorseNo]];
             Vector3 position;
             // A random offset along z of 0, 0.1, 0.2, 0.3 or 0.4 keeps the prints from lining up.
-            position = new Vector3(RunV.gRunHorse[lHorseNo].transform.position.x, (float)(RunV.gRunHorse[lHorseNo].transform.position.y + 0.01f), RunV.gRunHorse[lHorseNo].transform.position.z - Mathf.Floor(UnityEngine.Random.value * 5) / 10);
+            position = new Vector3(RunV.gRunHorse[lHorseNo].transform.position.x, RunV.gRunHorse[lHorseNo].transform.position.y + 0.01f, RunV.gRunHorse[lHorseNo].transform.position.z - Mathf.Floor(UnityEngine.Random.value * 5) / 10);
             Quaternion rotation;
             rotation = new Quaternion(RunV.gRunHorse[lHorseNo].transform.rotation.x, RunV.gRunHorse[lHorseNo].transform.rotation.y, RunV.gRunHorse[lHorseNo].transform.rotation.z, gameObject.transform.rotation.w);
             gameObject.transform.position = position;

@@ -512,14 +512,14 @@ public class MenuF : UnityEngine.MonoBehaviour
 			MenuF.lYellowColor = UnityEngine.Color.gray;
 		}
 		UnityEngine.GUI.color = MenuF.lDefaultColor;
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)RunV.gRunScreenWidth, (float)RunV.gRunScreenHeight), MenuF.TexBG, UnityEngine.ScaleMode.StretchToFill, false, (float)0);
+		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, RunV.gRunScreenWidth, RunV.gRunScreenHeight), MenuF.TexBG, UnityEngine.ScaleMode.StretchToFill, false, 0);
 		this.DrawSPAPInfo();
 		// Screen 2 is the quinella view. Its grid and header button draw over the win background,
 		// which is drawn first in every view.
 		if (MenuF.gWinQScreen == 2)
 		{
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(0), PubF.ATop(84), PubF.AWidth(877), PubF.AHeight(480)), MenuF.TexBGQ, UnityEngine.ScaleMode.StretchToFill, false, (float)0);
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(410), PubF.ATop(5), PubF.AWidth(166), PubF.AHeight(73)), MenuF.TexButtonQ, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(0), PubF.ATop(84), PubF.AWidth(877), PubF.AHeight(480)), MenuF.TexBGQ, UnityEngine.ScaleMode.StretchToFill, false, 0);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(410), PubF.ATop(5), PubF.AWidth(166), PubF.AHeight(73)), MenuF.TexButtonQ, UnityEngine.ScaleMode.StretchToFill, true, 0);
 		}
 		// While any bet is placed, the start button cycles frames 1 to 6, one step every 150 ms (a
 		// full loop about every 900 ms). With no bet it stays on frame 2.
@@ -536,7 +536,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 		}
 		else
 			this.lButtonStartNo = 2;
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(735), PubF.ATop(4), PubF.AWidth(125), PubF.AHeight(76)), MenuF.Texbutton_START[this.lButtonStartNo], UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(735), PubF.ATop(4), PubF.AWidth(125), PubF.AHeight(76)), MenuF.Texbutton_START[this.lButtonStartNo], UnityEngine.ScaleMode.StretchToFill, true, 0);
 		this.DrawRaceInfo();
 		this.DisplayRaceInfo();
 		if (MenuF.gWinQScreen == 1)
@@ -569,7 +569,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 		else if (MenuF.gMenuScreen == 4)
 		{
 			UnityEngine.GUI.color = UnityEngine.Color.white;
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(224), PubF.ATop(288), PubF.AWidth(512), PubF.AHeight(64)), MenuF.TexLoading, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(224), PubF.ATop(288), PubF.AWidth(512), PubF.AHeight(64)), MenuF.TexLoading, UnityEngine.ScaleMode.StretchToFill, true, 0);
 			UnityEngine.GUI.color = MenuF.lDefaultColor;
 			// The loading image stays for lLoadingInterval, which Start sets to 1000 ms. Credits
 			// are then saved before the race scene loads, so the staked amounts already taken off
@@ -612,9 +612,9 @@ public class MenuF : UnityEngine.MonoBehaviour
 				powerWidth = checked((int)((RunV.gRacTempPower[horse] - 310f) / 56 * 148));
 				if (powerWidth > 148)
 					powerWidth = 148;
-				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(399), PubF.ATop(checked(97 + ((horse - 1) * 76))), PubF.AWidth(283), PubF.AHeight(59)), MenuF.TexMenu_SP_AP_box, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
-				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(428), PubF.ATop(checked(111 + ((horse - 1) * 76))), PubF.AWidth(speedWidth), PubF.AHeight(10)), MenuF.TexMenu_AP_bar, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
-				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(428), PubF.ATop(checked(132 + ((horse - 1) * 76))), PubF.AWidth(powerWidth), PubF.AHeight(10)), MenuF.TexMenu_SP_bar, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(399), PubF.ATop(checked(97 + ((horse - 1) * 76))), PubF.AWidth(283), PubF.AHeight(59)), MenuF.TexMenu_SP_AP_box, UnityEngine.ScaleMode.StretchToFill, true, 0);
+				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(428), PubF.ATop(checked(111 + ((horse - 1) * 76))), PubF.AWidth(speedWidth), PubF.AHeight(10)), MenuF.TexMenu_AP_bar, UnityEngine.ScaleMode.StretchToFill, true, 0);
+				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(428), PubF.ATop(checked(132 + ((horse - 1) * 76))), PubF.AWidth(powerWidth), PubF.AHeight(10)), MenuF.TexMenu_SP_bar, UnityEngine.ScaleMode.StretchToFill, true, 0);
 				tip = 1;
 				// Each of the four tip slots shows the icon numbered by its value. Values outside
 				// 1 to 4 match no pass of this loop, so that slot draws nothing.
@@ -622,19 +622,19 @@ public class MenuF : UnityEngine.MonoBehaviour
 				{
 					if (RunV.gRacHORTip1[horse] == tip && RunV.gRacHORTip1[horse] > 0)
 					{
-						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(583), PubF.ATop(checked(129 + ((horse - 1) * 76))), PubF.AWidth(23), PubF.AHeight(23)), MenuF.TexMenu_tip[tip], UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(583), PubF.ATop(checked(129 + ((horse - 1) * 76))), PubF.AWidth(23), PubF.AHeight(23)), MenuF.TexMenu_tip[tip], UnityEngine.ScaleMode.StretchToFill, true, 0);
 					}
 					if (RunV.gRacHORTip2[horse] == tip && RunV.gRacHORTip2[horse] > 0)
 					{
-						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(607), PubF.ATop(checked(129 + ((horse - 1) * 76))), PubF.AWidth(23), PubF.AHeight(23)), MenuF.TexMenu_tip[tip], UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(607), PubF.ATop(checked(129 + ((horse - 1) * 76))), PubF.AWidth(23), PubF.AHeight(23)), MenuF.TexMenu_tip[tip], UnityEngine.ScaleMode.StretchToFill, true, 0);
 					}
 					if (RunV.gRacHORTip3[horse] == tip && RunV.gRacHORTip3[horse] > 0)
 					{
-						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(631), PubF.ATop(checked(129 + ((horse - 1) * 76))), PubF.AWidth(23), PubF.AHeight(23)), MenuF.TexMenu_tip[tip], UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(631), PubF.ATop(checked(129 + ((horse - 1) * 76))), PubF.AWidth(23), PubF.AHeight(23)), MenuF.TexMenu_tip[tip], UnityEngine.ScaleMode.StretchToFill, true, 0);
 					}
 					if (RunV.gRacHORTip4[horse] == tip && RunV.gRacHORTip4[horse] > 0)
 					{
-						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(655), PubF.ATop(checked(129 + ((horse - 1) * 76))), PubF.AWidth(23), PubF.AHeight(23)), MenuF.TexMenu_tip[tip], UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(655), PubF.ATop(checked(129 + ((horse - 1) * 76))), PubF.AWidth(23), PubF.AHeight(23)), MenuF.TexMenu_tip[tip], UnityEngine.ScaleMode.StretchToFill, true, 0);
 					}
 				}
 			}
@@ -644,10 +644,10 @@ public class MenuF : UnityEngine.MonoBehaviour
 
 	public virtual void DrawRaceInfo()
 	{
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(8), PubF.ATop(10), PubF.AWidth(122), PubF.AHeight(68)), MenuF.TexClass, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)136), PubF.ATop((float)10), PubF.AWidth((float)175), PubF.AHeight((float)65)), MenuF.TexLand, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)136), PubF.ATop((float)10), PubF.AWidth((float)48), PubF.AHeight((float)50)), MenuF.TexWeather, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)311), PubF.ATop((float)39), PubF.AWidth((float)87), PubF.AHeight((float)32)), MenuF.TexGround, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(8), PubF.ATop(10), PubF.AWidth(122), PubF.AHeight(68)), MenuF.TexClass, UnityEngine.ScaleMode.StretchToFill, true, 0);
+		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(136), PubF.ATop(10), PubF.AWidth(175), PubF.AHeight(65)), MenuF.TexLand, UnityEngine.ScaleMode.StretchToFill, true, 0);
+		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(136), PubF.ATop(10), PubF.AWidth(48), PubF.AHeight(50)), MenuF.TexWeather, UnityEngine.ScaleMode.StretchToFill, true, 0);
+		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(311), PubF.ATop(39), PubF.AWidth(87), PubF.AHeight(32)), MenuF.TexGround, UnityEngine.ScaleMode.StretchToFill, true, 0);
 	}
 
 	public virtual void DrawHorseJockeyInfo()
@@ -659,48 +659,48 @@ public class MenuF : UnityEngine.MonoBehaviour
 			// The running-method image shares its space with the bar panel, so it is drawn only
 			// when the bars are off.
 			if (MenuF.gMenuSPAPBar == 0)
-				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)587), PubF.ATop(checked(97 + (76 * (horse - 1)))), PubF.AWidth((float)96), PubF.AHeight((float)59)), MenuF.TexHorseRM[horse], UnityEngine.ScaleMode.StretchToFill, true, (float)0);
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)684), PubF.ATop(checked(101 + (76 * (horse - 1)))), PubF.AWidth((float)52), PubF.AHeight((float)52)), MenuF.TexArrow[RunV.gRacHORCondition[horse]], UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(587), PubF.ATop(checked(97 + (76 * (horse - 1)))), PubF.AWidth(96), PubF.AHeight(59)), MenuF.TexHorseRM[horse], UnityEngine.ScaleMode.StretchToFill, true, 0);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(684), PubF.ATop(checked(101 + (76 * (horse - 1)))), PubF.AWidth(52), PubF.AHeight(52)), MenuF.TexArrow[RunV.gRacHORCondition[horse]], UnityEngine.ScaleMode.StretchToFill, true, 0);
 		}
 	}
 
 	public virtual void DrawMenu()
 	{
 		UnityEngine.GUI.color = UnityEngine.Color.white;
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)224), PubF.ATop((float)64), PubF.AWidth((float)512), PubF.AHeight((float)512)), MenuF.TexMenu_Scr, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(224), PubF.ATop(64), PubF.AWidth(512), PubF.AHeight(512)), MenuF.TexMenu_Scr, UnityEngine.ScaleMode.StretchToFill, true, 0);
 		// Only the current language name is drawn between the arrows. A language outside 1 to 3
 		// shows none.
 		int lang = RunV.gLang;
 		if (lang == 1)
 		{
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)413), PubF.ATop((float)208), PubF.AWidth((float)128), PubF.AHeight((float)64)), MenuF.TexMenu_ENG, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(413), PubF.ATop(208), PubF.AWidth(128), PubF.AHeight(64)), MenuF.TexMenu_ENG, UnityEngine.ScaleMode.StretchToFill, true, 0);
 		}
 		else
 		{
 			if (lang == 2)
 			{
-				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)413), PubF.ATop((float)208), PubF.AWidth((float)128), PubF.AHeight((float)64)), MenuF.TexMenu_CHI, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(413), PubF.ATop(208), PubF.AWidth(128), PubF.AHeight(64)), MenuF.TexMenu_CHI, UnityEngine.ScaleMode.StretchToFill, true, 0);
 			}
 			else
 			{
 				if (lang == 3)
 				{
-					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)413), PubF.ATop((float)208), PubF.AWidth((float)128), PubF.AHeight((float)64)), MenuF.TexMenu_JPN, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(413), PubF.ATop(208), PubF.AWidth(128), PubF.AHeight(64)), MenuF.TexMenu_JPN, UnityEngine.ScaleMode.StretchToFill, true, 0);
 				}
 			}
 		}
 		// The "off" overlays are drawn only when the matching stop flag is 1.
 		if (SoundF.gStopSpeaker == 1)
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)286), PubF.ATop((float)351), PubF.AWidth((float)171), PubF.AHeight((float)86)), MenuF.TexMenu_sound_off, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(286), PubF.ATop(351), PubF.AWidth(171), PubF.AHeight(86)), MenuF.TexMenu_sound_off, UnityEngine.ScaleMode.StretchToFill, true, 0);
 		if (SoundF.gStopSound == 1)
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)505), PubF.ATop((float)351), PubF.AWidth((float)171), PubF.AHeight((float)86)), MenuF.TexMenu_music_off, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(505), PubF.ATop(351), PubF.AWidth(171), PubF.AHeight(86)), MenuF.TexMenu_music_off, UnityEngine.ScaleMode.StretchToFill, true, 0);
 		UnityEngine.GUI.color = MenuF.lDefaultColor;
 	}
 
 	public virtual void DrawRecord()
 	{
 		UnityEngine.GUI.color = UnityEngine.Color.white;
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)10), PubF.ATop((float)40), PubF.AWidth((float)856), PubF.AHeight((float)512)), MenuF.Texrecord, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(10), PubF.ATop(40), PubF.AWidth(856), PubF.AHeight(512)), MenuF.Texrecord, UnityEngine.ScaleMode.StretchToFill, true, 0);
 		// The badge is drawn at design position (18,42) at 50x50 from the stored level.
 		MenuF.Draw_Level(MenuF.gRecordLevel, 18, 42, 50, 50);
 		MenuF.Display_LevelPer();
@@ -710,37 +710,37 @@ public class MenuF : UnityEngine.MonoBehaviour
 	public virtual void DrawShop()
 	{
 		UnityEngine.GUI.color = UnityEngine.Color.white;
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)224), PubF.ATop((float)64), PubF.AWidth((float)512), PubF.AHeight((float)512)), MenuF.Texshop, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(224), PubF.ATop(64), PubF.AWidth(512), PubF.AHeight(512)), MenuF.Texshop, UnityEngine.ScaleMode.StretchToFill, true, 0);
 		// The highlight bar moves down 66 units per shop item, from 153 for item 1 to 417 for item
 		// 5. Any other value shows no highlight.
 		int selected = MenuF.gShopSelect;
 		if (selected == 1)
 		{
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)261), PubF.ATop((float)153), PubF.AWidth((float)441), PubF.AHeight((float)62)), MenuF.TexSelect_light, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(261), PubF.ATop(153), PubF.AWidth(441), PubF.AHeight(62)), MenuF.TexSelect_light, UnityEngine.ScaleMode.StretchToFill, true, 0);
 		}
 		else
 		{
 			if (selected == 2)
 			{
-				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)261), PubF.ATop((float)219), PubF.AWidth((float)441), PubF.AHeight((float)62)), MenuF.TexSelect_light, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(261), PubF.ATop(219), PubF.AWidth(441), PubF.AHeight(62)), MenuF.TexSelect_light, UnityEngine.ScaleMode.StretchToFill, true, 0);
 			}
 			else
 			{
 				if (selected == 3)
 				{
-					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)261), PubF.ATop((float)285), PubF.AWidth((float)441), PubF.AHeight((float)62)), MenuF.TexSelect_light, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(261), PubF.ATop(285), PubF.AWidth(441), PubF.AHeight(62)), MenuF.TexSelect_light, UnityEngine.ScaleMode.StretchToFill, true, 0);
 				}
 				else
 				{
 					if (selected == 4)
 					{
-						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)261), PubF.ATop((float)351), PubF.AWidth((float)441), PubF.AHeight((float)62)), MenuF.TexSelect_light, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(261), PubF.ATop(351), PubF.AWidth(441), PubF.AHeight(62)), MenuF.TexSelect_light, UnityEngine.ScaleMode.StretchToFill, true, 0);
 					}
 					else
 					{
 						if (selected == 5)
 						{
-							UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)261), PubF.ATop((float)417), PubF.AWidth((float)441), PubF.AHeight((float)62)), MenuF.TexSelect_light, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+							UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(261), PubF.ATop(417), PubF.AWidth(441), PubF.AHeight(62)), MenuF.TexSelect_light, UnityEngine.ScaleMode.StretchToFill, true, 0);
 						}
 					}
 				}
@@ -750,11 +750,11 @@ public class MenuF : UnityEngine.MonoBehaviour
 		// after so later draws are not affected.
 		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.Scale(new UnityEngine.Vector3(PubF.ALeft(1.2f), PubF.ATop(1.3f), 1));
 		UnityEngine.GUI.color = UnityEngine.Color.yellow;
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)235, (float)74, (float)100, (float)50), RunV.gCredits.ToString());
+		UnityEngine.GUI.Label(new UnityEngine.Rect(235, 74, 100, 50), RunV.gCredits.ToString());
 		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.Scale(new UnityEngine.Vector3(1, 1, 1));
 		UnityEngine.GUI.color = UnityEngine.Color.white;
 		if (this.lNetworkError)
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)352), PubF.ATop((float)256), PubF.AWidth((float)256), PubF.AHeight((float)128)), MenuF.Texnetwork, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(352), PubF.ATop(256), PubF.AWidth(256), PubF.AHeight(128)), MenuF.Texnetwork, UnityEngine.ScaleMode.StretchToFill, true, 0);
 		UnityEngine.GUI.color = MenuF.lDefaultColor;
 	}
 
@@ -768,26 +768,26 @@ public class MenuF : UnityEngine.MonoBehaviour
 		if (this.lBetWinInterval > 0)
 		{
 			this.lBetWinInterval = this.lBetWinInterval - RunV.gTimeElapsed;
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(726), PubF.ATop(checked(84 + (76 * (this.lBetWinHorseNo - 1)))), PubF.AWidth(140), PubF.AHeight(90)), MenuF.TexButtonLight, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(726), PubF.ATop(checked(84 + (76 * (this.lBetWinHorseNo - 1)))), PubF.AWidth(140), PubF.AHeight(90)), MenuF.TexButtonLight, UnityEngine.ScaleMode.StretchToFill, true, 0);
 		}
 		if (this.lStartInterval > 0)
 		{
 			this.lStartInterval = this.lStartInterval - RunV.gTimeElapsed;
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)735), PubF.ATop((float)3), PubF.AWidth((float)125), PubF.AHeight((float)76)), MenuF.TexButtonStartLight, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(735), PubF.ATop(3), PubF.AWidth(125), PubF.AHeight(76)), MenuF.TexButtonStartLight, UnityEngine.ScaleMode.StretchToFill, true, 0);
 		}
 		if (this.lBetQInterval > 0)
 		{
 			this.lBetQInterval = this.lBetQInterval - RunV.gTimeElapsed;
 			// The glow rectangle is offset from the button rectangle (10 vs 21, 159 vs 168) and is
 			// slightly larger, so it frames the button.
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(checked(10 + (143 * (this.lBetQHorseNo2 - 1)))), PubF.ATop(checked(159 + (80 * (this.lBetQHorseNo1 - 1)))), PubF.AWidth((float)140), PubF.AHeight((float)90)), MenuF.TexButtonLight, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(checked(10 + (143 * (this.lBetQHorseNo2 - 1)))), PubF.ATop(checked(159 + (80 * (this.lBetQHorseNo1 - 1)))), PubF.AWidth(140), PubF.AHeight(90)), MenuF.TexButtonLight, UnityEngine.ScaleMode.StretchToFill, true, 0);
 		}
 		// Slot 0 times the glow on the pressed full-quinella button itself. Slots 1 and up time
 		// the glow on each grid cell that took a bet.
 		if (this.lFullQNoInterval[0] > 0)
 		{
 			this.lFullQNoInterval[0] = this.lFullQNoInterval[0] - RunV.gTimeElapsed;
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(checked(143 * (this.lButtonFullQNo - 1))), PubF.ATop((float)82), PubF.AWidth((float)150), PubF.AHeight((float)86)), MenuF.Texbutton_light_big, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(checked(143 * (this.lButtonFullQNo - 1))), PubF.ATop(82), PubF.AWidth(150), PubF.AHeight(86)), MenuF.Texbutton_light_big, UnityEngine.ScaleMode.StretchToFill, true, 0);
 		}
 		horse = 1;
 		for (; horse <= RunV.gNoofRacingHorse; horse = checked(horse + 1))
@@ -798,47 +798,47 @@ public class MenuF : UnityEngine.MonoBehaviour
 				// The grid only has cells with row < column, so the pair is put in that order
 				// before the cell is located.
 				if (this.lButtonFullQNo < horse)
-					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(checked(10 + (143 * (horse - 1)))), PubF.ATop(checked(159 + (80 * (this.lButtonFullQNo - 1)))), PubF.AWidth((float)140), PubF.AHeight((float)90)), MenuF.TexButtonLight, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(checked(10 + (143 * (horse - 1)))), PubF.ATop(checked(159 + (80 * (this.lButtonFullQNo - 1)))), PubF.AWidth(140), PubF.AHeight(90)), MenuF.TexButtonLight, UnityEngine.ScaleMode.StretchToFill, true, 0);
 				else if (this.lButtonFullQNo > horse)
-					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(checked(10 + (143 * (this.lButtonFullQNo - 1)))), PubF.ATop(checked(159 + (80 * (horse - 1)))), PubF.AWidth((float)140), PubF.AHeight((float)90)), MenuF.TexButtonLight, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(checked(10 + (143 * (this.lButtonFullQNo - 1)))), PubF.ATop(checked(159 + (80 * (horse - 1)))), PubF.AWidth(140), PubF.AHeight(90)), MenuF.TexButtonLight, UnityEngine.ScaleMode.StretchToFill, true, 0);
 			}
 		}
 		if (this.lClearInterval > 0)
 		{
 			this.lClearInterval = this.lClearInterval - RunV.gTimeElapsed;
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)601), PubF.ATop((float)3), PubF.AWidth((float)125), PubF.AHeight((float)76)), MenuF.TexButtonClearlight, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(601), PubF.ATop(3), PubF.AWidth(125), PubF.AHeight(76)), MenuF.TexButtonClearlight, UnityEngine.ScaleMode.StretchToFill, true, 0);
 		}
 		if (this.lShopOKInterval > 0)
 		{
 			this.lShopOKInterval = this.lShopOKInterval - RunV.gTimeElapsed;
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)548), PubF.ATop((float)494), PubF.AWidth((float)163), PubF.AHeight((float)55)), MenuF.TexOK_light, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(548), PubF.ATop(494), PubF.AWidth(163), PubF.AHeight(55)), MenuF.TexOK_light, UnityEngine.ScaleMode.StretchToFill, true, 0);
 		}
 		if (this.lMenuLeftInterval > 0)
 		{
 			this.lMenuLeftInterval = this.lMenuLeftInterval - RunV.gTimeElapsed;
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)285), PubF.ATop((float)197), PubF.AWidth((float)88), PubF.AHeight((float)86)), MenuF.TexMenu_L_light, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(285), PubF.ATop(197), PubF.AWidth(88), PubF.AHeight(86)), MenuF.TexMenu_L_light, UnityEngine.ScaleMode.StretchToFill, true, 0);
 		}
 		if (this.lMenuRightInterval > 0)
 		{
 			this.lMenuRightInterval = this.lMenuRightInterval - RunV.gTimeElapsed;
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)586), PubF.ATop((float)197), PubF.AWidth((float)88), PubF.AHeight((float)86)), MenuF.TexMenu_R_light, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(586), PubF.ATop(197), PubF.AWidth(88), PubF.AHeight(86)), MenuF.TexMenu_R_light, UnityEngine.ScaleMode.StretchToFill, true, 0);
 		}
 		if (this.lOtherInterval > 0)
 		{
 			this.lOtherInterval = this.lOtherInterval - RunV.gTimeElapsed;
 			if (this.lOtherNo == 1)
 			{
-				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)879), PubF.ATop((float)30), PubF.AWidth((float)76), PubF.AHeight((float)157)), MenuF.TexButtonOtherLight, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(879), PubF.ATop(30), PubF.AWidth(76), PubF.AHeight(157)), MenuF.TexButtonOtherLight, UnityEngine.ScaleMode.StretchToFill, true, 0);
 			}
 			else
 			{
 				if (this.lOtherNo == 2)
 				{
-					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)879), PubF.ATop((float)211), PubF.AWidth((float)76), PubF.AHeight((float)157)), MenuF.TexButtonOtherLight, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(879), PubF.ATop(211), PubF.AWidth(76), PubF.AHeight(157)), MenuF.TexButtonOtherLight, UnityEngine.ScaleMode.StretchToFill, true, 0);
 				}
 				else if (this.lOtherNo == 3)
 				{
-					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft((float)879), PubF.ATop((float)392), PubF.AWidth((float)76), PubF.AHeight((float)157)), MenuF.TexButtonOtherLight, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(879), PubF.ATop(392), PubF.AWidth(76), PubF.AHeight(157)), MenuF.TexButtonOtherLight, UnityEngine.ScaleMode.StretchToFill, true, 0);
 				}
 			}
 		}
@@ -906,8 +906,8 @@ public class MenuF : UnityEngine.MonoBehaviour
 		}
 		// The height is scaled with ATop, not AHeight. The same call serves both layers, so the
 		// badge and the number stay the same size.
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(lLeft), PubF.ATop(lTop), PubF.AWidth(lWidth), PubF.ATop(lHeight)), MenuF.Texlevel[levelIndex], UnityEngine.ScaleMode.StretchToFill, true, (float)0);
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(lLeft), PubF.ATop(lTop), PubF.AWidth(lWidth), PubF.ATop(lHeight)), MenuF.Texlevel_BNo[levelNo], UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(lLeft), PubF.ATop(lTop), PubF.AWidth(lWidth), PubF.ATop(lHeight)), MenuF.Texlevel[levelIndex], UnityEngine.ScaleMode.StretchToFill, true, 0);
+		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(lLeft), PubF.ATop(lTop), PubF.AWidth(lWidth), PubF.ATop(lHeight)), MenuF.Texlevel_BNo[levelNo], UnityEngine.ScaleMode.StretchToFill, true, 0);
 		UnityEngine.GUI.color = MenuF.lDefaultColor;
 	}
 
@@ -919,9 +919,9 @@ public class MenuF : UnityEngine.MonoBehaviour
 	{
 		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.Scale(new UnityEngine.Vector3(PubF.ALeft(0.7f), PubF.ATop(0.9f), 1));
 		UnityEngine.GUI.color = UnityEngine.Color.blue;
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)78, (float)20, (float)110, (float)90), "Lv" + MenuF.gRecordLevel.ToString());
+		UnityEngine.GUI.Label(new UnityEngine.Rect(78, 20, 110, 90), "Lv" + MenuF.gRecordLevel.ToString());
 		UnityEngine.GUI.color = UnityEngine.Color.red;
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)78, (float)44, (float)110, (float)90), MenuF.gRecordLevelPer.ToString() + "%");
+		UnityEngine.GUI.Label(new UnityEngine.Rect(78, 44, 110, 90), MenuF.gRecordLevelPer.ToString() + "%");
 		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.Scale(new UnityEngine.Vector3(1, 1, 1));
 		UnityEngine.GUI.color = MenuF.lDefaultColor;
 	}
@@ -932,7 +932,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 		// The distance label uses its own scale, then the going label switches to another scale
 		// before the identity is restored at the end.
 		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.Scale(new UnityEngine.Vector3(PubF.ALeft(1), PubF.ATop(1.1f), 1));
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)302, (float)9, (float)100, (float)30), RunV.gRacDistance.ToString() + "m");
+		UnityEngine.GUI.Label(new UnityEngine.Rect(302, 9, 100, 30), RunV.gRacDistance.ToString() + "m");
 		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.Scale(new UnityEngine.Vector3(PubF.ALeft(0.9f), PubF.ATop(1), 1));
 		// The going text depends on land type. Land 1 has six wordings. Land 3 merges weather 2
 		// with 3 and weather 4 to 6 into single wordings.
@@ -942,56 +942,56 @@ public class MenuF : UnityEngine.MonoBehaviour
 			if (weather == 1)
 			{
 				if (RunV.gLang == 1)
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "Firm");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "Firm");
 				else if (RunV.gLang == 2)
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "快地");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "快地");
 				else if (RunV.gLang == 3)
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "良");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "良");
 			}
 			else if (weather == 2)
 			{
 				if (RunV.gLang == 1)
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "G/F");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "G/F");
 				else if (RunV.gLang == 2)
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "好至快地");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "好至快地");
 				else if (RunV.gLang == 3)
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "良");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "良");
 			}
 			else if (weather == 3)
 			{
 				if (RunV.gLang == 1)
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "Good");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "Good");
 				else if (RunV.gLang == 2)
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "好地");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "好地");
 				else if (RunV.gLang == 3)
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "良");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "良");
 			}
 			else if (weather == 4)
 			{
 				if (RunV.gLang == 1)
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "G/Y");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "G/Y");
 				else if (RunV.gLang == 2)
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "好至黏地");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "好至黏地");
 				else if (RunV.gLang == 3)
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "稍重");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "稍重");
 			}
 			else if (weather == 5)
 			{
 				if (RunV.gLang == 1)
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "Soft");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "Soft");
 				else if (RunV.gLang == 2)
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "軟地");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "軟地");
 				else if (RunV.gLang == 3)
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "重");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "重");
 			}
 			else if (weather == 6)
 			{
 				if (RunV.gLang == 1)
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "Heavy");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "Heavy");
 				else if (RunV.gLang == 2)
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "大爛地");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "大爛地");
 				else if (RunV.gLang == 3)
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "不良");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "不良");
 			}
 		}
 		else
@@ -1002,20 +1002,20 @@ public class MenuF : UnityEngine.MonoBehaviour
 				if (weather == 1)
 				{
 					if (RunV.gLang == 1)
-						UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "Firm");
+						UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "Firm");
 					else if (RunV.gLang == 2)
-						UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "快地");
+						UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "快地");
 					else if (RunV.gLang == 3)
-						UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "良");
+						UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "良");
 				}
 				else if (weather == 2 || weather == 3)
 				{
 					if (RunV.gLang == 1)
-						UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "Good");
+						UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "Good");
 					else if (RunV.gLang == 2)
-						UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "好地");
+						UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "好地");
 					else if (RunV.gLang == 3)
-						UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "良");
+						UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "良");
 				}
 				else
 				{
@@ -1026,11 +1026,11 @@ public class MenuF : UnityEngine.MonoBehaviour
 						case 6:
 						{
 							if (RunV.gLang == 1)
-								UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "Soft");
+								UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "Soft");
 							else if (RunV.gLang == 2)
-								UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "軟地");
+								UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "軟地");
 							else if (RunV.gLang == 3)
-								UnityEngine.GUI.Label(new UnityEngine.Rect((float)345, (float)39, (float)100, (float)30), "稍重");
+								UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "稍重");
 							break;
 						}
 					}
@@ -1058,7 +1058,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 					UnityEngine.GUI.color = UnityEngine.Color.red;
 				else
 					UnityEngine.GUI.color = UnityEngine.Color.white;
-				UnityEngine.GUI.Label(checked(new UnityEngine.Rect((float)(443 + ((race - 1) * 15)), (float)(59 + ((horse - 1) * 59)), (float)100, (float)50)), PubF.Mid(RunV.gRacHORResultList[horse], race, 1));
+				UnityEngine.GUI.Label(checked(new UnityEngine.Rect(443 + ((race - 1) * 15), 59 + ((horse - 1) * 59), 100, 50)), PubF.Mid(RunV.gRacHORResultList[horse], race, 1));
 			}
 		}
 		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.Scale(new UnityEngine.Vector3(1, 1, 1));
@@ -1072,9 +1072,9 @@ public class MenuF : UnityEngine.MonoBehaviour
 		// the right, each 34 units per row. Ranks with type 0 are empty and skipped.
 		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.Scale(new UnityEngine.Vector3(PubF.ALeft(1.2f), PubF.ATop(1.3f), 1));
 		UnityEngine.GUI.color = UnityEngine.Color.yellow;
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)125, (float)28, (float)200, (float)50), MenuF.gRecordNoofRace.ToString());
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)302, (float)28, (float)200, (float)50), "$" + MenuF.gRecordTotalWin.ToString());
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)500, (float)28, (float)200, (float)50), "$" + MenuF.gRecordTotalLost.ToString());
+		UnityEngine.GUI.Label(new UnityEngine.Rect(125, 28, 200, 50), MenuF.gRecordNoofRace.ToString());
+		UnityEngine.GUI.Label(new UnityEngine.Rect(302, 28, 200, 50), "$" + MenuF.gRecordTotalWin.ToString());
+		UnityEngine.GUI.Label(new UnityEngine.Rect(500, 28, 200, 50), "$" + MenuF.gRecordTotalLost.ToString());
 		row = 1;
 		for (; row <= 10; row = checked(row + 1))
 		{
@@ -1084,17 +1084,17 @@ public class MenuF : UnityEngine.MonoBehaviour
 				// Type 1 is shown as a win bet "W". Any other positive type is shown as "Q".
 				if (MenuF.gRecordTopType[row] == 1)
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)45, (float)checked(-9 + (34 * (row - 1))), (float)100, (float)200), "W");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(45, checked(-9 + (34 * (row - 1))), 100, 200), "W");
 				}
 				else
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)45, (float)checked(-9 + (34 * (row - 1))), (float)100, (float)200), "Q");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(45, checked(-9 + (34 * (row - 1))), 100, 200), "Q");
 				}
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)112, (float)checked(-9 + (34 * (row - 1))), (float)100, (float)200), MenuF.gRecordTopPay[row].ToString());
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)140, (float)checked(-9 + (34 * (row - 1))), (float)100, (float)200), "X");
+				UnityEngine.GUI.Label(new UnityEngine.Rect(112, checked(-9 + (34 * (row - 1))), 100, 200), MenuF.gRecordTopPay[row].ToString());
+				UnityEngine.GUI.Label(new UnityEngine.Rect(140, checked(-9 + (34 * (row - 1))), 100, 200), "X");
 				UnityEngine.GUI.color = UnityEngine.Color.yellow;
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)161, (float)checked(-9 + (34 * (row - 1))), (float)100, (float)200), MenuF.gRecordTopBet[row].ToString());
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)245, (float)checked(-9 + (34 * (row - 1))), (float)100, (float)200), "$" + MenuF.gRecordTopWin[row].ToString());
+				UnityEngine.GUI.Label(new UnityEngine.Rect(161, checked(-9 + (34 * (row - 1))), 100, 200), MenuF.gRecordTopBet[row].ToString());
+				UnityEngine.GUI.Label(new UnityEngine.Rect(245, checked(-9 + (34 * (row - 1))), 100, 200), "$" + MenuF.gRecordTopWin[row].ToString());
 			}
 		}
 		row = 11;
@@ -1105,17 +1105,17 @@ public class MenuF : UnityEngine.MonoBehaviour
 				UnityEngine.GUI.color = UnityEngine.Color.white;
 				if (MenuF.gRecordTopType[row] == 1)
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)398, (float)checked(-9 + (34 * (row - 11))), (float)100, (float)200), "W");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(398, checked(-9 + (34 * (row - 11))), 100, 200), "W");
 				}
 				else
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)398, (float)checked(-9 + (34 * (row - 11))), (float)100, (float)200), "Q");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(398, checked(-9 + (34 * (row - 11))), 100, 200), "Q");
 				}
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)465, (float)checked(-9 + (34 * (row - 11))), (float)100, (float)200), MenuF.gRecordTopPay[row].ToString());
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)493, (float)checked(-9 + (34 * (row - 11))), (float)100, (float)200), "X");
+				UnityEngine.GUI.Label(new UnityEngine.Rect(465, checked(-9 + (34 * (row - 11))), 100, 200), MenuF.gRecordTopPay[row].ToString());
+				UnityEngine.GUI.Label(new UnityEngine.Rect(493, checked(-9 + (34 * (row - 11))), 100, 200), "X");
 				UnityEngine.GUI.color = UnityEngine.Color.yellow;
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)514, (float)checked(-9 + (34 * (row - 11))), (float)100, (float)200), MenuF.gRecordTopBet[row].ToString());
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)598, (float)checked(-9 + (34 * (row - 11))), (float)100, (float)200), "$" + MenuF.gRecordTopWin[row].ToString());
+				UnityEngine.GUI.Label(new UnityEngine.Rect(514, checked(-9 + (34 * (row - 11))), 100, 200), MenuF.gRecordTopBet[row].ToString());
+				UnityEngine.GUI.Label(new UnityEngine.Rect(598, checked(-9 + (34 * (row - 11))), 100, 200), "$" + MenuF.gRecordTopWin[row].ToString());
 			}
 		}
 		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.Scale(new UnityEngine.Vector3(1, 1, 1));
@@ -1133,7 +1133,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 			horse = 1;
 			for (; horse <= RunV.gNoofRacingHorse; horse = checked(horse + 1))
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)53, (float)checked(-15 + (51 * (horse - 1))), (float)270, (float)200), RunV.gRacHOREngName[horse]);
+				UnityEngine.GUI.Label(new UnityEngine.Rect(53, checked(-15 + (51 * (horse - 1))), 270, 200), RunV.gRacHOREngName[horse]);
 			}
 		}
 		else
@@ -1144,7 +1144,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 				horse = 1;
 				for (; horse <= RunV.gNoofRacingHorse; horse = checked(horse + 1))
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)40, (float)checked(-20 + (47 * (horse - 1))), (float)200, (float)200), RunV.gRacHORChiName[horse]);
+					UnityEngine.GUI.Label(new UnityEngine.Rect(40, checked(-20 + (47 * (horse - 1))), 200, 200), RunV.gRacHORChiName[horse]);
 				}
 			}
 			else
@@ -1155,7 +1155,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 					horse = 1;
 					for (; horse <= RunV.gNoofRacingHorse; horse = checked(horse + 1))
 					{
-						UnityEngine.GUI.Label(new UnityEngine.Rect((float)80, (float)checked(-16 + (51 * (horse - 1))), (float)350, (float)200), RunV.gRacHORJPName[horse]);
+						UnityEngine.GUI.Label(new UnityEngine.Rect(80, checked(-16 + (51 * (horse - 1))), 350, 200), RunV.gRacHORJPName[horse]);
 					}
 				}
 			}
@@ -1170,7 +1170,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 				horse = 1;
 				for (; horse <= RunV.gNoofRacingHorse; horse = checked(horse + 1))
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)405, (float)checked(8 + (63 * (horse - 1))), (float)405, (float)200), RunV.gRacUserEngName[horse]);
+					UnityEngine.GUI.Label(new UnityEngine.Rect(405, checked(8 + (63 * (horse - 1))), 405, 200), RunV.gRacUserEngName[horse]);
 				}
 			}
 			else
@@ -1181,7 +1181,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 					horse = 1;
 					for (; horse <= RunV.gNoofRacingHorse; horse = checked(horse + 1))
 					{
-						UnityEngine.GUI.Label(new UnityEngine.Rect((float)150, (float)checked(-16 + (51 * (horse - 1))), (float)400, (float)200), RunV.gRacUserChiName[horse]);
+						UnityEngine.GUI.Label(new UnityEngine.Rect(150, checked(-16 + (51 * (horse - 1))), 400, 200), RunV.gRacUserChiName[horse]);
 					}
 				}
 				else
@@ -1192,7 +1192,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 						horse = 1;
 						for (; horse <= RunV.gNoofRacingHorse; horse = checked(horse + 1))
 						{
-							UnityEngine.GUI.Label(new UnityEngine.Rect((float)360, (float)checked(-8 + (54 * (horse - 1))), (float)500, (float)200), RunV.gRacUserJPName[horse]);
+							UnityEngine.GUI.Label(new UnityEngine.Rect(360, checked(-8 + (54 * (horse - 1))), 500, 200), RunV.gRacUserJPName[horse]);
 						}
 					}
 				}
@@ -1225,14 +1225,14 @@ public class MenuF : UnityEngine.MonoBehaviour
 				if (BetF.gBetWinBet[first] > 0)
 				{
 					UnityEngine.GUI.color = MenuF.lYellowColor;
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)590, (float)checked(74 + (58 * (first - 1))), (float)100, (float)30), BetF.gBetWinBet[first].ToString());
+					UnityEngine.GUI.Label(new UnityEngine.Rect(590, checked(74 + (58 * (first - 1))), 100, 30), BetF.gBetWinBet[first].ToString());
 				}
 				UnityEngine.GUI.color = MenuF.lDefaultColor;
 				// The stake is drawn only when above zero. The pay is drawn for every horse except
 				// the favourite while the blink is off.
 				if (!(first == BetF.gBetWinHot && !this.lHotShinkOn))
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)620, (float)checked(99 + (58 * (first - 1))), (float)100, (float)30), BetF.gBetWinPay[first].ToString());
+					UnityEngine.GUI.Label(new UnityEngine.Rect(620, checked(99 + (58 * (first - 1))), 100, 30), BetF.gBetWinPay[first].ToString());
 				}
 			}
 		}
@@ -1247,7 +1247,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 					if (BetF.gBetQBet[first, second] > 0)
 					{
 						UnityEngine.GUI.color = MenuF.lYellowColor;
-						UnityEngine.GUI.Label(checked(new UnityEngine.Rect((float)(40 + (120 * (second - 1))), (float)(128 + (61 * (first - 1))), (float)100, (float)30)), BetF.gBetQBet[first, second].ToString());
+						UnityEngine.GUI.Label(checked(new UnityEngine.Rect(40 + (120 * (second - 1)), 128 + (61 * (first - 1)), 100, 30)), BetF.gBetQBet[first, second].ToString());
 					}
 					// Quinella odds of 30 or more are drawn in the highlight colour.
 					if (BetF.gBetQPay[first, second] >= 30)
@@ -1260,7 +1260,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 					{
 						continue;
 					}
-					UnityEngine.GUI.Label(checked(new UnityEngine.Rect((float)(22 + (120 * (second - 1))), (float)(155 + (61 * (first - 1))), (float)100, (float)30)), BetF.gBetQPay[first, second].ToString());
+					UnityEngine.GUI.Label(checked(new UnityEngine.Rect(22 + (120 * (second - 1)), 155 + (61 * (first - 1)), 100, 30)), BetF.gBetQPay[first, second].ToString());
 				}
 			}
 		}
@@ -1268,7 +1268,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 		if (BetF.gBetTotalWin + BetF.gBetTotalQ > 0)
 		{
 			UnityEngine.GUI.color = MenuF.lYellowColor;
-			UnityEngine.GUI.Label(new UnityEngine.Rect((float)497, (float)450, (float)100, (float)30), (BetF.gBetTotalWin + BetF.gBetTotalQ).ToString());
+			UnityEngine.GUI.Label(new UnityEngine.Rect(497, 450, 100, 30), (BetF.gBetTotalWin + BetF.gBetTotalQ).ToString());
 		}
 		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.Scale(new UnityEngine.Vector3(1, 1, 1));
 		UnityEngine.GUI.color = MenuF.lDefaultColor;
@@ -1285,7 +1285,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 			UnityEngine.GUI.color = UnityEngine.Color.yellow;
 		else
 			UnityEngine.GUI.color = MenuF.lYellowColor;
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)620, (float)445, (float)100, (float)50), RunV.gCredits.ToString());
+		UnityEngine.GUI.Label(new UnityEngine.Rect(620, 445, 100, 50), RunV.gCredits.ToString());
 		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.Scale(new UnityEngine.Vector3(1, 1, 1));
 		UnityEngine.GUI.color = MenuF.lDefaultColor;
 	}

@@ -343,7 +343,7 @@ public class SoundF : MonoBehaviour
 			}
 			
 			var intCount2 = UnityEngine.Mathf.Floor(UnityEngine.Random.value*PubF.Len(lSpk)) + 1;
-			int lSpkI = (int)int.Parse(PubF.Mid(lSpk, (int)intCount2, 1));
+			int lSpkI = int.Parse(PubF.Mid(lSpk, (int)intCount2, 1));
 			
 			SPK200InSide = (UnityEngine.AudioClip)UnityEngine.Resources.Load("200InSide_"+lSpkI,typeof(UnityEngine.AudioClip));
 			
