@@ -164,9 +164,7 @@ public partial class MainF : MonoBehaviour {
     /// lRunCurCamMove adds a yaw offset.
     /// </summary>
     public virtual void SetCamfocusVector(Vector3 lVec, float lAngle, float lDiffDistance, float lY) {
-        Vector3 lFocus;
-
-        lFocus = default(Vector3);
+        Vector3 lFocus = new Vector3();
         // Moves the offset toward lRunCamMove by 150 per second, since elapsed time is in ms. For
         // example, a 16 ms frame moves it 2.4. The clamp stops it from overshooting and then
         // swinging back.

@@ -1,29 +1,13 @@
 public partial class MainF : UnityEngine.MonoBehaviour {
     public virtual void getHorsePosition(int lHorseNo) {
-        float frontMove;
-
-        frontMove = default(float);
-        float sideMove;
-
-        sideMove = default(float);
-        float speedLimit;
-
-        speedLimit = default(float);
-        float startRatio;
-
-        startRatio = default(float);
-        float prevMaxSpeed;
-
-        prevMaxSpeed = default(float);
-        float avgSpeed;
-
-        avgSpeed = default(float);
-        long startDistance;
-
-        startDistance = default(long);
-        int horseIndex;
-
-        horseIndex = default(int);
+        float frontMove = 0;
+        float sideMove = 0;
+        float speedLimit = 0;
+        float startRatio = 0;
+        float prevMaxSpeed = 0;
+        float avgSpeed = 0;
+        long startDistance = 0;
+        int horseIndex = 0;
         // A horse counts as on a bend between the gRacRoundDistance bounds. Races of 2000 to 2400
         // check two bends, other lengths one, and 1000 checks none.
         lisRound = false;

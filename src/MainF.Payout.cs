@@ -299,19 +299,16 @@ public partial class MainF : MonoBehaviour
 	/// </summary>
 	public virtual void SaveHorseResult()
 	{
-		int a = 0;
-		int b = 0;
-		string SaveStr = default(string);
+		int place = 0;
+		int horseNo = 0;
+		string saveStr = null;
 		// Index 0 of gRacRunResult is unused; places start at 1.
-		for (a = 1; a <= RunV.gNoofRacingHorse; a++)
+		for (place = 1; place <= RunV.gNoofRacingHorse; place++)
 		{
-			b = RunV.gRacRunResult[a];
-			SaveStr = PlayerPrefs.GetString("R" + RunV.gRacHORID[b].ToString(), string.Empty);
-			PlayerPrefs.SetString("R" + RunV.gRacHORID[b].ToString(), PubF.Left(a.ToString() + SaveStr, 5));
+			horseNo = RunV.gRacRunResult[place];
+			saveStr = PlayerPrefs.GetString("R" + RunV.gRacHORID[horseNo].ToString(), string.Empty);
+			PlayerPrefs.SetString("R" + RunV.gRacHORID[horseNo].ToString(), PubF.Left(place.ToString() + saveStr, 5));
 		}
 		PlayerPrefs.Save();
 	}
-
-	public virtual void Main() { }
-
 }

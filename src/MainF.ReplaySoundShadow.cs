@@ -10,8 +10,7 @@ public partial class MainF : MonoBehaviour
     /// </summary>
     public virtual void getReplayRunningValue()
     {
-        int num;
-        num = default(int);
+        int horseNo = 0;
         // An empty frame is skipped once, but only while a later frame exists. This keeps the
         // index inside the array.
         if (lRunReplayHorStr[RunV.gRacReplayCount] == string.Empty && RunV.gRacReplayCount < (lRunReplayHorStr.Length - 1)) RunV.gRacReplayCount = checked(RunV.gRacReplayCount + 1);
@@ -19,27 +18,27 @@ public partial class MainF : MonoBehaviour
         // came in a row. The replay is then treated as finished.
         if (lRunReplayHorStr[RunV.gRacReplayCount] != string.Empty)
         {
-            num = 1;
-            for (; num <= RunV.gNoofRacingHorse; num = checked(num + 1))
+            horseNo = 1;
+            for (; horseNo <= RunV.gNoofRacingHorse; horseNo = checked(horseNo + 1))
             {
                 // getData splits off the first field at gSep. The remainder is written back into
-                // the frame, so horse num+1 reads the next field. The five streams must therefore
+                // the frame, so horse horseNo+1 reads the next field. The five streams must therefore
                 // list horses in the same order.
                 RunV.gGDArr = PubF.getData(lRunReplayHorStr[RunV.gRacReplayCount], RunV.gSep);
-                RunV.gRacRunHor[num] = (float)double.Parse(RunV.gGDArr[0]);
+                RunV.gRacRunHor[horseNo] = (float)double.Parse(RunV.gGDArr[0]);
                 lRunReplayHorStr[RunV.gRacReplayCount] = RunV.gGDArr[1];
                 RunV.gGDArr = PubF.getData(lRunReplayVerStr[RunV.gRacReplayCount], RunV.gSep);
-                RunV.gRacRunVer[num] = (float)double.Parse(RunV.gGDArr[0]);
+                RunV.gRacRunVer[horseNo] = (float)double.Parse(RunV.gGDArr[0]);
                 lRunReplayVerStr[RunV.gRacReplayCount] = RunV.gGDArr[1];
                 RunV.gGDArr = PubF.getData(lRunReplayImageNoStr[RunV.gRacReplayCount], RunV.gSep);
                 // The image entry keeps its trailing separator, unlike the numeric fields.
-                RunV.gRacRunImageStr[num] = RunV.gGDArr[0] + RunV.gSep;
+                RunV.gRacRunImageStr[horseNo] = RunV.gGDArr[0] + RunV.gSep;
                 lRunReplayImageNoStr[RunV.gRacReplayCount] = RunV.gGDArr[1];
                 RunV.gGDArr = PubF.getData(lRunReplayCurSpeedStr[RunV.gRacReplayCount], RunV.gSep);
-                RunV.gRacRunCurSpeed[num] = (float)double.Parse(RunV.gGDArr[0]);
+                RunV.gRacRunCurSpeed[horseNo] = (float)double.Parse(RunV.gGDArr[0]);
                 lRunReplayCurSpeedStr[RunV.gRacReplayCount] = RunV.gGDArr[1];
                 RunV.gGDArr = PubF.getData(lRunReplayMaxSpeedStr[RunV.gRacReplayCount], RunV.gSep);
-                RunV.gRacHORMaxSpeed[num] = checked((int)double.Parse(RunV.gGDArr[0]));
+                RunV.gRacHORMaxSpeed[horseNo] = checked((int)double.Parse(RunV.gGDArr[0]));
                 lRunReplayMaxSpeedStr[RunV.gRacReplayCount] = RunV.gGDArr[1];
             }
             // The replay ends once the horse ranked third in gRacRunSortHor has run 20 units past
@@ -149,11 +148,9 @@ public partial class MainF : MonoBehaviour
             MenuF.gRecordTotalWin = checked((long)(MenuF.gRecordTotalWin + ((lUserTotalWin + lUserTotalQ) - (BetF.gBetTotalWin + BetF.gBetTotalQ))));
         else if (BetF.gBetTotalWin + BetF.gBetTotalQ > checked(lUserTotalWin + lUserTotalQ))
             MenuF.gRecordTotalLost = checked((long)(MenuF.gRecordTotalLost + ((BetF.gBetTotalWin + BetF.gBetTotalQ) - (lUserTotalWin + lUserTotalQ))));
-        float exp;
-        exp = default(float);
         // Experience comes only from net profit. For example, a stake of 100 returning 400 gives a
         // profit of 300, which is divided by 20 at level 5 to give 15 percent.
-        exp = checked(lUserTotalWin + lUserTotalQ) - (BetF.gBetTotalWin + BetF.gBetTotalQ);
+        float exp = checked(lUserTotalWin + lUserTotalQ) - (BetF.gBetTotalWin + BetF.gBetTotalQ);
         lOldLevel = MenuF.gRecordLevel;
         lOldLevelPer = MenuF.gRecordLevelPer;
         if (exp > 0)
@@ -223,29 +220,28 @@ public partial class MainF : MonoBehaviour
     /// </summary>
     public virtual void Draw_HorseShadow(int lHorseNo)
     {
-        int num;
-        num = default(int);
+        int frameInterval = 0;
         if (RunV.gRacRunHor[lHorseNo] > 0)
         {
             // Faster horses cycle through the shadow frames more quickly. At a speed of 990 or
             // more, the frame changes after 200 time units, compared with 400 below 975.
             if (RunV.gRacRunCurSpeed[lHorseNo] >= 990)
-                num = 200;
+                frameInterval = 200;
             else if (RunV.gRacRunCurSpeed[lHorseNo] >= 985)
-                num = 250;
+                frameInterval = 250;
             else if (RunV.gRacRunCurSpeed[lHorseNo] >= 980)
-                num = 300;
+                frameInterval = 300;
             else if (RunV.gRacRunCurSpeed[lHorseNo] >= 975)
-                num = 350;
+                frameInterval = 350;
             else
-                num = 400;
+                frameInterval = 400;
             lShadowInterval[lHorseNo] += RunV.gTimeElapsed;
-            if (lShadowInterval[lHorseNo] > num)
+            if (lShadowInterval[lHorseNo] > frameInterval)
             {
                 lShadowCount[lHorseNo] = checked(lShadowCount[lHorseNo] + 1);
                 if (lShadowCount[lHorseNo] > 5) lShadowCount[lHorseNo] = 1;
                 // The threshold is removed from the interval, so the leftover time carries over.
-                lShadowInterval[lHorseNo] -= num;
+                lShadowInterval[lHorseNo] -= frameInterval;
             }
             ObjHorseShadow[lHorseNo].renderer.material.mainTexture = TexHorse_Shadow[lShadowCount[lHorseNo]];
         }
@@ -267,14 +263,12 @@ public partial class MainF : MonoBehaviour
         {
             lHorseHoleCur[lHorseNo] = checked(lHorseHoleCur[lHorseNo] + 1);
             if (lHorseHoleCur[lHorseNo] > 30) lHorseHoleCur[lHorseNo] = 1;
-            GameObject gameObject = ObjFootHole[lHorseNo, lHorseHoleCur[lHorseNo]];
-            Vector3 position;
+            GameObject footHole = ObjFootHole[lHorseNo, lHorseHoleCur[lHorseNo]];
             // A random offset along z of 0, 0.1, 0.2, 0.3 or 0.4 keeps the prints from lining up.
-            position = new Vector3(RunV.gRunHorse[lHorseNo].transform.position.x, RunV.gRunHorse[lHorseNo].transform.position.y + 0.01f, RunV.gRunHorse[lHorseNo].transform.position.z - Mathf.Floor(UnityEngine.Random.value * 5) / 10);
-            Quaternion rotation;
-            rotation = new Quaternion(RunV.gRunHorse[lHorseNo].transform.rotation.x, RunV.gRunHorse[lHorseNo].transform.rotation.y, RunV.gRunHorse[lHorseNo].transform.rotation.z, gameObject.transform.rotation.w);
-            gameObject.transform.position = position;
-            gameObject.transform.rotation = rotation;
+            Vector3 position = new Vector3(RunV.gRunHorse[lHorseNo].transform.position.x, RunV.gRunHorse[lHorseNo].transform.position.y + 0.01f, RunV.gRunHorse[lHorseNo].transform.position.z - Mathf.Floor(UnityEngine.Random.value * 5) / 10);
+            Quaternion rotation = new Quaternion(RunV.gRunHorse[lHorseNo].transform.rotation.x, RunV.gRunHorse[lHorseNo].transform.rotation.y, RunV.gRunHorse[lHorseNo].transform.rotation.z, footHole.transform.rotation.w);
+            footHole.transform.position = position;
+            footHole.transform.rotation = rotation;
         }
     }
 }

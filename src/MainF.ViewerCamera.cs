@@ -9,7 +9,7 @@ public partial class MainF : MonoBehaviour
     /// </summary>
     public virtual void getViewerCam()
     {
-        int num = default(int);
+        int horseNo = 0;
         // These are reset on every call. A freeze, an opening shot or a blend time lasts only
         // while the branch that sets it still matches.
         lCCCamStop = false;
@@ -23,15 +23,15 @@ public partial class MainF : MonoBehaviour
         {
             lCCHorSortNo = 1;
             lCCTempHor = 0;
-            num = 1;
-            while (num <= RunV.gNoofRacingHorse)
+            horseNo = 1;
+            while (horseNo <= RunV.gNoofRacingHorse)
             {
-                if (RunV.gRacRunHor[num] > lCCTempHor)
+                if (RunV.gRacRunHor[horseNo] > lCCTempHor)
                 {
-                    lCCTempHor = RunV.gRacRunHor[num];
-                    lCCHorSortNo = num;
+                    lCCTempHor = RunV.gRacRunHor[horseNo];
+                    lCCHorSortNo = horseNo;
                 }
-                num = checked(num + 1);
+                horseNo = checked(horseNo + 1);
             }
         }
         else

@@ -1810,8 +1810,4 @@ public class MenuF : UnityEngine.MonoBehaviour
 		AdmobF.Admob_createBanner(1);
 		AdmobF.Admob_showBanner();
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -3,8 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class ObjShowF : MonoBehaviour
 {
-	public ObjShowF() {}
-public void Update()
+	public void Update()
 	{
 		// Hides the renderer once the object is more than 300 world units from the main camera,
 		// and shows it again inside that range.
@@ -16,6 +15,5 @@ public void Update()
 		{
 			renderer.enabled = true;
 		}
-		return;
 	}
 }

@@ -8,12 +8,12 @@ public class PubF : MonoBehaviour
 	public static float gButInterval;
 	public static int gButStatus;
 	public static string gDeviceID;
-	public PubF() {}
-/// <summary>
-/// Scales a value laid out for a 640-high screen to the real height; at a height of 1280, 100
-/// becomes 200.
-/// </summary>
-public static float ATop(float lValue)
+
+	/// <summary>
+	/// Scales a value laid out for a 640-high screen to the real height; at a height of 1280, 100
+	/// becomes 200.
+	/// </summary>
+	public static float ATop(float lValue)
 	{
 		return (RunV.gRunScreenHeight == 640 ? lValue : lValue / 640f * RunV.gRunScreenHeight);
 	}

@@ -521,18 +521,4 @@ public class RunV : MonoBehaviour
     /// This starts at 50. No array in this class is sized from it.
     /// </summary>
     public static int gMaxShirt = 50;
-    /// <summary>
-    /// Unity does not call a method named Main on a MonoBehaviour on its own. This body is empty.
-    /// </summary>
-    public virtual void Main()
-    {
-    }
-    /// <summary>
-    /// Unity creates MonoBehaviours itself, through AddComponent or scene loading, and not with
-    /// new. Keep this constructor free of logic, because it can run off the main thread and during
-    /// serialization.
-    /// </summary>
-    public RunV()
-    {
-    }
 }
