@@ -60,7 +60,7 @@ public partial class MainF : MonoBehaviour {
                 } else {
                     // Any image number not listed above picks by distance: clip 8 once past
                     // gRacRunDistance[4], clip 1 before that.
-                    if (RunV.gRacRunHor[lHorseNo] > RunV.gRacRunDistance[(int) 4]) {
+                    if (RunV.gRacRunHor[lHorseNo] > RunV.gRacRunDistance[4]) {
                         RunV.gRacRunHorseActionNo[lHorseNo] = 8;
                         RunV.gRacRunJockeyActionNo[lHorseNo] = 8;
                     } else {
@@ -68,37 +68,33 @@ public partial class MainF : MonoBehaviour {
                         RunV.gRacRunJockeyActionNo[lHorseNo] = 1;
                     }
                 }
-                RunV.gRunHorse[lHorseNo].animation.CrossFade(RunV.gRunHorseAction[RunV.gRacRunHorseActionNo[lHorseNo]], (float
-                ) 0.02);
-                RunV.gRunJockey[lHorseNo].animation.CrossFade(RunV.gRunJockeyAction[RunV.gRacRunJockeyActionNo[lHorseNo]], (
-                float) 0.02);
+                RunV.gRunHorse[lHorseNo].animation.CrossFade(RunV.gRunHorseAction[RunV.gRacRunHorseActionNo[lHorseNo]], 0.02f);
+                RunV.gRunJockey[lHorseNo].animation.CrossFade(RunV.gRunJockeyAction[RunV.gRacRunJockeyActionNo[lHorseNo]], 0.02f);
             }
         } else {
             if (!CheckHorseAnimationIsPlay(lHorseNo)) {
                 // Gives 1–5. Random.value can return exactly 1, which gives 6; both 1 and 6 fall
                 // through to the last branch.
-                float lRndomValue = Mathf.Floor(UnityEngine.Random.value * 5) + 1;
+                float lRandomValue = Mathf.Floor(UnityEngine.Random.value * 5) + 1;
                 
-                if (lRndomValue == (int) 2) {
+                if (lRandomValue == 2) {
                     RunV.gRacRunHorseActionNo[lHorseNo] = 10;
                     RunV.gRacRunJockeyActionNo[lHorseNo] = 14;
-                } else if (lRndomValue == (int) 3) {
+                } else if (lRandomValue == 3) {
                     RunV.gRacRunHorseActionNo[lHorseNo] = 9;
                     RunV.gRacRunJockeyActionNo[lHorseNo] = 15;
-                } else if (lRndomValue == (int) 4) {
+                } else if (lRandomValue == 4) {
                     RunV.gRacRunHorseActionNo[lHorseNo] = 9;
                     RunV.gRacRunJockeyActionNo[lHorseNo] = 16;
-                } else if (lRndomValue == (int) 5) {
+                } else if (lRandomValue == 5) {
                     RunV.gRacRunHorseActionNo[lHorseNo] = 11;
                     RunV.gRacRunJockeyActionNo[lHorseNo] = 17;
                 } else {
                     RunV.gRacRunHorseActionNo[lHorseNo] = 9;
                     RunV.gRacRunJockeyActionNo[lHorseNo] = 13;
                 }
-                RunV.gRunHorse[lHorseNo].animation.CrossFade(RunV.gRunHorseAction[RunV.gRacRunHorseActionNo[lHorseNo]], (float
-                ) 0.02);
-                RunV.gRunJockey[lHorseNo].animation.CrossFade(RunV.gRunJockeyAction[RunV.gRacRunJockeyActionNo[lHorseNo]], (
-                float) 0.02);
+                RunV.gRunHorse[lHorseNo].animation.CrossFade(RunV.gRunHorseAction[RunV.gRacRunHorseActionNo[lHorseNo]], 0.02f);
+                RunV.gRunJockey[lHorseNo].animation.CrossFade(RunV.gRunJockeyAction[RunV.gRacRunJockeyActionNo[lHorseNo]], 0.02f);
                 // Arms the stop-on-start step above for the next time this horse moves.
                 RunV.gHorseAnimationFirstTime[lHorseNo] = true;
             }
@@ -128,40 +124,38 @@ public partial class MainF : MonoBehaviour {
     /// the speed stays 0.
     /// </summary>
     public virtual void ChangeAnimationSpeed(int lHorseNo) {
-        float a;
-
-        a = 0;
+        float lSpeed = 0;
         if (lHorseNo == RunV.gRacUserControlHorse) {
             if (RunV.gRacMode >= 8) {
-                a = 1.15f;
+                lSpeed = 1.15f;
             } else {
-                a = 1.2f;
+                lSpeed = 1.2f;
             }
         } else if (RunV.gRacStatus >= 5 && RunV.gRacStatus <= 7) {
             // During statuses 5–7 the speed is random in about 1.0 to 1.3.
-            a = 1 + UnityEngine.Random.value * 3 / 10;
+            lSpeed = 1 + UnityEngine.Random.value * 3 / 10;
         } else if (RunV.gRacHORMaxSpeed[lHorseNo] > 0) {
             if (RunV.gRacRunCurSpeed[lHorseNo] > 0) {
                 // Maps 800–1000 onto 1.05–1.35. For example, 1000 gives 1.35 and 900 gives 1.35 −
                 // 0.5 × 0.3 = 1.2. Values below 800 are clamped to 1.05 and values above 1000 to
                 // 1.35.
-                a = 1.35f - (1000 - RunV.gRacRunCurSpeed[lHorseNo]) / 200f * 0.3f;
-                if (a > 1.35f) {
-                    a = 1.35f;
-                } else if (a < 1.05f) {
-                    a = 1.05f;
+                lSpeed = 1.35f - (1000 - RunV.gRacRunCurSpeed[lHorseNo]) / 200f * 0.3f;
+                if (lSpeed > 1.35f) {
+                    lSpeed = 1.35f;
+                } else if (lSpeed < 1.05f) {
+                    lSpeed = 1.05f;
                 }
             }
         }
 
         // Action number 0 means no clip has been chosen yet, so there is nothing to set.
-        if (RunV.gRacRunHorseActionNo[lHorseNo] > 0) RunV.gRunHorse[lHorseNo].animation[RunV.gRunHorseAction[RunV.gRacRunHorseActionNo[lHorseNo]]].speed = a;
-        if (RunV.gRacRunJockeyActionNo[lHorseNo] > 0) RunV.gRunJockey[lHorseNo].animation[RunV.gRunJockeyAction[RunV.gRacRunJockeyActionNo[lHorseNo]]].speed = a;
+        if (RunV.gRacRunHorseActionNo[lHorseNo] > 0) RunV.gRunHorse[lHorseNo].animation[RunV.gRunHorseAction[RunV.gRacRunHorseActionNo[lHorseNo]]].speed = lSpeed;
+        if (RunV.gRacRunJockeyActionNo[lHorseNo] > 0) RunV.gRunJockey[lHorseNo].animation[RunV.gRunJockeyAction[RunV.gRacRunJockeyActionNo[lHorseNo]]].speed = lSpeed;
     }
     
     /// <summary>
     /// Places the chase camera lDiffDistance behind lVec along heading lAngle, in degrees.
-    /// lRunCurCamMove adds a yaw offset.
+    /// lRunCurCamMove adds lSpeed yaw offset.
     /// </summary>
     public virtual void SetCamfocusVector(Vector3 lVec, float lAngle, float lDiffDistance, float lY) {
         Vector3 lFocus = new Vector3();
@@ -211,19 +205,13 @@ public partial class MainF : MonoBehaviour {
     /// loop "idle" until it opens.
     /// </summary>
     public virtual void SetGatePos() {
-        int lDistance;
-
         RunV.gGateObject = GameObject.Find("PlayGround_HK_StartPointGate");
         // Resetting the rotation first keeps the relative angle changes below from adding up over
         // repeated calls.
         RunV.gGateObject.transform.rotation = Quaternion.identity;
-        
-        {
-            float _13 = RunV.gGateObject.transform.eulerAngles.x + 270;
-            Vector3 _14 = RunV.gGateObject.transform.eulerAngles;
-            _14.x = _13;
-            RunV.gGateObject.transform.eulerAngles = _14;
-        }
+        Vector3 lAngles = RunV.gGateObject.transform.eulerAngles;
+        lAngles.x = lAngles.x + 270;
+        RunV.gGateObject.transform.eulerAngles = lAngles;
 
         RunV.gGateObject.animation["idle"].wrapMode = WrapMode.Loop;
         RunV.gGateObject.animation["OpenGate"].wrapMode = WrapMode.Once;
@@ -231,8 +219,7 @@ public partial class MainF : MonoBehaviour {
 
         // Only land 1 and 3 are handled, each with a fixed set of distances. For any other land or
         // distance, lGatePos keeps whatever it held before.
-        lDistance = RunV.gRacLand;
-        switch (lDistance) {
+        switch (RunV.gRacLand) {
             case 1:
             switch ((int) RunV.gRacDistance) {
                 case 1000:
@@ -304,32 +291,20 @@ public partial class MainF : MonoBehaviour {
             break;
         }
 
-        {
-            // transform.position returns a copy, so each part is written back through a temporary.
-            // Track z becomes world x and track x becomes world −z, both scaled by 1/100.
-            float _173 = lGatePos.z / 100;
-            Vector3 _174 = RunV.gGateObject.transform.position;
-            _174.x = _173;
-            RunV.gGateObject.transform.position = _174;
-        }
-        {
-            float _175 = lGatePos.y / 100;
-            Vector3 _176 = RunV.gGateObject.transform.position;
-            _176.y = _175;
-            RunV.gGateObject.transform.position = _176;
-        }
-        {
-            float _177 = lGatePos.x / -100;
-            Vector3 _178 = RunV.gGateObject.transform.position;
-            _178.z = _177;
-            RunV.gGateObject.transform.position = _178;
-        }
-        {
-            float _179 = RunV.gGateObject.transform.eulerAngles.y - 90;
-            Vector3 _180 = RunV.gGateObject.transform.eulerAngles;
-            _180.y = _179;
-            RunV.gGateObject.transform.eulerAngles = _180;
-        }
+        // transform.position returns a copy, so each part is written back through a temporary.
+        // Track z becomes world x and track x becomes world −z, both scaled by 1/100.
+        Vector3 lPosition = RunV.gGateObject.transform.position;
+        lPosition.x = lGatePos.z / 100;
+        RunV.gGateObject.transform.position = lPosition;
+        lPosition = RunV.gGateObject.transform.position;
+        lPosition.y = lGatePos.y / 100;
+        RunV.gGateObject.transform.position = lPosition;
+        lPosition = RunV.gGateObject.transform.position;
+        lPosition.z = lGatePos.x / -100;
+        RunV.gGateObject.transform.position = lPosition;
+        lAngles = RunV.gGateObject.transform.eulerAngles;
+        lAngles.y = lAngles.y - 90;
+        RunV.gGateObject.transform.eulerAngles = lAngles;
     }
     
     /// <summary>
@@ -337,21 +312,17 @@ public partial class MainF : MonoBehaviour {
     /// by gRacStatus.
     /// </summary>
     public virtual void CalHorsePos() {
-        int lMode;
-        
-        lMode = RunV.gRacMode;
-        if (lMode == (int) 6 || lMode == (int) 7) {
-            int _182 = RunV.gRacStatus;
-            if (_182 == (int) 6) {
+        if (RunV.gRacMode == 6 || RunV.gRacMode == 7) {
+            if (RunV.gRacStatus == 6) {
                 // Replay: banner in status 6, gate opened in status 7, replay frames stepped in
                 // status 8.
-                AdmobF.Admob_createBanner((int) 2);
+                AdmobF.Admob_createBanner(2);
                 AdmobF.Admob_showBanner();
                 RunV.gRacStatus = 7;
-            } else if (_182 == (int) 7) {
+            } else if (RunV.gRacStatus == 7) {
                 RunV.gRacStatus = 8;
                 RunV.gGateOpen = true; 
-            } else if (_182 == (int) 8) {
+            } else if (RunV.gRacStatus == 8) {
                 lRunInterval = lRunInterval + RunV.gTimeElapsed;
                 if (lRunInterval >= lRunReplyInterval) {
                     // Subtracting, instead of zeroing, carries the extra time into the next step
@@ -363,31 +334,30 @@ public partial class MainF : MonoBehaviour {
                     RunF.SortHorse();
                 }
             }
-        } else if (lMode == (int) 8) {
-            int _183 = RunV.gRacStatus;
-            if (_183 == (int) 4) {
+        } else if (RunV.gRacMode == 8) {
+            if (RunV.gRacStatus == 4) {
                 // Live race: status 4 clears the finish signal, status 6 waits 3 s then starts
                 // speech 1, status 7 waits 4 s then opens the gate.
                 RunV.gRacRecFinishSignal = false;
                 RunV.gRacStatus = 6;
-            } else if (_183 == (int) 6) {
+            } else if (RunV.gRacStatus == 6) {
                 lGateDelateCount = lGateDelateCount + RunV.gTimeElapsed;
                 if (lGateDelateCount >= 3000) {
                     RunV.gRacStatus = 7;
                     SoundF.gSpeaking = true;
                     SoundF.gSpeakNo = 1;
                 }
-            } else if (_183 == (int) 7) {
+            } else if (RunV.gRacStatus == 7) {
                 lRunCountDownFlag = (int) (lRunCountDownFlag + RunV.gTimeElapsed);
                 if (lRunCountDownFlag >= 4000) {
                     // The banner is removed when the gate opens.
                     AdmobF.Admob_destroyBanner();
-                    SoundF.SoundPlay((int) 0, SoundF.AudRacingStart, (float) 0.2, false);
+                    SoundF.SoundPlay(0, SoundF.AudRacingStart, 0.2f, false);
                     RunV.gGateObject.animation.Stop();
                     RunV.gGateObject.animation.Play("OpenGate");
                     RunV.gRacStatus = 8;
                 }        
-            } else if (_183 == (int) 8) {
+            } else if (RunV.gRacStatus == 8) {
                 if (!RunV.gGateOpen) {
                     RunV.gGateOpen = true;
                 }
@@ -422,7 +392,7 @@ public partial class MainF : MonoBehaviour {
                         RunF.SortHorse();
                     }
                 }
-            } else if (_183 == (int) 9) {
+            } else if (RunV.gRacStatus == 9) {
                 // After the results, the mode switches to 6, so later frames take the replay
                 // branch.
                 RacingResult_Start();
