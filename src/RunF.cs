@@ -1989,80 +1989,80 @@ public class RunF : MonoBehaviour {
 	/// leaves the ratio at 0, which gives -120.
 	/// </summary>
 	public static void ChangeMaxSpeedDependonTopPower (int lHorseNo) {
-		float lStat98;
-		lStat98 = 0;
+		float lPowerPercent;
+		lPowerPercent = 0;
 		if (!(RunV.gRacRunTopPower[lHorseNo] <= 0)) {
-			lStat98 = (RunV.gRacRunCurTopPower[lHorseNo] / RunV.gRacRunTopPower[lHorseNo]) * 100;
+			lPowerPercent = (RunV.gRacRunCurTopPower[lHorseNo] / RunV.gRacRunTopPower[lHorseNo]) * 100;
 		}
-		if (lStat98 >= 95) {
+		if (lPowerPercent >= 95) {
 			RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo];
 		}
 		else {
-			if (!(lStat98 < 90)) {
+			if (!(lPowerPercent < 90)) {
 				RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - 5;
 			}
 			else {
-				if (!(lStat98 < 85)) {
+				if (!(lPowerPercent < 85)) {
 					RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - 10;
 				}
 				else {
-					if (!(lStat98 < 80)) {
+					if (!(lPowerPercent < 80)) {
 						RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - 15;
 					}
 					else {
-						if (!(lStat98 < 75)) {
+						if (!(lPowerPercent < 75)) {
 							RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - 20;
 						}
 						else {
-							if (!(lStat98 < 70)) {
+							if (!(lPowerPercent < 70)) {
 								RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - 25;
 							}
 							else {
-								if (!(lStat98 < 65)) {
+								if (!(lPowerPercent < 65)) {
 									RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - 30;
 								}
 								else {
-									if (!(lStat98 < 60)) {
+									if (!(lPowerPercent < 60)) {
 										RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - 35;
 									}
 									else {
-										if (!(lStat98 < 55)) {
+										if (!(lPowerPercent < 55)) {
 											RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - 40;
 										}
 										else {
-											if (!(lStat98 < 50)) {
+											if (!(lPowerPercent < 50)) {
 												RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - 45;
 											}
 											else {
-												if (!(lStat98 < 45)) {
+												if (!(lPowerPercent < 45)) {
 													RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - 50;
 												}
 												else {
-													if (!(lStat98 < 40)) {
+													if (!(lPowerPercent < 40)) {
 														RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - 55;
 													}
 													else {
-														if (!(lStat98 < 35)) {
+														if (!(lPowerPercent < 35)) {
 															RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - 60;
 														}
 														else {
-															if (!(lStat98 < 30)) {
+															if (!(lPowerPercent < 30)) {
 																RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - 70;
 															}
 															else {
-																if (!(lStat98 < 25)) {
+																if (!(lPowerPercent < 25)) {
 																	RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - 80;
 																}
 																else {
-																	if (!(lStat98 < 20)) {
+																	if (!(lPowerPercent < 20)) {
 																		RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - 90;
 																	}
 																	else {
-																		if (!(lStat98 < 15)) {
+																		if (!(lPowerPercent < 15)) {
 																			RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - 100;
 																		}
 																		else {
-																			if (!(lStat98 < 10)) {
+																			if (!(lPowerPercent < 10)) {
 																				RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - 110;
 																			}
 																			else {
@@ -2101,8 +2101,8 @@ public class RunF : MonoBehaviour {
 	/// the gap to the nearest such horse ahead, or 2000 when there is none.
 	/// </summary>
 	public static float CheckFrontHorseDistance (int lHorseNo) {
-		float lStat15;
-		lStat15 = 0;
+		float lThisHorseTopVertical;
+		lThisHorseTopVertical = 0;
 		float lResult;
 		lResult = 0;
 		float lThisHorseBottomVertical;
@@ -2113,14 +2113,14 @@ public class RunF : MonoBehaviour {
 		lOtherHorseBottomVertical = 0;
 		int lHorX;
 		lHorX = 0;
-		lStat15 = RunV.gRacRunVer[lHorseNo];
-		lThisHorseBottomVertical = lStat15 + RunV.gRunHorseActualHeight;
+		lThisHorseTopVertical = RunV.gRacRunVer[lHorseNo];
+		lThisHorseBottomVertical = lThisHorseTopVertical + RunV.gRunHorseActualHeight;
 		lResult = -1;
 		for (lHorX = 1; lHorX <= RunV.gNoofRacingHorse; lHorX++) {
 			if (lHorseNo != lHorX) {
 				lOtherHorseTopVertical = RunV.gRacRunVer[lHorX];
 				lOtherHorseBottomVertical = lOtherHorseTopVertical + RunV.gRunHorseActualHeight;
-				if ((!(lOtherHorseTopVertical > lThisHorseBottomVertical) && lOtherHorseBottomVertical >= lStat15) || (!(lStat15 > lOtherHorseBottomVertical) && !(lThisHorseBottomVertical < lOtherHorseTopVertical))) {
+				if ((!(lOtherHorseTopVertical > lThisHorseBottomVertical) && lOtherHorseBottomVertical >= lThisHorseTopVertical) || (!(lThisHorseTopVertical > lOtherHorseBottomVertical) && !(lThisHorseBottomVertical < lOtherHorseTopVertical))) {
 					if (RunV.gRacRunHor[lHorX] > RunV.gRacRunHor[lHorseNo]) {
 						if ((lResult == -1) || !(RunV.gRacRunHor[lHorX] - RunV.gRacRunHor[lHorseNo] >= lResult)) {
 							lResult = RunV.gRacRunHor[lHorX] - RunV.gRacRunHor[lHorseNo];
@@ -2167,22 +2167,22 @@ public class RunF : MonoBehaviour {
 	public static float CheckFrontHorse (int lHorseNo, float lMove, float lAdjVer) {
 		int lRetHorseNo;
 		lRetHorseNo = 0;
-		float lStat27;
-		lStat27 = 0;
-		float lStat80;
-		lStat80 = 0;
-		float lStat29;
-		lStat29 = 0;
-		float lStat26;
-		lStat26 = 0;
-		float lStat82;
-		lStat82 = 0;
-		float lStat25;
-		lStat25 = 0;
-		float lStat81;
-		lStat81 = 0;
-		float lStat20;
-		lStat20 = 0;
+		float lThisHorseFront;
+		lThisHorseFront = 0;
+		float lThisHorseBack;
+		lThisHorseBack = 0;
+		float lThisHorseTopVertical;
+		lThisHorseTopVertical = 0;
+		float lThisHorseBottomVertical;
+		lThisHorseBottomVertical = 0;
+		float lOtherHorseFront;
+		lOtherHorseFront = 0;
+		float lOtherHorseBack;
+		lOtherHorseBack = 0;
+		float lOtherHorseTopVertical;
+		lOtherHorseTopVertical = 0;
+		float lOtherHorseBottomVertical;
+		lOtherHorseBottomVertical = 0;
 		float lAllowMove;
 		lAllowMove = 0;
 		int lIdx;
@@ -2190,23 +2190,23 @@ public class RunF : MonoBehaviour {
 		RunV.gCFHRetHorseNo = 0;
 		RunV.gCFHNoofFrontHorse = 0;
 		lAllowMove = lMove;
-		lStat27 = RunV.gRacRunHor[lHorseNo];
-		lStat80 = lStat27 - RunV.gRunHorseActualWidth;
-		lStat29 = RunV.gRacRunVer[lHorseNo] + lAdjVer;
-		lStat26 = lStat29 + RunV.gRunHorseActualHeight;
+		lThisHorseFront = RunV.gRacRunHor[lHorseNo];
+		lThisHorseBack = lThisHorseFront - RunV.gRunHorseActualWidth;
+		lThisHorseTopVertical = RunV.gRacRunVer[lHorseNo] + lAdjVer;
+		lThisHorseBottomVertical = lThisHorseTopVertical + RunV.gRunHorseActualHeight;
 		lRetHorseNo = 0;
 		for (lIdx = 1; lIdx <= RunV.gNoofRacingHorse; lIdx++) {
 			if (lHorseNo != lIdx) {
-				lStat82 = RunV.gRacRunHor[lIdx];
-				lStat25 = lStat82 - RunV.gRunHorseActualWidth;
-				lStat81 = RunV.gRacRunVer[lIdx];
-				lStat20 = lStat81 + RunV.gRunHorseActualHeight;
-				if ((!(lStat81 > lStat26) && lStat20 >= lStat29) || (!(lStat29 > lStat20) && !(lStat26 < lStat81))) {
+				lOtherHorseFront = RunV.gRacRunHor[lIdx];
+				lOtherHorseBack = lOtherHorseFront - RunV.gRunHorseActualWidth;
+				lOtherHorseTopVertical = RunV.gRacRunVer[lIdx];
+				lOtherHorseBottomVertical = lOtherHorseTopVertical + RunV.gRunHorseActualHeight;
+				if ((!(lOtherHorseTopVertical > lThisHorseBottomVertical) && lOtherHorseBottomVertical >= lThisHorseTopVertical) || (!(lThisHorseTopVertical > lOtherHorseBottomVertical) && !(lThisHorseBottomVertical < lOtherHorseTopVertical))) {
 					// Only horses whose rear lies ahead of the current nose and within reach of
 					// this move count. A horse alongside or behind is ignored.
-					if (!(lStat27 + lMove < lStat25) && !(lStat27 >= lStat25)) {
-						if (!(lAllowMove <= lStat25 - lStat27 - 1)) {
-							lAllowMove = lStat25 - lStat27 - 1;
+					if (!(lThisHorseFront + lMove < lOtherHorseBack) && !(lThisHorseFront >= lOtherHorseBack)) {
+						if (!(lAllowMove <= lOtherHorseBack - lThisHorseFront - 1)) {
+							lAllowMove = lOtherHorseBack - lThisHorseFront - 1;
 							if (!(lAllowMove >= 0)) {
 								lAllowMove = 0;
 							}
@@ -2551,22 +2551,22 @@ public class RunF : MonoBehaviour {
 	/// gRunRaceCourseTop. The method writes gCRHRetHorseNo and gCRHNoofRightHorse.
 	/// </summary>
 	public static float CheckRightHorse (int lHorseNo, float lMove) {
-		float lStat83;
-		lStat83 = 0;
-		float lStat84;
-		lStat84 = 0;
-		float lStat85;
-		lStat85 = 0;
-		float lStat12;
-		lStat12 = 0;
-		float lStat86;
-		lStat86 = 0;
-		float lStat118;
-		lStat118 = 0;
-		float lStat87;
-		lStat87 = 0;
-		float lStat88;
-		lStat88 = 0;
+		float lThisHorseFront;
+		lThisHorseFront = 0;
+		float lThisHorseTopVertical;
+		lThisHorseTopVertical = 0;
+		float lThisHorseBack;
+		lThisHorseBack = 0;
+		float lThisHorseBottomVertical;
+		lThisHorseBottomVertical = 0;
+		float lOtherHorseBack;
+		lOtherHorseBack = 0;
+		float lOtherHorseTopVertical;
+		lOtherHorseTopVertical = 0;
+		float lOtherHorseBottomVertical;
+		lOtherHorseBottomVertical = 0;
+		float lOtherHorseFront;
+		lOtherHorseFront = 0;
 		bool lHitOtherHorse;
 		lHitOtherHorse = false;
 		float lAllowMoveDistance;
@@ -2575,32 +2575,32 @@ public class RunF : MonoBehaviour {
 		lIdx = 0;
 		RunV.gCRHRetHorseNo = 0;
 		RunV.gCRHNoofRightHorse = 0;
-		lStat83 = RunV.gRacRunHor[lHorseNo];
-		lStat85 = lStat83 - RunV.gRunHorseActualWidth;
-		lStat84 = RunV.gRacRunVer[lHorseNo];
-		lStat12 = lStat84 + RunV.gRunHorseActualHeight;
+		lThisHorseFront = RunV.gRacRunHor[lHorseNo];
+		lThisHorseBack = lThisHorseFront - RunV.gRunHorseActualWidth;
+		lThisHorseTopVertical = RunV.gRacRunVer[lHorseNo];
+		lThisHorseBottomVertical = lThisHorseTopVertical + RunV.gRunHorseActualHeight;
 		lAllowMoveDistance = lMove;
 		for (lIdx = 1; lIdx <= RunV.gNoofRacingHorse; lIdx++) {
 			if (lHorseNo != lIdx) {
-				lStat88 = RunV.gRacRunHor[lIdx];
-				lStat86 = lStat88 - RunV.gRunHorseActualWidth;
-				lStat118 = RunV.gRacRunVer[lIdx];
-				lStat87 = lStat118 + RunV.gRunHorseActualHeight;
-				if ((!(lStat86 > lStat83) && lStat88 >= lStat85) || (!(lStat85 > lStat88) && !(lStat83 < lStat86))) {
+				lOtherHorseFront = RunV.gRacRunHor[lIdx];
+				lOtherHorseBack = lOtherHorseFront - RunV.gRunHorseActualWidth;
+				lOtherHorseTopVertical = RunV.gRacRunVer[lIdx];
+				lOtherHorseBottomVertical = lOtherHorseTopVertical + RunV.gRunHorseActualHeight;
+				if ((!(lOtherHorseBack > lThisHorseFront) && lOtherHorseFront >= lThisHorseBack) || (!(lThisHorseBack > lOtherHorseFront) && !(lThisHorseFront < lOtherHorseBack))) {
 					lHitOtherHorse = false;
-					if (!(lStat84 - lMove > lStat87) && !(lStat12 - lMove < lStat118)) {
+					if (!(lThisHorseTopVertical - lMove > lOtherHorseBottomVertical) && !(lThisHorseBottomVertical - lMove < lOtherHorseTopVertical)) {
 						lHitOtherHorse = true;
 					}
 					if (!lHitOtherHorse) {
 						if (!(lMove <= RunV.gRunHorseActualHeight)) {
-							if (!(lStat84 - RunV.gRunHorseActualHeight > lStat87) && !(lStat12 - RunV.gRunHorseActualHeight < lStat118)) {
+							if (!(lThisHorseTopVertical - RunV.gRunHorseActualHeight > lOtherHorseBottomVertical) && !(lThisHorseBottomVertical - RunV.gRunHorseActualHeight < lOtherHorseTopVertical)) {
 								lHitOtherHorse = true;
 							}
 						}
 					}
 					if (lHitOtherHorse) {
-						if (!(lAllowMoveDistance <= lStat84 - (lStat87 + 1))) {
-							lAllowMoveDistance = lStat84 - (lStat87 + 1);
+						if (!(lAllowMoveDistance <= lThisHorseTopVertical - (lOtherHorseBottomVertical + 1))) {
+							lAllowMoveDistance = lThisHorseTopVertical - (lOtherHorseBottomVertical + 1);
 							if (!(lAllowMoveDistance >= 0)) {
 								lAllowMoveDistance = 0;
 							}
@@ -2613,9 +2613,9 @@ public class RunF : MonoBehaviour {
 		}
 		// The limit is applied only when the move would cross the course top. If the horse is
 		// already past it, the distance comes out negative.
-		if (!(lStat84 - lAllowMoveDistance > RunV.gRunRaceCourseTop)) {
-			if (!(lAllowMoveDistance <= lStat84 - RunV.gRunRaceCourseTop)) {
-				lAllowMoveDistance = lStat84 - RunV.gRunRaceCourseTop;
+		if (!(lThisHorseTopVertical - lAllowMoveDistance > RunV.gRunRaceCourseTop)) {
+			if (!(lAllowMoveDistance <= lThisHorseTopVertical - RunV.gRunRaceCourseTop)) {
+				lAllowMoveDistance = lThisHorseTopVertical - RunV.gRunRaceCourseTop;
 			}
 		}
 		return lAllowMoveDistance;
@@ -2769,22 +2769,22 @@ public class RunF : MonoBehaviour {
 	/// gRunRaceCourseBottom, and the method writes gCLHRetHorseNo and gCLHNoofLeftHorse.
 	/// </summary>
 	public static float CheckLeftHorse (int lHorseNo, float lMove) {
-		float lStat89;
-		lStat89 = 0;
-		float lStat90;
-		lStat90 = 0;
-		float lStat91;
-		lStat91 = 0;
-		float lStat14;
-		lStat14 = 0;
-		float lStat92;
-		lStat92 = 0;
-		float lStat119;
-		lStat119 = 0;
-		float lStat93;
-		lStat93 = 0;
-		float lStat94;
-		lStat94 = 0;
+		float lThisHorseFront;
+		lThisHorseFront = 0;
+		float lThisHorseTopVertical;
+		lThisHorseTopVertical = 0;
+		float lThisHorseBack;
+		lThisHorseBack = 0;
+		float lThisHorseBottomVertical;
+		lThisHorseBottomVertical = 0;
+		float lOtherHorseBack;
+		lOtherHorseBack = 0;
+		float lOtherHorseTopVertical;
+		lOtherHorseTopVertical = 0;
+		float lOtherHorseBottomVertical;
+		lOtherHorseBottomVertical = 0;
+		float lOtherHorseFront;
+		lOtherHorseFront = 0;
 		bool lHitOtherHorse;
 		lHitOtherHorse = false;
 		float lAllowMoveDistance;
@@ -2793,32 +2793,32 @@ public class RunF : MonoBehaviour {
 		lIdx = 0;
 		RunV.gCLHRetHorseNo = 0;
 		RunV.gCLHNoofLeftHorse = 0;
-		lStat89 = RunV.gRacRunHor[lHorseNo];
-		lStat91 = lStat89 - RunV.gRunHorseActualWidth;
-		lStat90 = RunV.gRacRunVer[lHorseNo];
-		lStat14 = lStat90 + RunV.gRunHorseActualHeight;
+		lThisHorseFront = RunV.gRacRunHor[lHorseNo];
+		lThisHorseBack = lThisHorseFront - RunV.gRunHorseActualWidth;
+		lThisHorseTopVertical = RunV.gRacRunVer[lHorseNo];
+		lThisHorseBottomVertical = lThisHorseTopVertical + RunV.gRunHorseActualHeight;
 		lAllowMoveDistance = lMove;
 		for (lIdx = 1; lIdx <= RunV.gNoofRacingHorse; lIdx++) {
 			if (lHorseNo != lIdx) {
-				lStat94 = RunV.gRacRunHor[lIdx];
-				lStat92 = lStat94 - RunV.gRunHorseActualWidth;
-				lStat119 = RunV.gRacRunVer[lIdx];
-				lStat93 = lStat119 + RunV.gRunHorseActualHeight;
-				if ((!(lStat92 > lStat89) && lStat94 >= lStat91) || (!(lStat91 > lStat94) && !(lStat89 < lStat92))) {
+				lOtherHorseFront = RunV.gRacRunHor[lIdx];
+				lOtherHorseBack = lOtherHorseFront - RunV.gRunHorseActualWidth;
+				lOtherHorseTopVertical = RunV.gRacRunVer[lIdx];
+				lOtherHorseBottomVertical = lOtherHorseTopVertical + RunV.gRunHorseActualHeight;
+				if ((!(lOtherHorseBack > lThisHorseFront) && lOtherHorseFront >= lThisHorseBack) || (!(lThisHorseBack > lOtherHorseFront) && !(lThisHorseFront < lOtherHorseBack))) {
 					lHitOtherHorse = false;
-					if (!(lStat14 + lMove < lStat119) && !(lStat90 + lMove > lStat93)) {
+					if (!(lThisHorseBottomVertical + lMove < lOtherHorseTopVertical) && !(lThisHorseTopVertical + lMove > lOtherHorseBottomVertical)) {
 						lHitOtherHorse = true;
 					}
 					if (!lHitOtherHorse) {
 						if (!(lMove <= RunV.gRunHorseActualHeight)) {
-							if (!(lStat14 + RunV.gRunHorseActualHeight < lStat119) && !(lStat90 + RunV.gRunHorseActualHeight > lStat93)) {
+							if (!(lThisHorseBottomVertical + RunV.gRunHorseActualHeight < lOtherHorseTopVertical) && !(lThisHorseTopVertical + RunV.gRunHorseActualHeight > lOtherHorseBottomVertical)) {
 								lHitOtherHorse = true;
 							}
 						}
 					}
 					if (lHitOtherHorse) {
-						if (!(lAllowMoveDistance <= lStat119 - (lStat14 + 1))) {
-							lAllowMoveDistance = lStat119 - (lStat14 + 1);
+						if (!(lAllowMoveDistance <= lOtherHorseTopVertical - (lThisHorseBottomVertical + 1))) {
+							lAllowMoveDistance = lOtherHorseTopVertical - (lThisHorseBottomVertical + 1);
 							if (!(lAllowMoveDistance >= 0)) {
 								lAllowMoveDistance = 0;
 							}
@@ -2829,9 +2829,9 @@ public class RunF : MonoBehaviour {
 				}
 			}
 		}
-		if (!(lStat14 + lAllowMoveDistance < RunV.gRunRaceCourseBottom)) {
-			if (!(lAllowMoveDistance <= RunV.gRunRaceCourseBottom - lStat14)) {
-				lAllowMoveDistance = RunV.gRunRaceCourseBottom - lStat14;
+		if (!(lThisHorseBottomVertical + lAllowMoveDistance < RunV.gRunRaceCourseBottom)) {
+			if (!(lAllowMoveDistance <= RunV.gRunRaceCourseBottom - lThisHorseBottomVertical)) {
+				lAllowMoveDistance = RunV.gRunRaceCourseBottom - lThisHorseBottomVertical;
 			}
 		}
 		return lAllowMoveDistance;
@@ -3553,53 +3553,53 @@ public class RunF : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// This applies race conditions to max speed (lStat2) and top power (lStat3). Each step adds or
-	/// subtracts a fixed amount, and the two are written back at the end.
+	/// This applies race conditions to max speed (lMaxSpeed) and top power (lTopPower). Each step
+	/// adds or subtracts a fixed amount, and the two are written back at the end.
 	/// </summary>
 	public static void CalHorseRacingSpeedTopPower (int lHorseNo) {
-		int lStat1;
-		lStat1 = 0;
-		int lStat2;
-		lStat2 = 0;
-		float lStat3;
-		lStat3 = 0;
-		lStat2 = RunV.gRacHORMaxSpeed[lHorseNo];
-		lStat3 = RunV.gRacHORTopPower[lHorseNo];
-		lStat1 = RunV.gRacHORWT[lHorseNo] - 126;
-		if (lStat1 > 0) {
-			if (lStat1 > 9) {
-				lStat1 = 9;
+		int lWeightGap;
+		lWeightGap = 0;
+		int lMaxSpeed;
+		lMaxSpeed = 0;
+		float lTopPower;
+		lTopPower = 0;
+		lMaxSpeed = RunV.gRacHORMaxSpeed[lHorseNo];
+		lTopPower = RunV.gRacHORTopPower[lHorseNo];
+		lWeightGap = RunV.gRacHORWT[lHorseNo] - 126;
+		if (lWeightGap > 0) {
+			if (lWeightGap > 9) {
+				lWeightGap = 9;
 			}
-			// lStat1 / 9 is integer division, so only a horse 9 or more over 126 (135) loses 50
+			// lWeightGap / 9 is integer division, so only a horse 9 or more over 126 (135) loses 50
 			// top power. Smaller excesses lose nothing. Below 126 it works the same way: only 10
 			// or more under (116 or less) gains 30.
-			lStat3 = lStat3 - Mathf.Floor(50 * Convert.ToInt32(lStat1 / 9));
+			lTopPower = lTopPower - Mathf.Floor(50 * Convert.ToInt32(lWeightGap / 9));
 		}
 		else {
-			if (lStat1 < 0) {
-				lStat1 = 126 - RunV.gRacHORWT[lHorseNo];
-				if (lStat1 > 10) {
-					lStat1 = 10;
+			if (lWeightGap < 0) {
+				lWeightGap = 126 - RunV.gRacHORWT[lHorseNo];
+				if (lWeightGap > 10) {
+					lWeightGap = 10;
 				}
-				lStat3 = lStat3 + Mathf.Floor(30 * Convert.ToInt32(lStat1 / 10));
+				lTopPower = lTopPower + Mathf.Floor(30 * Convert.ToInt32(lWeightGap / 10));
 			}
 		}
 		// Weight inside the ideal band gives +1 speed. The +3 case needs both band bounds equal,
 		// which getRNDWeight never produces. More than 50 outside the band costs 2.
 		if (RunV.gRacHORWeight[lHorseNo] == RunV.gRacHORBWeight1[lHorseNo] && RunV.gRacHORWeight[lHorseNo] == RunV.gRacHORBWeight2[lHorseNo]) {
-			lStat2 = lStat2 + 3;
+			lMaxSpeed = lMaxSpeed + 3;
 		}
 		else {
 			if (RunV.gRacHORWeight[lHorseNo] >= RunV.gRacHORBWeight1[lHorseNo] && RunV.gRacHORWeight[lHorseNo] <= RunV.gRacHORBWeight2[lHorseNo]) {
-				lStat2 = lStat2 + 1;
+				lMaxSpeed = lMaxSpeed + 1;
 			}
 			else {
 				if (RunV.gRacHORWeight[lHorseNo] < RunV.gRacHORBWeight1[lHorseNo] - 50) {
-					lStat2 = lStat2 - 2;
+					lMaxSpeed = lMaxSpeed - 2;
 				}
 				else {
 					if (RunV.gRacHORWeight[lHorseNo] > RunV.gRacHORBWeight2[lHorseNo] + 50) {
-						lStat2 = lStat2 - 2;
+						lMaxSpeed = lMaxSpeed - 2;
 					}
 				}
 			}
@@ -3607,49 +3607,49 @@ public class RunF : MonoBehaviour {
 		// If the chosen running method appears among the horse's listed methods, top power gets
 		// +20, otherwise -20.
 		if (PubF.inStr(RunV.gRacHORBRunningMethod[lHorseNo], Convert.ToString(RunV.gRacHORRunningMethod[lHorseNo])) > 0) {
-			lStat3 = lStat3 + 20;
+			lTopPower = lTopPower + 20;
 		}
 		else {
-			lStat3 = lStat3 - 20;
+			lTopPower = lTopPower - 20;
 		}
 		// This matches the two-digit race number, such as "03", in the good-race list.
 		if (PubF.inStr(RunV.gRacHORGoodRaceNo[lHorseNo], PubF.Right("0" + RunV.gRacNo.ToString(), 2)) > 0) {
-			lStat2 = lStat2 + 2;
-			lStat3 = lStat3 + 20;
+			lMaxSpeed = lMaxSpeed + 2;
+			lTopPower = lTopPower + 20;
 		}
 		switch (RunV.gRacLand) {
 		case 1:
 			// Distances are matched by their first two characters, for example "16" for 1600 and
 			// "20" for 2000.
 			if (PubF.inStr(RunV.gRacHORGoodGreenDistance[lHorseNo], PubF.Left(RunV.gRacDistance.ToString(), 2)) > 0) {
-				lStat2 = lStat2 + 1;
-				lStat3 = lStat3 + 10;
+				lMaxSpeed = lMaxSpeed + 1;
+				lTopPower = lTopPower + 10;
 			}
 			break;
 		default:
 			if (PubF.inStr(RunV.gRacHORGoodDirtDistance[lHorseNo], PubF.Left(RunV.gRacDistance.ToString(), 2)) > 0) {
-				lStat2 = lStat2 + 1;
-				lStat3 = lStat3 + 10;
+				lMaxSpeed = lMaxSpeed + 1;
+				lTopPower = lTopPower + 10;
 			}
 			break;
 		}
 		if (RunV.gRacLand == 1) {
-			lStat2 = lStat2 + RunV.gRacHORGreen[lHorseNo];
+			lMaxSpeed = lMaxSpeed + RunV.gRacHORGreen[lHorseNo];
 		}
 		else {
 			switch (RunV.gRacHORDirt[lHorseNo]) {
 			case 4:
-				lStat2 = lStat2 + 4;
-				lStat3 = lStat3 + 30;
+				lMaxSpeed = lMaxSpeed + 4;
+				lTopPower = lTopPower + 30;
 				break;
 			case 3:
-				lStat2 = lStat2 + 3;
+				lMaxSpeed = lMaxSpeed + 3;
 				break;
 			case 2:
-				lStat2 = lStat2 + 2;
+				lMaxSpeed = lMaxSpeed + 2;
 				break;
 			case 1:
-				lStat2 = lStat2 + 1;
+				lMaxSpeed = lMaxSpeed + 1;
 				break;
 			}
 		}
@@ -3657,72 +3657,72 @@ public class RunF : MonoBehaviour {
 		// with rain rating 0 costs 6 + 5 = 11 speed.
 		if (RunV.gRacWeather == 4) {
 			if (RunV.gRacHORRain[lHorseNo] <= 0) {
-				lStat2 = lStat2 - 3;
+				lMaxSpeed = lMaxSpeed - 3;
 			}
 			else {
 				if (RunV.gRacHORRain[lHorseNo] == 1) {
-					lStat2 = lStat2 - 1;
+					lMaxSpeed = lMaxSpeed - 1;
 				}
 			}
 		}
 		else {
 			if (RunV.gRacWeather == 5 || RunV.gRacWeather == 6) {
 				if (RunV.gRacHORRain[lHorseNo] <= 0) {
-					lStat2 = lStat2 - 6;
+					lMaxSpeed = lMaxSpeed - 6;
 				}
 				else {
 					if (RunV.gRacHORRain[lHorseNo] == 1) {
-						lStat2 = lStat2 - 4;
+						lMaxSpeed = lMaxSpeed - 4;
 					}
 					else {
 						if (RunV.gRacHORRain[lHorseNo] == 2) {
-							lStat2 = lStat2 - 2;
+							lMaxSpeed = lMaxSpeed - 2;
 						}
 					}
 				}
 			}
 		}
 		if (RunV.gRacDistance == RunV.gRacHORMinDistance[lHorseNo] && RunV.gRacDistance == RunV.gRacHORMaxDistance[lHorseNo]) {
-			lStat2 = lStat2 + 1;
+			lMaxSpeed = lMaxSpeed + 1;
 		}
 		switch (RunV.gRacWeather) {
 		case 1:
-			lStat2 = lStat2 + 2;
+			lMaxSpeed = lMaxSpeed + 2;
 			break;
 		case 2:
-			lStat2 = lStat2 + 1;
+			lMaxSpeed = lMaxSpeed + 1;
 			break;
 		case 3:
 			break;
 		case 4:
-			lStat2 = lStat2 - 2;
+			lMaxSpeed = lMaxSpeed - 2;
 			break;
 		case 5:
-			lStat2 = lStat2 - 3;
+			lMaxSpeed = lMaxSpeed - 3;
 			break;
 		case 6:
-			lStat2 = lStat2 - 5;
+			lMaxSpeed = lMaxSpeed - 5;
 			break;
 		}
 		// Horses with fewer than 10 G1 wins get +10, +20 or +30 top power after 3, 5 or 10 G1
 		// losses.
 		if (RunV.gRacUserG1[lHorseNo] < 10) {
 			if (RunV.gRacUserNoofLostG1[lHorseNo] >= 10) {
-				lStat3 = lStat3 + 30;
+				lTopPower = lTopPower + 30;
 			}
 			else {
 				if (RunV.gRacUserNoofLostG1[lHorseNo] >= 5) {
-					lStat3 = lStat3 + 20;
+					lTopPower = lTopPower + 20;
 				}
 				else {
 					if (RunV.gRacUserNoofLostG1[lHorseNo] >= 3) {
-						lStat3 = lStat3 + 10;
+						lTopPower = lTopPower + 10;
 					}
 				}
 			}
 		}
-		RunV.gRacHORMaxSpeed[lHorseNo] = lStat2;
-		RunV.gRacHORTopPower[lHorseNo] = Convert.ToInt32(lStat3);
+		RunV.gRacHORMaxSpeed[lHorseNo] = lMaxSpeed;
+		RunV.gRacHORTopPower[lHorseNo] = Convert.ToInt32(lTopPower);
 	}
 
 	/// <summary>
@@ -4047,31 +4047,31 @@ public class RunF : MonoBehaviour {
 	/// lane in gRacRunSortVer. Swaps happen only when strictly smaller, so ties keep index order.
 	/// </summary>
 	public static void SortHorse () {
-		int lStat177;
-		lStat177 = 0;
-		int lStat152;
-		lStat152 = 0;
-		int lStat153;
-		lStat153 = 0;
-		int lStat168;
-		lStat168 = 0;
-		for (lStat177 = 1; lStat177 <= RunV.gNoofRacingHorse; lStat177++) {
-			RunV.gRacRunSortHor[lStat177] = lStat177;
-			RunV.gRacRunSortVer[lStat177] = lStat177;
+		int lPass;
+		lPass = 0;
+		int lIdx;
+		lIdx = 0;
+		int lSwapHorHorseNo;
+		lSwapHorHorseNo = 0;
+		int lSwapVerHorseNo;
+		lSwapVerHorseNo = 0;
+		for (lPass = 1; lPass <= RunV.gNoofRacingHorse; lPass++) {
+			RunV.gRacRunSortHor[lPass] = lPass;
+			RunV.gRacRunSortVer[lPass] = lPass;
 		}
-		for (lStat177 = 1; lStat177 <= RunV.gNoofRacingHorse; lStat177++) {
-			for (lStat152 = 1; lStat152 <= RunV.gNoofRacingHorse - lStat177; lStat152++) {
-				if (!(RunV.gRacRunHor[RunV.gRacRunSortHor[lStat152]] >= RunV.gRacRunHor[RunV.gRacRunSortHor[lStat152 + 1]])) {
-					lStat153 = RunV.gRacRunSortHor[lStat152 + 1];
-					RunV.gRacRunSortHor[lStat152 + 1] = RunV.gRacRunSortHor[lStat152];
-					RunV.gRacRunSortHor[lStat152] = lStat153;
+		for (lPass = 1; lPass <= RunV.gNoofRacingHorse; lPass++) {
+			for (lIdx = 1; lIdx <= RunV.gNoofRacingHorse - lPass; lIdx++) {
+				if (!(RunV.gRacRunHor[RunV.gRacRunSortHor[lIdx]] >= RunV.gRacRunHor[RunV.gRacRunSortHor[lIdx + 1]])) {
+					lSwapHorHorseNo = RunV.gRacRunSortHor[lIdx + 1];
+					RunV.gRacRunSortHor[lIdx + 1] = RunV.gRacRunSortHor[lIdx];
+					RunV.gRacRunSortHor[lIdx] = lSwapHorHorseNo;
 				}
 			}
-			for (lStat152 = 1; lStat152 <= RunV.gNoofRacingHorse - lStat177; lStat152++) {
-				if (!(RunV.gRacRunVer[RunV.gRacRunSortVer[lStat152]] >= RunV.gRacRunVer[RunV.gRacRunSortVer[lStat152 + 1]])) {
-					lStat168 = RunV.gRacRunSortVer[lStat152 + 1];
-					RunV.gRacRunSortVer[lStat152 + 1] = RunV.gRacRunSortVer[lStat152];
-					RunV.gRacRunSortVer[lStat152] = lStat168;
+			for (lIdx = 1; lIdx <= RunV.gNoofRacingHorse - lPass; lIdx++) {
+				if (!(RunV.gRacRunVer[RunV.gRacRunSortVer[lIdx]] >= RunV.gRacRunVer[RunV.gRacRunSortVer[lIdx + 1]])) {
+					lSwapVerHorseNo = RunV.gRacRunSortVer[lIdx + 1];
+					RunV.gRacRunSortVer[lIdx + 1] = RunV.gRacRunSortVer[lIdx];
+					RunV.gRacRunSortVer[lIdx] = lSwapVerHorseNo;
 				}
 			}
 		}
