@@ -8,7 +8,6 @@ public partial class MainF : MonoBehaviour
         int i;
         int li_pos = 0;
         int li_first = 0;
-        int fno;
         float lTempSpeed1 = 0;
 
         i = 0;
@@ -117,11 +116,10 @@ public partial class MainF : MonoBehaviour
             i = 0;
         }
 
-        fno = i;
         // The first sample in section n closes section n-1. That step turns its sums into
         // averages, resets the count and advances CurPart, so the close happens only once per
         // section. A horse that skips a section entirely never closes the one before it.
-        if (fno == 1)
+        if (i == 1)
         {
             if (RunV.gRacRunAvgSpeedCurPart[lHorseNo] == 0)
             {
@@ -140,7 +138,7 @@ public partial class MainF : MonoBehaviour
             RunV.gRacRunAvgPos1[lHorseNo] = RunV.gRacRunAvgPos1[lHorseNo] + RunF.SortHorseHOR(lHorseNo);
             RunV.gRacRunAvgSpeedCount[lHorseNo] = RunV.gRacRunAvgSpeedCount[lHorseNo] + 1;
         }
-        else if (fno == 2)
+        else if (i == 2)
         {
             // Only the speed and position sums become averages here. Fast1 stays a raw sum when it
             // is passed to the status functions.
@@ -184,7 +182,7 @@ public partial class MainF : MonoBehaviour
             RunV.gRacRunAvgPos2[lHorseNo] = RunV.gRacRunAvgPos2[lHorseNo] + RunF.SortHorseHOR(lHorseNo);
             RunV.gRacRunAvgSpeedCount[lHorseNo] = RunV.gRacRunAvgSpeedCount[lHorseNo] + 1;
         }
-        else if (fno == 3)
+        else if (i == 3)
         {
             if (RunV.gRacRunAvgSpeedCurPart[lHorseNo] == 2)
             {
@@ -224,7 +222,7 @@ public partial class MainF : MonoBehaviour
             RunV.gRacRunAvgPos3[lHorseNo] = RunV.gRacRunAvgPos3[lHorseNo] + RunF.SortHorseHOR(lHorseNo);
             RunV.gRacRunAvgSpeedCount[lHorseNo] = RunV.gRacRunAvgSpeedCount[lHorseNo] + 1;
         }
-        else if (fno == 4)
+        else if (i == 4)
         {
             if (RunV.gRacRunAvgSpeedCurPart[lHorseNo] == 3)
             {
@@ -267,7 +265,7 @@ public partial class MainF : MonoBehaviour
             RunV.gRacRunAvgPos4[lHorseNo] = RunV.gRacRunAvgPos4[lHorseNo] + RunF.SortHorseHOR(lHorseNo);
             RunV.gRacRunAvgSpeedCount[lHorseNo] = RunV.gRacRunAvgSpeedCount[lHorseNo] + 1;
         }
-        else if (fno == 5)
+        else if (i == 5)
         {
             if (RunV.gRacRunAvgSpeedCurPart[lHorseNo] == 4)
             {
@@ -310,7 +308,7 @@ public partial class MainF : MonoBehaviour
             RunV.gRacRunAvgPos5[lHorseNo] = RunV.gRacRunAvgPos5[lHorseNo] + RunF.SortHorseHOR(lHorseNo);
             RunV.gRacRunAvgSpeedCount[lHorseNo] = RunV.gRacRunAvgSpeedCount[lHorseNo] + 1;
         }
-        else if (fno == 6)
+        else if (i == 6)
         {
             if (RunV.gRacRunAvgSpeedCurPart[lHorseNo] == 5)
             {
@@ -417,9 +415,7 @@ public partial class MainF : MonoBehaviour
             RunV.gRacRunWind[lHorseNo] = 1;
             if (!RunV.gRacComputerControl[lHorseNo])
             {
-                var switch1 = li_part;
-
-                if (switch1 == 2)
+                if (li_part == 2)
                 {
                     if (li_FastStatus >= 6)
                     {
@@ -434,7 +430,7 @@ public partial class MainF : MonoBehaviour
                         RunV.gRacRunWind[lHorseNo] = 2;
                     }
                 }
-                else if (switch1 == 3)
+                else if (li_part == 3)
                 {
                     if (li_FastStatus >= 9)
                     {
@@ -449,7 +445,7 @@ public partial class MainF : MonoBehaviour
                         RunV.gRacRunWind[lHorseNo] = 2;
                     }
                 }
-                else if (switch1 == 4)
+                else if (li_part == 4)
                 {
                     if (li_FastStatus >= 12)
                     {
@@ -464,7 +460,7 @@ public partial class MainF : MonoBehaviour
                         RunV.gRacRunWind[lHorseNo] = 2;
                     }
                 }
-                else if (switch1 == 5)
+                else if (li_part == 5)
                 {
                     if (li_FastStatus >= 13)
                     {
@@ -518,20 +514,19 @@ public partial class MainF : MonoBehaviour
                 // Top power gains the gap to the leader divided by a per-style divisor, and that
                 // gain is capped at 200. For example, a gap of 5500 with running method 1 gives
                 // floor(5500/55) = 100. Styles with smaller divisors gain more for the same gap.
-                int gTmp = RunV.gRacHORRunningMethod[lHorseNo];
-                if (gTmp == 1)
+                if (RunV.gRacHORRunningMethod[lHorseNo] == 1)
                 {
                     lTempSpeed1 = Mathf.Floor((RunV.gRacRunHor[li_first] - RunV.gRacRunHor[lHorseNo]) / 55f);
                 }
-                else if (gTmp == 2)
+                else if (RunV.gRacHORRunningMethod[lHorseNo] == 2)
                 {
                     lTempSpeed1 = Mathf.Floor((RunV.gRacRunHor[li_first] - RunV.gRacRunHor[lHorseNo]) / 50f);
                 }
-                else if (gTmp == 3)
+                else if (RunV.gRacHORRunningMethod[lHorseNo] == 3)
                 {
                     lTempSpeed1 = Mathf.Floor((RunV.gRacRunHor[li_first] - RunV.gRacRunHor[lHorseNo]) / 45f);
                 }
-                else if (gTmp == 4)
+                else if (RunV.gRacHORRunningMethod[lHorseNo] == 4)
                 {
                     lTempSpeed1 = Mathf.Floor((RunV.gRacRunHor[li_first] - RunV.gRacRunHor[lHorseNo]) / 40f);
                 }
@@ -550,20 +545,19 @@ public partial class MainF : MonoBehaviour
             int li_incStep;
             li_inc = 0;
             pos = RunF.SortHorseHOR(lHorseNo);
-            int gTmp2 = RunV.gRacHORRunningMethod[lHorseNo];
-            if (gTmp2 == 1)
+            if (RunV.gRacHORRunningMethod[lHorseNo] == 1)
             {
                 li_inc = 20;
             }
-            else if (gTmp2 == 2)
+            else if (RunV.gRacHORRunningMethod[lHorseNo] == 2)
             {
                 li_inc = 25;
             }
-            else if (gTmp2 == 3)
+            else if (RunV.gRacHORRunningMethod[lHorseNo] == 3)
             {
                 li_inc = 35;
             }
-            else if (gTmp2 == 4)
+            else if (RunV.gRacHORRunningMethod[lHorseNo] == 4)
             {
                 li_inc = 45;
             }
@@ -618,10 +612,10 @@ public partial class MainF : MonoBehaviour
             RunV.gRacHORMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] + li_inc;
             RunV.gRacHORMaxSpeed[lHorseNo] = (int)(RunV.gRacHORMaxSpeed[lHorseNo] + Mathf.Floor(lf_xPos));
 
-            int count_1 = 0;
-            int count_2 = 0;
-            int count_3 = 0;
-            int count_4 = 0;
+            int li_method1Count = 0;
+            int li_method2Count = 0;
+            int li_method3Count = 0;
+            int li_method4Count = 0;
             float lf_inc1;
             float lf_inc2;
             float lf_inc3;
@@ -632,23 +626,21 @@ public partial class MainF : MonoBehaviour
             li_p = 1;
             for (; li_p <= RunV.gNoofRacingHorse; li_p = li_p + 1)
             {
-                var switch2 = RunV.gRacHORRunningMethod[li_p];
-
-                if (switch2 == 1)
+                if (RunV.gRacHORRunningMethod[li_p] == 1)
                 {
-                    count_1 = count_1 + 1;
+                    li_method1Count = li_method1Count + 1;
                 }
-                else if (switch2 == 2)
+                else if (RunV.gRacHORRunningMethod[li_p] == 2)
                 {
-                    count_2 = count_2 + 1;
+                    li_method2Count = li_method2Count + 1;
                 }
-                else if (switch2 == 3)
+                else if (RunV.gRacHORRunningMethod[li_p] == 3)
                 {
-                    count_3 = count_3 + 1;
+                    li_method3Count = li_method3Count + 1;
                 }
-                else if (switch2 == 4)
+                else if (RunV.gRacHORRunningMethod[li_p] == 4)
                 {
-                    count_4 = count_4 + 1;
+                    li_method4Count = li_method4Count + 1;
                 }
             }
 
@@ -659,7 +651,7 @@ public partial class MainF : MonoBehaviour
             // A field with 1 to 3 horses of styles 1 and 2 combined gives those styles +30, +20 or
             // +10. A combined count of 11 to 13 gives styles 3 and 4 +10, +20 or +30 instead. Any
             // other count gives no bonus.
-            switch (count_1 + count_2)
+            switch (li_method1Count + li_method2Count)
             {
                 case 1:
                     lf_inc1 = 30;
@@ -687,21 +679,19 @@ public partial class MainF : MonoBehaviour
                     break;
             }
 
-            var switch3 = RunV.gRacHORRunningMethod[lHorseNo];
-
-            if (switch3 == 1)
+            if (RunV.gRacHORRunningMethod[lHorseNo] == 1)
             {
                 RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + lf_inc1;
             }
-            else if (switch3 == 2)
+            else if (RunV.gRacHORRunningMethod[lHorseNo] == 2)
             {
                 RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + lf_inc2;
             }
-            else if (switch3 == 3)
+            else if (RunV.gRacHORRunningMethod[lHorseNo] == 3)
             {
                 RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + lf_inc3;
             }
-            else if (switch3 == 4)
+            else if (RunV.gRacHORRunningMethod[lHorseNo] == 4)
             {
                 RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + lf_inc4;
             }
@@ -709,52 +699,50 @@ public partial class MainF : MonoBehaviour
             // The weather bonus depends on the floored average position, and only weathers 1, 4
             // and 6 give one. Weather 1 favours positions 1 to 6, weather 4 favours 7 to 14, and
             // weather 6 favours 3 to 8.
-            int gTmp3 = RunV.gRacWeather;
-
-            if (gTmp3 == 1)
+            if (RunV.gRacWeather == 1)
             {
-                float jTmp = Mathf.Floor(lf_xPos);
-                if (jTmp == 1 || jTmp == 2)
+                float lf_floorPos = Mathf.Floor(lf_xPos);
+                if (lf_floorPos == 1 || lf_floorPos == 2)
                 {
                     RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + 20;
                 }
-                else if (jTmp == 3 || jTmp == 4)
+                else if (lf_floorPos == 3 || lf_floorPos == 4)
                 {
                     RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + 15;
                 }
-                else if (jTmp == 5 || jTmp == 6)
+                else if (lf_floorPos == 5 || lf_floorPos == 6)
                 {
                     RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + 10;
                 }
             }
-            else if (gTmp3 == 4)
+            else if (RunV.gRacWeather == 4)
             {
-                float jTmp = Mathf.Floor(lf_xPos);
-                if (jTmp == 7 || jTmp == 8)
+                float lf_floorPos = Mathf.Floor(lf_xPos);
+                if (lf_floorPos == 7 || lf_floorPos == 8)
                 {
                     RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + 10;
                 }
-                else if (jTmp == 9 || jTmp == 10 || jTmp == 11)
+                else if (lf_floorPos == 9 || lf_floorPos == 10 || lf_floorPos == 11)
                 {
                     RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + 15;
                 }
-                else if (jTmp == 12 || jTmp == 13 || jTmp == 14)
+                else if (lf_floorPos == 12 || lf_floorPos == 13 || lf_floorPos == 14)
                 {
                     RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + 20;
                 }
             }
-            else if (gTmp3 == 6)
+            else if (RunV.gRacWeather == 6)
             {
-                float jTmp = Mathf.Floor(lf_xPos);
-                if (jTmp == 3 || jTmp == 4)
+                float lf_floorPos = Mathf.Floor(lf_xPos);
+                if (lf_floorPos == 3 || lf_floorPos == 4)
                 {
                     RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + 10;
                 }
-                else if (jTmp == 5 || jTmp == 6)
+                else if (lf_floorPos == 5 || lf_floorPos == 6)
                 {
                     RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + 15;
                 }
-                else if (jTmp == 7 || jTmp == 8)
+                else if (lf_floorPos == 7 || lf_floorPos == 8)
                 {
                     RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + 20;
                 }
@@ -768,12 +756,11 @@ public partial class MainF : MonoBehaviour
             // no difference.
             if (RunV.gRacComputerControl[lHorseNo])
             {
-                var switch4 = RunV.gRacClass;
-                if (switch4 == 8)
+                if (RunV.gRacClass == 8)
                 {
                     RunV.gRacRunCurTopPower[lHorseNo] = Mathf.Floor(Random.value * 100) + 800;
                 }
-                else if (switch4 == 7)
+                else if (RunV.gRacClass == 7)
                 {
                     if (RunV.gRacSession == 2)
                     {
@@ -784,7 +771,7 @@ public partial class MainF : MonoBehaviour
                         RunV.gRacRunCurTopPower[lHorseNo] = Mathf.Floor(Random.value * 100) + 800;
                     }
                 }
-                else if (switch4 == 6)
+                else if (RunV.gRacClass == 6)
                 {
                     if (RunV.gRacSession == 2)
                     {
