@@ -2,7 +2,7 @@ using UnityEngine;
 
 public partial class MainF : MonoBehaviour {
 	
-	public virtual void iPhoneVersionAdjectView() {
+	public virtual void iPhoneVersionAdjustView() {
 		// This widens the view setting used for this device by 8.
 		lCCViewFrustum += 8;
 	}
@@ -21,10 +21,9 @@ public partial class MainF : MonoBehaviour {
 			// them.
 			RunV.gRunHorse[lHorseCount].transform.position = new Vector3(0, 0f, -30f);
 			RunV.gRunHorse[lHorseCount].transform.rotation = Quaternion.identity;
-			float yValue = RunV.gRunHorse[lHorseCount].transform.eulerAngles.y + 90;
-			Vector3 EulerAngleVector = RunV.gRunHorse[lHorseCount].transform.eulerAngles;
-			EulerAngleVector.y = yValue;
-			RunV.gRunHorse[lHorseCount].transform.eulerAngles = EulerAngleVector;
+			Vector3 lAngles = RunV.gRunHorse[lHorseCount].transform.eulerAngles;
+			lAngles.y = lAngles.y + 90;
+			RunV.gRunHorse[lHorseCount].transform.eulerAngles = lAngles;
 			
 			ObjHorseShadow[lHorseCount] = GameObject.Find("HorseShadow" + lHorseCount);
 			ObjHorseShadow[lHorseCount].transform.localScale = new Vector3(0.13f, 1, 0.6f);
@@ -34,10 +33,9 @@ public partial class MainF : MonoBehaviour {
 			
 			RunV.gRunJockey[lHorseCount] = GameObject.Find("Ridder_Model" + lHorseCount);
 			RunV.gRunJockey[lHorseCount].transform.position = new Vector3(0, 0f, -30f);
-			float yValue2 = RunV.gRunJockey[lHorseCount].transform.eulerAngles.y + 90;
-			Vector3 EulerAngleVector2 = RunV.gRunJockey[lHorseCount].transform.eulerAngles;
-			EulerAngleVector2.y = yValue2;
-			RunV.gRunJockey[lHorseCount].transform.eulerAngles = EulerAngleVector2;
+			lAngles = RunV.gRunJockey[lHorseCount].transform.eulerAngles;
+			lAngles.y = lAngles.y + 90;
+			RunV.gRunJockey[lHorseCount].transform.eulerAngles = lAngles;
 		}
 		
 		RunV.gRunHorseAction[1] = "HRRunSp01";
@@ -203,7 +201,7 @@ public partial class MainF : MonoBehaviour {
 		ObjLugger_W_Race1800 = GameObject.Find("Lugger_W_Race1800");
 		// The 1000 rail shows only for 1000 m. The 1800 rail shows for both 1600 and 1800 m.
 		if (RunV.gRacDistance == 1000) ObjLugger_W_Race1000.GetComponent<Renderer>().enabled = true; else ObjLugger_W_Race1000.GetComponent<Renderer>().enabled = false;
-		if (RunV.gRacDistance == 1600 || RunV.gRacDistance == 1800) ObjLugger_W_Race1800.GetComponent<Renderer>().enabled = true; else ObjLugger_W_Race1800.GetComponent<Renderer>().enabled = false;;
+		if (RunV.gRacDistance == 1600 || RunV.gRacDistance == 1800) ObjLugger_W_Race1800.GetComponent<Renderer>().enabled = true; else ObjLugger_W_Race1800.GetComponent<Renderer>().enabled = false;
 		ObjLugger_W_Race1000 = null;
 		ObjLugger_W_Race1800 = null;
 	}
@@ -241,21 +239,20 @@ public partial class MainF : MonoBehaviour {
 	
 	public virtual void Prepare_Land() {
 		GameObject TempObj = null;
-		int lTMPNo = 0;
-		int lTMPNo2 = 0;
+		int lTrackNo = 0;
 		TempObj = GameObject.Find("Track_Grass01");
 		TempObj.name = "Track_Grass01_Source";
 		// This two-digit padding produces names "02" to "38", which match the scene names.
-		for (lTMPNo = 2; lTMPNo <= 38; lTMPNo++) SharedMaterialSameName(TempObj, "Track_Grass" + PubF.Right("0" + lTMPNo, 2), null);
+		for (lTrackNo = 2; lTrackNo <= 38; lTrackNo++) SharedMaterialSameName(TempObj, "Track_Grass" + PubF.Right("0" + lTrackNo, 2), null);
 		TempObj = GameObject.Find("Track_Grass_Rotat01");
 		TempObj.name = "Track_Grass_Rotat01_Source";
-		for (lTMPNo = 2; lTMPNo <= 14; lTMPNo++) SharedMaterialSameName(TempObj, "Track_Grass_Rotat" + PubF.Right("0" + lTMPNo, 2), null);
+		for (lTrackNo = 2; lTrackNo <= 14; lTrackNo++) SharedMaterialSameName(TempObj, "Track_Grass_Rotat" + PubF.Right("0" + lTrackNo, 2), null);
 		TempObj = GameObject.Find("Track_Land01");
 		TempObj.name = "Track_Land01_Source";
-		for (lTMPNo = 2; lTMPNo <= 14; lTMPNo++) SharedMaterialSameName(TempObj, "Track_Land" + PubF.Right("0" + lTMPNo, 2), null);
+		for (lTrackNo = 2; lTrackNo <= 14; lTrackNo++) SharedMaterialSameName(TempObj, "Track_Land" + PubF.Right("0" + lTrackNo, 2), null);
 		TempObj = GameObject.Find("Track_Land_Rotat01");
 		TempObj.name = "Track_Land_Rotat01_Source";
-		for (lTMPNo = 2; lTMPNo <= 20; lTMPNo++) SharedMaterialSameName(TempObj, "Track_Land_Rotat" + PubF.Right("0" + lTMPNo, 2), null);
+		for (lTrackNo = 2; lTrackNo <= 20; lTrackNo++) SharedMaterialSameName(TempObj, "Track_Land_Rotat" + PubF.Right("0" + lTrackNo, 2), null);
 		TempObj = null;
 	}
 	
@@ -295,7 +292,7 @@ public partial class MainF : MonoBehaviour {
 		RunV.gRacUserControlHorse = 0;
 		RunV.gRacControlView = false;
 		// The time limit depends on distance and weather. Later it ends the race for horses that
-		// have not finished (CheckVar 2).
+		// have not finished (lEndState 2).
 		RunV.gRacLastTime = RunF.getRacLastTime(RunV.gRacDistance, RunV.gRacWeather);
 		for (i = 1; i <= RunV.gNoofRacingHorse; i++) {
 			// Each stall number starts equal to the horse number.
@@ -308,26 +305,25 @@ public partial class MainF : MonoBehaviour {
 	
 	public virtual void StartCalRunning() {
 		//Adjust the Remaining Distance of each horse during the 1/100 second.
-		int CheckVar = 0;
-		int counterforhorse = 0;
-		int loopstart = 0;
+		int lEndState = 0;
+		int lFinishedCount = 0;
+		int lNextRank = 0;
 		int i = 0;
 		int i2 = 0;
-		int p = 0;
+		int lFinisher = 0;
 		int pp = 0;
 		float lRemainHor;
-		float loser;
-		long RemainDateTime;
+		float lMargin;
+		long lTimePastLine;
 		bool lSpecialCase;
 		
-		CheckVar = 0; //Initialize
-		// Three outcomes decide this tick. CheckVar 1 means the horse ranked last has run 20 m
+		// Three outcomes decide this tick. lEndState 1 means the horse ranked last has run 20 m
 		// past the finish (distances are held in hundredths, so 1000 m is 100000 and the cut-off
-		// is 102000). CheckVar 2 means at least three horses are ranked and some horse's time is
-		// over gRacLastTime. Otherwise CheckVar stays 0 and the horses keep running.
-		if (RunV.gRacRunHor[RunV.gRacRunResult[RunV.gNoofRacingHorse]] > (RunV.gRacDistance + 20f) * 100) CheckVar = 1; else if (RunV.gRacRunResult[3] > 0) { for (i = 1; i <= RunV.gNoofRacingHorse; i++) if (RunV.gRacRunTime[i] > RunV.gRacLastTime) { CheckVar = 2; break; } }
+		// is 102000). lEndState 2 means at least three horses are ranked and some horse's time is
+		// over gRacLastTime. Otherwise lEndState stays 0 and the horses keep running.
+		if (RunV.gRacRunHor[RunV.gRacRunResult[RunV.gNoofRacingHorse]] > (RunV.gRacDistance + 20f) * 100) lEndState = 1; else if (RunV.gRacRunResult[3] > 0) { for (i = 1; i <= RunV.gNoofRacingHorse; i++) if (RunV.gRacRunTime[i] > RunV.gRacLastTime) { lEndState = 2; break; } }
 		//Calculate Position of Each Horse if the horse has not finish yet
-		if (CheckVar == 0) {
+		if (lEndState == 0) {
 			for (i2 = 1; i2 <= RunV.gNoofRacingHorse; i2++) {
 				if (RunV.gRacRunGateDelate[i2] > 0) {
 					// Horses still held at the gate count down 7 each tick, and their clock
@@ -350,62 +346,62 @@ public partial class MainF : MonoBehaviour {
 						if (RunV.gRacRunHor[i2] >= RunV.gRacDistance * 100) {
 							RunV.gRacUserAction[i2] = string.Empty;
 							RunV.gRacUserActionPrev[i2] = string.Empty;
-							counterforhorse +=1;
-							RunV.gRacRunTempResult[counterforhorse] = i2;
+							lFinishedCount +=1;
+							RunV.gRacRunTempResult[lFinishedCount] = i2;
 							// This is the part of the tick spent beyond the finish line, found by
 							// linear interpolation. For example, with the line at 100000, a move
 							// from 99800 to 100200 and gRacTimeFlag 10, the horse spent
 							// (200/400)*10 = 5 beyond the line. A horse that did not move gets 0,
 							// so no division by zero happens.
-							if (RunV.gRacRunHor[i2] - RunV.gRacRunTempHor[i2] > 0) RemainDateTime = (long) Mathf.Floor((RunV.gRacRunHor[i2] - RunV.gRacDistance * 100) / (RunV.gRacRunHor[i2] - RunV.gRacRunTempHor[i2]) * RunV.gRacTimeFlag);
-							else RemainDateTime = 0;
-							RunV.gRacRunTempDiffTime[i2] = RemainDateTime;//For Parallel Comparison
+							if (RunV.gRacRunHor[i2] - RunV.gRacRunTempHor[i2] > 0) lTimePastLine = (long) Mathf.Floor((RunV.gRacRunHor[i2] - RunV.gRacDistance * 100) / (RunV.gRacRunHor[i2] - RunV.gRacRunTempHor[i2]) * RunV.gRacTimeFlag);
+							else lTimePastLine = 0;
+							RunV.gRacRunTempDiffTime[i2] = lTimePastLine;//For Parallel Comparison
 							// This is the actual crossing time. Horses that finish in the same
 							// tick are ranked by this value, not by the tick they finished in.
-							RunV.gRacRunTempActTime[i2] = RunV.gRacRunTime[i2] - RemainDateTime;
+							RunV.gRacRunTempActTime[i2] = RunV.gRacRunTime[i2] - lTimePastLine;
 						}
 					}
 				}//gRacRunGateDelate = 0
 			}
 		//Calculate if someone finishes the race
-			if (counterforhorse > 0) {
-				for (i = 1; i <= counterforhorse; i++) {
+			if (lFinishedCount > 0) {
+				for (i = 1; i <= lFinishedCount; i++) {
 					if (RunV.gRacRunTempResult[i] > 0) {
 						// This picks the slot holding the earliest crossing time among this tick's
 						// finishers. Slots already ranked are set to 0 and skipped. The scan
 						// starts at 2, so slot 1 only wins when nothing later is earlier.
-						for (i2 = 2; i2 <= counterforhorse; i2++) if (RunV.gRacRunTempResult[i2] > 0 && RunV.gRacRunTempActTime[RunV.gRacRunTempResult[i2]] < RunV.gRacRunTempActTime[RunV.gRacRunTempResult[i]]) i = i2;
-						p = RunV.gRacRunTempResult[i];//p = the Final Rank Horse Temporary variable for comparison
+						for (i2 = 2; i2 <= lFinishedCount; i2++) if (RunV.gRacRunTempResult[i2] > 0 && RunV.gRacRunTempActTime[RunV.gRacRunTempResult[i2]] < RunV.gRacRunTempActTime[RunV.gRacRunTempResult[i]]) i = i2;
+						lFinisher = RunV.gRacRunTempResult[i];//the Final Rank Horse Temporary variable for comparison
 						RunV.gRacRunTempResult[i] = 0;
 						lSpecialCase = false;
-						for (i2 = 1; i2 <= counterforhorse; i2++) if (i != i2 && RunV.gRacRunTempResult[i2] > 0 && RunV.gRacRunTempActTime[RunV.gRacRunTempResult[i2]] == RunV.gRacRunTempActTime[p]) { lSpecialCase = true; break; }
-						loser = -110;
+						for (i2 = 1; i2 <= lFinishedCount; i2++) if (i != i2 && RunV.gRacRunTempResult[i2] > 0 && RunV.gRacRunTempActTime[RunV.gRacRunTempResult[i2]] == RunV.gRacRunTempActTime[lFinisher]) { lSpecialCase = true; break; }
+						lMargin = -110;
 						// An exact tie in crossing time gives a margin of 0 and skips the gap search.
-						if (lSpecialCase) loser = 0; else {
+						if (lSpecialCase) lMargin = 0; else {
 							for (i2 = 1; i2 <= RunV.gNoofRacingHorse; i2++) {
 								 //Position Calculation 
-								if (p != i2 && !RunV.gRacRunFinish[i2]) {
-									// This winds horse i2 back by the share of the tick that p
-									// spent past the line. It gives where i2 stood at the moment p
-									// finished. For example, if p's diff time is half of
-									// gRacTimeFlag and i2 moved 400 this tick, i2 is taken 200
-									// back.
-									lRemainHor = RunV.gRacRunHor[i2] - Mathf.Floor(RunV.gRacRunTempDiffTime[p] / RunV.gRacTimeFlag * (RunV.gRacRunHor[i2] - RunV.gRacRunTempHor[i2]));
+								if (lFinisher != i2 && !RunV.gRacRunFinish[i2]) {
+									// This winds horse i2 back by the share of the tick that
+									// lFinisher spent past the line. It gives where i2 stood at the
+									// moment lFinisher finished. For example, if lFinisher's diff
+									// time is half of gRacTimeFlag and i2 moved 400 this tick, i2 is
+									// taken 200 back.
+									lRemainHor = RunV.gRacRunHor[i2] - Mathf.Floor(RunV.gRacRunTempDiffTime[lFinisher] / RunV.gRacTimeFlag * (RunV.gRacRunHor[i2] - RunV.gRacRunTempHor[i2]));
 									if (lRemainHor < RunV.gRacDistance * 100) {
-										// loser keeps the smallest gap to the line among horses
-										// still running. That is the margin of p over the next
+										// lMargin keeps the smallest gap to the line among horses
+										// still running. That is the margin of lFinisher over the next
 										// horse. The value -110 means no horse has been measured
 										// yet.
-										if (loser == -110 || loser > RunV.gRacDistance * 100 - lRemainHor) loser = RunV.gRacDistance * 100 - lRemainHor;
-									} else loser = 1; //The Same goes to the next test, so No Change occured at all
+										if (lMargin == -110 || lMargin > RunV.gRacDistance * 100 - lRemainHor) lMargin = RunV.gRacDistance * 100 - lRemainHor;
+									} else lMargin = 1; //The Same goes to the next test, so No Change occured at all
 								}
 							}
 						}
 						RunV.gRacTempResult += 1;
-						RunV.gRacRunResult[RunV.gRacTempResult] = p;
-						RunV.gRacRunTime[p] = RunV.gRacRunTempActTime[p];
-						RunV.gRacRunFinish[p] = true;
-						if (loser != -110) RunV.gRacRunWinDistance[p] = (long) loser;
+						RunV.gRacRunResult[RunV.gRacTempResult] = lFinisher;
+						RunV.gRacRunTime[lFinisher] = RunV.gRacRunTempActTime[lFinisher];
+						RunV.gRacRunFinish[lFinisher] = true;
+						if (lMargin != -110) RunV.gRacRunWinDistance[lFinisher] = (long) lMargin;
 						// The index is reset to 0 so that the outer loop's i++ starts again at
 						// slot 1. The ranking keeps going until every temp slot has been zeroed.
 						i = 0;
@@ -413,22 +409,22 @@ public partial class MainF : MonoBehaviour {
 				}// end of loop for gTempResult
 			}
 		} else {
-			if (CheckVar == 2) {
+			if (lEndState == 2) {
         		// This makes finish times rise strictly with rank. A horse ranked below one with a
         		// later time is set to 1 more than that time.
         		for (pp = 1; pp <= RunV.gNoofRacingHorse - 1; pp++) if (RunV.gRacRunResult[pp] > 0 && RunV.gRacRunResult[pp + 1] > 0 && RunV.gRacRunTime[RunV.gRacRunResult[pp]] > RunV.gRacRunTime[RunV.gRacRunResult[pp + 1]]) RunV.gRacRunTime[RunV.gRacRunResult[pp + 1]] = RunV.gRacRunTime[RunV.gRacRunResult[pp]] + 1;
-        		// loopstart is the first empty rank. If every rank is already filled it stays 0.
-        		for (pp = 1; pp <= RunV.gNoofRacingHorse; pp++) if (RunV.gRacRunResult[pp] == 0) { loopstart = pp; break; }
+        		// lNextRank is the first empty rank. If every rank is already filled it stays 0.
+        		for (pp = 1; pp <= RunV.gNoofRacingHorse; pp++) if (RunV.gRacRunResult[pp] == 0) { lNextRank = pp; break; }
         		for (pp = 1; pp <= RunV.gNoofRacingHorse; pp++) {
 	            	if (!RunV.gRacRunFinish[pp]) {
-	    	        	RunV.gRacRunResult[loopstart] = pp;
+	    	        	RunV.gRacRunResult[lNextRank] = pp;
 	                	// Horses that had not finished are appended in index order after the
-	                	// ranked ones. Adding loopstart to their time keeps their times rising with
+	                	// ranked ones. Adding lNextRank to their time keeps their times rising with
 	                	// rank. The horse ranked just before each one is given margin 9999.
-	                	RunV.gRacRunTime[pp] = RunV.gRacRunTime[pp] + loopstart;
-	                	RunV.gRacRunWinDistance[RunV.gRacRunResult[loopstart - 1]] = 9999;
+	                	RunV.gRacRunTime[pp] = RunV.gRacRunTime[pp] + lNextRank;
+	                	RunV.gRacRunWinDistance[RunV.gRacRunResult[lNextRank - 1]] = 9999;
 	                	RunV.gRacRunFinish[pp] = true;
-	                	loopstart += 1;
+	                	lNextRank += 1;
 	            	}
 	        	}
 			}

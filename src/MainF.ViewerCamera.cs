@@ -104,8 +104,8 @@ public partial class MainF : MonoBehaviour
                         lCCOldPos = new Vector3(3011.236f, 125.8497f, 3002.868f);
                         lCCOldLookAt = new Vector3(3010.961f, 125.8514f, 3001.906f);
                         lCCViewFrustum = 30;
-                        iPhoneVersionAdjectView();
-                        // The copy comes after iPhoneVersionAdjectView so that the current zoom
+                        iPhoneVersionAdjustView();
+                        // The copy comes after iPhoneVersionAdjustView so that the current zoom
                         // picks up whatever that call leaves in lCCViewFrustum. Copying target
                         // into current makes the shot start with no blend.
                         lCCCurViewFrustum = lCCViewFrustum;
@@ -120,7 +120,7 @@ public partial class MainF : MonoBehaviour
                         lCCAdj = new Vector3(-950f, 0f, 0f);
                         lCCCurAdj = lCCAdj;
                         lCCViewFrustum = 20;
-                        iPhoneVersionAdjectView();
+                        iPhoneVersionAdjustView();
                         lCCCurViewFrustum = lCCViewFrustum;
                         lCCStatus = 1;
                     }
@@ -135,7 +135,7 @@ public partial class MainF : MonoBehaviour
                     lCCAdj = new Vector3(0f, -200f, -1300f);
                     lCCCurAdj = lCCAdj;
                     lCCViewFrustum = 45;
-                    iPhoneVersionAdjectView();
+                    iPhoneVersionAdjustView();
                     lCCCurViewFrustum = lCCViewFrustum;
                     lCCStatus = 2;
                 }
@@ -149,7 +149,7 @@ public partial class MainF : MonoBehaviour
                     lCCAdj = new Vector3(-400f, 100f, -1300f);
                     lCCCurAdj = lCCAdj;
                     lCCViewFrustum = 40;
-                    iPhoneVersionAdjectView();
+                    iPhoneVersionAdjustView();
                     lCCCurViewFrustum = lCCViewFrustum;
                     // This caps the lateral offset from above for this shot only. Lower and
                     // negative values are left alone. The smoothing above then starts from the
@@ -173,7 +173,7 @@ public partial class MainF : MonoBehaviour
                     lCCAdj = new Vector3(-500f, 150f, -300f);
                     lCCCurAdj = lCCAdj;
                     lCCViewFrustum = 30;
-                    iPhoneVersionAdjectView();
+                    iPhoneVersionAdjustView();
                     lCCCurViewFrustum = lCCViewFrustum;
                     lCCStatus = 4;
                 }
@@ -189,7 +189,7 @@ public partial class MainF : MonoBehaviour
                     lCCAdj = new Vector3(0f, 150f, -500f);
                     lCCCurAdj = lCCAdj;
                     lCCViewFrustum = 50;
-                    iPhoneVersionAdjectView();
+                    iPhoneVersionAdjustView();
                     lCCCurViewFrustum = lCCViewFrustum;
                     lCCStatus = 5;
                 }
@@ -209,7 +209,7 @@ public partial class MainF : MonoBehaviour
                         lCCAdj = new Vector3(800f, 0f, 0f);
                         lCCCurAdj = lCCAdj;
                         lCCViewFrustum = 30;
-                        iPhoneVersionAdjectView();
+                        iPhoneVersionAdjustView();
                         lCCCurViewFrustum = lCCViewFrustum;
                         lCCStatus = 6;
                     }
@@ -220,7 +220,7 @@ public partial class MainF : MonoBehaviour
                         lCCOldPos = new Vector3(31729.89f, 94.54091f, 121195.9f);
                         lCCOldLookAt = new Vector3(31730.17f, 94.5468f, 121196.9f);
                         lCCViewFrustum = 30;
-                        iPhoneVersionAdjectView();
+                        iPhoneVersionAdjustView();
                         lCCCurViewFrustum = lCCViewFrustum;
                         lCCStatus = 0;
                     }
@@ -237,7 +237,7 @@ public partial class MainF : MonoBehaviour
                         lCCOldPos = new Vector3(31753.15f, 96.89787f, 141636.4f);
                         lCCOldLookAt = new Vector3(31753.42f, 96.88253f, 141637.4f);
                         lCCViewFrustum = 30;
-                        iPhoneVersionAdjectView();
+                        iPhoneVersionAdjustView();
                         lCCCurViewFrustum = lCCViewFrustum;
                         lCCStatus = 0;
                     }
@@ -250,7 +250,7 @@ public partial class MainF : MonoBehaviour
                         lCCAdj = new Vector3(900f, 0f, 0f);
                         lCCCurAdj = lCCAdj;
                         lCCViewFrustum = 30;
-                        iPhoneVersionAdjectView();
+                        iPhoneVersionAdjustView();
                         lCCCurViewFrustum = lCCViewFrustum;
                         lCCStatus = 7;
                     }
@@ -265,7 +265,7 @@ public partial class MainF : MonoBehaviour
                     lCCDistance = 3000;
                     lCCAdj = new Vector3(500f, 0f, 0f);
                     lCCViewFrustum = 30;
-                    iPhoneVersionAdjectView();
+                    iPhoneVersionAdjustView();
                     lCCSecond = 5;
                     lCCStatus = 8;
                 }
@@ -282,7 +282,7 @@ public partial class MainF : MonoBehaviour
                     lCCAdj = new Vector3(-1000f, 200f, 400f);
                     lCCCurAdj = lCCAdj;
                     lCCViewFrustum = 30;
-                    iPhoneVersionAdjectView();
+                    iPhoneVersionAdjustView();
                     lCCCurViewFrustum = lCCViewFrustum;
                     lCCStatus = 9;
                 }
@@ -298,7 +298,7 @@ public partial class MainF : MonoBehaviour
                     lCCAdj = new Vector3(-1200f, 200f, 0f);
                     lCCCurAdj = lCCAdj;
                     lCCViewFrustum = 40;
-                    iPhoneVersionAdjectView();
+                    iPhoneVersionAdjustView();
                     lCCCurViewFrustum = lCCViewFrustum;
                     lCCStatus = 10;
                 }
@@ -312,7 +312,7 @@ public partial class MainF : MonoBehaviour
                 lCCAdj = new Vector3(-1000f, 200f, 0f);
                 lCCCurAdj = lCCAdj;
                 lCCViewFrustum = 30;
-                iPhoneVersionAdjectView();
+                iPhoneVersionAdjustView();
                 lCCCurViewFrustum = lCCViewFrustum;
                 lCCStatus = 11;
             }
@@ -331,7 +331,7 @@ public partial class MainF : MonoBehaviour
                     lCCAdj = new Vector3(-500f, 150f, -300f);
                     lCCCurAdj = lCCAdj;
                     lCCViewFrustum = 30;
-                    iPhoneVersionAdjectView();
+                    iPhoneVersionAdjustView();
                     lCCCurViewFrustum = lCCViewFrustum;
                     lCCStatus = 32;
                 }
@@ -347,7 +347,7 @@ public partial class MainF : MonoBehaviour
                     lCCAdj = new Vector3(-1000f, 200f, 400f);
                     lCCCurAdj = lCCAdj;
                     lCCViewFrustum = 30;
-                    iPhoneVersionAdjectView();
+                    iPhoneVersionAdjustView();
                     lCCCurViewFrustum = lCCViewFrustum;
                     lCCStatus = 33;
                 }
@@ -363,7 +363,7 @@ public partial class MainF : MonoBehaviour
                     lCCAdj = new Vector3(-1200f, 200f, 500f);
                     lCCCurAdj = lCCAdj;
                     lCCViewFrustum = 40;
-                    iPhoneVersionAdjectView();
+                    iPhoneVersionAdjustView();
                     lCCCurViewFrustum = lCCViewFrustum;
                     lCCStatus = 34;
                 }
@@ -377,7 +377,7 @@ public partial class MainF : MonoBehaviour
                 lCCAdj = new Vector3(-1000f, 200f, 800f);
                 lCCCurAdj = lCCAdj;
                 lCCViewFrustum = 40;
-                iPhoneVersionAdjectView();
+                iPhoneVersionAdjustView();
                 lCCCurViewFrustum = lCCViewFrustum;
                 lCCStatus = 35;
             }
@@ -400,7 +400,7 @@ public partial class MainF : MonoBehaviour
                         lCCDistance = 2000;
                         lCCAdj = new Vector3(-1500f, 200f, 200f);
                         lCCViewFrustum = 40;
-                        iPhoneVersionAdjectView();
+                        iPhoneVersionAdjustView();
                         lCCSecond = 5;
                         lCCStatus = 12;
                     }
@@ -411,7 +411,7 @@ public partial class MainF : MonoBehaviour
                         lCCDistance = 2000;
                         lCCAdj = new Vector3(-1500f, 200f, -400f);
                         lCCViewFrustum = 40;
-                        iPhoneVersionAdjectView();
+                        iPhoneVersionAdjustView();
                         lCCSecond = 4;
                         lCCStatus = 13;
                     }
@@ -428,7 +428,7 @@ public partial class MainF : MonoBehaviour
                             lCCOldPos = new Vector3(2973.777f, 76.81837f, 93586.47f);
                             lCCOldLookAt = new Vector3(2973.516f, 76.81143f, 93585.5f);
                             lCCViewFrustum = 30;
-                            iPhoneVersionAdjectView();
+                            iPhoneVersionAdjustView();
                             lCCCurViewFrustum = lCCViewFrustum;
                             lCCStatus = 0;
                         }
@@ -438,7 +438,7 @@ public partial class MainF : MonoBehaviour
                             lCCDistance = 2000;
                             lCCAdj = new Vector3(-1500f, 200f, -800f);
                             lCCViewFrustum = 40;
-                            iPhoneVersionAdjectView();
+                            iPhoneVersionAdjustView();
                             // A 2000 race with gRacType above 0 gets lCCSecond 0. Other 2000 races
                             // get 5, and longer races get 4.
                             if (RunV.gRacType > 0 && RunV.gRacDistance == 2000f)
@@ -464,7 +464,7 @@ public partial class MainF : MonoBehaviour
                         lCCDistance = 2000;
                         lCCAdj = new Vector3(-1800f, 200f, -1800f);
                         lCCViewFrustum = 40;
-                        iPhoneVersionAdjectView();
+                        iPhoneVersionAdjustView();
                         lCCSecond = 6;
                         lCCStatus = 15;
                     }
@@ -475,7 +475,7 @@ public partial class MainF : MonoBehaviour
                         lCCDistance = 2000;
                         lCCAdj = new Vector3(-2500f, 200f, -1900f);
                         lCCViewFrustum = 40;
-                        iPhoneVersionAdjectView();
+                        iPhoneVersionAdjustView();
                         lCCSecond = 5;
                         lCCStatus = 16;
                     }
@@ -486,7 +486,7 @@ public partial class MainF : MonoBehaviour
                         lCCDistance = 2000;
                         lCCAdj = new Vector3(-2800f, 200f, -1700f);
                         lCCViewFrustum = 40;
-                        iPhoneVersionAdjectView();
+                        iPhoneVersionAdjustView();
                         lCCSecond = 6;
                         lCCStatus = 17;
                     }
@@ -497,7 +497,7 @@ public partial class MainF : MonoBehaviour
                         lCCDistance = 2000;
                         lCCAdj = new Vector3(-2600f, 200f, -1200f);
                         lCCViewFrustum = 40;
-                        iPhoneVersionAdjectView();
+                        iPhoneVersionAdjustView();
                         lCCSecond = 6;
                         lCCStatus = 18;
                     }
@@ -508,7 +508,7 @@ public partial class MainF : MonoBehaviour
                         lCCDistance = 2000;
                         lCCAdj = new Vector3(-2500f, 200f, 0f);
                         lCCViewFrustum = 40;
-                        iPhoneVersionAdjectView();
+                        iPhoneVersionAdjustView();
                         lCCSecond = 5;
                         lCCStatus = 19;
                     }
@@ -523,7 +523,7 @@ public partial class MainF : MonoBehaviour
                     lCCDistance = 2800;
                     lCCAdj = new Vector3(0f, 200f, 900f);
                     lCCViewFrustum = 40;
-                    iPhoneVersionAdjectView();
+                    iPhoneVersionAdjustView();
                     // For 1600 and 1800 the current distance, offset and zoom snap to the targets.
                     // Other lengths blend over lCCSecond 5.
                     if (RunV.gRacDistance == 1600f || RunV.gRacDistance == 1800f)
@@ -547,7 +547,7 @@ public partial class MainF : MonoBehaviour
                     lCCDistance = 2800;
                     lCCAdj = new Vector3(0f, 200f, 1050f);
                     lCCViewFrustum = 40;
-                    iPhoneVersionAdjectView();
+                    iPhoneVersionAdjustView();
                     if (RunV.gRacDistance == 1200f)
                     {
                         lCCSecond = 5;
@@ -575,7 +575,7 @@ public partial class MainF : MonoBehaviour
                         lCCDistance = 2000;
                         lCCAdj = new Vector3(-1500f, 200f, -500f);
                         lCCViewFrustum = 40;
-                        iPhoneVersionAdjectView();
+                        iPhoneVersionAdjustView();
                         lCCSecond = 6;
                         lCCStatus = 38;
                     }
@@ -586,7 +586,7 @@ public partial class MainF : MonoBehaviour
                         lCCDistance = 2000;
                         lCCAdj = new Vector3(-1500f, 200f, -700f);
                         lCCViewFrustum = 40;
-                        iPhoneVersionAdjectView();
+                        iPhoneVersionAdjustView();
                         lCCSecond = 6;
                         lCCStatus = 38;
                     }
@@ -597,7 +597,7 @@ public partial class MainF : MonoBehaviour
                         lCCDistance = 2000;
                         lCCAdj = new Vector3(-1800f, 200f, -1000f);
                         lCCViewFrustum = 40;
-                        iPhoneVersionAdjectView();
+                        iPhoneVersionAdjustView();
                         lCCSecond = 4;
                         lCCStatus = 39;
                     }
@@ -608,7 +608,7 @@ public partial class MainF : MonoBehaviour
                         lCCDistance = 2000;
                         lCCAdj = new Vector3(-1200f, 200f, -500f);
                         lCCViewFrustum = 40;
-                        iPhoneVersionAdjectView();
+                        iPhoneVersionAdjustView();
                         lCCSecond = 5;
                         lCCStatus = 40;
                     }
@@ -619,7 +619,7 @@ public partial class MainF : MonoBehaviour
                         lCCDistance = 2000;
                         lCCAdj = new Vector3(-1500f, 200f, 0f);
                         lCCViewFrustum = 40;
-                        iPhoneVersionAdjectView();
+                        iPhoneVersionAdjustView();
                         lCCSecond = 5;
                         lCCStatus = 41;
                     }
@@ -630,7 +630,7 @@ public partial class MainF : MonoBehaviour
                         lCCDistance = 2000;
                         lCCAdj = new Vector3(-1500f, 200f, 200f);
                         lCCViewFrustum = 40;
-                        iPhoneVersionAdjectView();
+                        iPhoneVersionAdjustView();
                         lCCSecond = 5;
                         lCCStatus = 42;
                     }
@@ -641,7 +641,7 @@ public partial class MainF : MonoBehaviour
                         lCCDistance = 2800;
                         lCCAdj = new Vector3(-500f, 200f, 1000f);
                         lCCViewFrustum = 40;
-                        iPhoneVersionAdjectView();
+                        iPhoneVersionAdjustView();
                         lCCSecond = 4;
                         lCCStatus = 43;
                     }
@@ -656,7 +656,7 @@ public partial class MainF : MonoBehaviour
                     lCCDistance = 2800;
                     lCCAdj = new Vector3(0f, 200f, 1100f);
                     lCCViewFrustum = 40;
-                    iPhoneVersionAdjectView();
+                    iPhoneVersionAdjustView();
                     lCCSecond = 4;
                     lCCStatus = 43;
                 }
@@ -678,7 +678,7 @@ public partial class MainF : MonoBehaviour
                     lCCAdj = new Vector3(-400f, 180f, 0f);
                     lCCSecond = 0;
                     lCCViewFrustum = 30;
-                    iPhoneVersionAdjectView();
+                    iPhoneVersionAdjustView();
                     lCCCurViewFrustum = lCCViewFrustum;
                     lCCStatus = 21;
                 }
@@ -699,7 +699,7 @@ public partial class MainF : MonoBehaviour
                     }
 
                     lCCViewFrustum = 40;
-                    iPhoneVersionAdjectView();
+                    iPhoneVersionAdjustView();
                     lCCCurViewFrustum = lCCViewFrustum;
                     lCCStatus = 22;
                 }
@@ -711,7 +711,7 @@ public partial class MainF : MonoBehaviour
                 lCCDistance = 2600;
                 lCCAdj = new Vector3(0f, 200f, 1800f);
                 lCCViewFrustum = 40;
-                iPhoneVersionAdjectView();
+                iPhoneVersionAdjustView();
                 lCCSecond = 7;
                 lCCStatus = 23;
             }
@@ -722,7 +722,7 @@ public partial class MainF : MonoBehaviour
                 lCCDistance = 2300;
                 lCCAdj = new Vector3(0f, 200f, 1200f);
                 lCCViewFrustum = 30;
-                iPhoneVersionAdjectView();
+                iPhoneVersionAdjustView();
                 lCCSecond = 4;
                 lCCStatus = 24;
             }
@@ -733,7 +733,7 @@ public partial class MainF : MonoBehaviour
                 lCCDistance = 2000;
                 lCCAdj = new Vector3(-400f, 200f, 0f);
                 lCCViewFrustum = 30;
-                iPhoneVersionAdjectView();
+                iPhoneVersionAdjustView();
                 lCCSecond = 4;
                 lCCStatus = 25;
             }
@@ -744,7 +744,7 @@ public partial class MainF : MonoBehaviour
                 lCCDistance = 2200;
                 lCCAdj = new Vector3(-800f, 200f, 0f);
                 lCCViewFrustum = 30;
-                iPhoneVersionAdjectView();
+                iPhoneVersionAdjustView();
                 lCCSecond = 3;
                 // This caps the lateral offset at 1200 from above while this window holds.
                 if (lCCHorVer > 1200)
@@ -761,7 +761,7 @@ public partial class MainF : MonoBehaviour
                 lCCDistance = 2400;
                 lCCAdj = new Vector3(-800f, 200f, -200f);
                 lCCViewFrustum = 40;
-                iPhoneVersionAdjectView();
+                iPhoneVersionAdjustView();
                 if (RunV.gRacDistance == 1000f)
                 {
                     lCCSecond = 5;
@@ -786,7 +786,7 @@ public partial class MainF : MonoBehaviour
                 lCCDistance = 2800;
                 lCCAdj = new Vector3(-600f, 200f, -200f);
                 lCCViewFrustum = 40;
-                iPhoneVersionAdjectView();
+                iPhoneVersionAdjustView();
                 lCCSecond = 3;
                 if (lCCHorVer > 1200)
                 {
@@ -808,7 +808,7 @@ public partial class MainF : MonoBehaviour
                     lCCAdj = new Vector3(0f, 100f, -300f);
                     lCCSecond = 0;
                     lCCViewFrustum = 30;
-                    iPhoneVersionAdjectView();
+                    iPhoneVersionAdjustView();
                     lCCCurViewFrustum = lCCViewFrustum;
                     lCCStatus = 29;
                 }
@@ -818,7 +818,7 @@ public partial class MainF : MonoBehaviour
                     lCCDistance = 1300;
                     lCCAdj = new Vector3(-800f, 200f, 0f);
                     lCCViewFrustum = 40;
-                    iPhoneVersionAdjectView();
+                    iPhoneVersionAdjustView();
                     if (RunV.gRacType > 0 && RunV.gRacLand == 1)
                     {
                         lCCSecond = 2;
@@ -853,7 +853,7 @@ public partial class MainF : MonoBehaviour
                 lCCDistance = 2800;
                 lCCAdj = new Vector3(0f, 0f, 0f);
                 lCCViewFrustum = 50;
-                iPhoneVersionAdjectView();
+                iPhoneVersionAdjustView();
                 lCCSecond = 3;
                 if (lCCHorVer > 1300)
                 {
