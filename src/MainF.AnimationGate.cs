@@ -324,13 +324,13 @@ public partial class MainF : MonoBehaviour {
                 RunV.gGateOpen = true; 
             } else if (RunV.gRacStatus == 8) {
                 lRunInterval = lRunInterval + RunV.gTimeElapsed;
-                if (lRunInterval >= lRunReplyInterval) {
+                if (lRunInterval >= lRunReplayInterval) {
                     // Subtracting, instead of zeroing, carries the extra time into the next step
-                    // so the pace does not drift. Only the first step waits lRunReplyInterval's
+                    // so the pace does not drift. Only the first step waits lRunReplayInterval's
                     // starting value; after that it is 45 ms.
-                    lRunInterval = lRunInterval - lRunReplyInterval;
+                    lRunInterval = lRunInterval - lRunReplayInterval;
                     getReplayRunningValue();
-                    lRunReplyInterval = 45;
+                    lRunReplayInterval = 45;
                     RunF.SortHorse();
                 }
             }
@@ -341,8 +341,8 @@ public partial class MainF : MonoBehaviour {
                 RunV.gRacRecFinishSignal = false;
                 RunV.gRacStatus = 6;
             } else if (RunV.gRacStatus == 6) {
-                lGateDelateCount = lGateDelateCount + RunV.gTimeElapsed;
-                if (lGateDelateCount >= 3000) {
+                lGateDelayCount = lGateDelayCount + RunV.gTimeElapsed;
+                if (lGateDelayCount >= 3000) {
                     RunV.gRacStatus = 7;
                     SoundF.gSpeaking = true;
                     SoundF.gSpeakNo = 1;

@@ -819,14 +819,14 @@ public partial class MainF : MonoBehaviour
             RunV.gRacReplayCount = 1;
         }
 
-        lGateDelateOK = false;
+        lGateDelayOK = false;
         RunV.gGateOpen = false;
         lGateHide = false;
         lGateColor = 0;
         // Reset the gate and timing state so the replay starts from the gate just as a live race
         // does.
-        lRunReplyInterval = 45;
-        lRunReplyTurn = 0;
+        lRunReplayInterval = 45;
+        lRunReplayTurn = 0;
         lRunInterval = 0;
         RunV.gRacCountDown = 5;
         li_p = 1;

@@ -84,7 +84,7 @@ public partial class MainF : MonoBehaviour {
 							// to the half-round length, so progress is stretched to match. With
 							// half-round 10000 and lVer 1000, the factor is 13141.6/10000, about
 							// 1.31.
-							lHorse2 = (lHorse1 - RunV.gRacRoundDistance[1]) * (RunV.gRunGrassHalfRoundLenght + lVer * RunV.gPI)/RunV.gRunGrassHalfRoundLenght;
+							lHorse2 = (lHorse1 - RunV.gRacRoundDistance[1]) * (RunV.gRunGrassHalfRoundLength + lVer * RunV.gPI)/RunV.gRunGrassHalfRoundLength;
 							float lSubtotalAngle = 0;
 							// The radius is the distance from the lane's point where the straight
 							// meets the bend to the bend centre, so it grows with the lane.
@@ -116,7 +116,7 @@ public partial class MainF : MonoBehaviour {
 						}
 					}else if(lHorse1 >= RunV.gRacRoundDistance[3] && lHorse1 <= RunV.gRacRoundDistance[4]){
 						
-						lHorse2 = (lHorse1 - RunV.gRacRoundDistance[3]) * (RunV.gRunGrassHalfRoundLenght + lVer * RunV.gPI)/RunV.gRunGrassHalfRoundLenght;
+						lHorse2 = (lHorse1 - RunV.gRacRoundDistance[3]) * (RunV.gRunGrassHalfRoundLength + lVer * RunV.gPI)/RunV.gRunGrassHalfRoundLength;
 						float lSubtotalAngle = 0;
 						float lR = Vector2.Distance(new Vector2(31782.4f + lVer, 55000), new Vector2(lOrigin1.x, lOrigin1.z));
 						float lAngle = lHorse2 / (2f * RunV.gPI * lR) * 360;
@@ -139,8 +139,8 @@ public partial class MainF : MonoBehaviour {
 				// straight.
 				lGateHide = true;
 				
-				if(lHorse1 <= (RunV.gRacDistance*100) + 5000 + RunV.gRunGrassHalfRoundLenght){
-					lHorse2 = (lHorse1 - ((RunV.gRacDistance*100)+5000)) * (RunV.gRunGrassHalfRoundLenght + lVer * RunV.gPI)/RunV.gRunGrassHalfRoundLenght;
+				if(lHorse1 <= (RunV.gRacDistance*100) + 5000 + RunV.gRunGrassHalfRoundLength){
+					lHorse2 = (lHorse1 - ((RunV.gRacDistance*100)+5000)) * (RunV.gRunGrassHalfRoundLength + lVer * RunV.gPI)/RunV.gRunGrassHalfRoundLength;
 					float lSubtotalAngle = 0;
 					float lR = Vector2.Distance(new Vector2(31782.4f + lVer, 105000), new Vector2(lOrigin2.x, lOrigin2.z));
 					float lAngle = lHorse2 / (2 * RunV.gPI * lR) * 360;
@@ -156,7 +156,7 @@ public partial class MainF : MonoBehaviour {
 				}else{
 					lPos.x = 31782.4f + lVer;
 					lPos.y = 0f;
-					lPos.z = 55000 + (RunV.gRacDistance*100) + 5000 + RunV.gRunGrassHalfRoundLenght + 50000 - lHorse1;
+					lPos.z = 55000 + (RunV.gRacDistance*100) + 5000 + RunV.gRunGrassHalfRoundLength + 50000 - lHorse1;
 					lRot = 0f;
 					if(!lCamOnly){
 						lCurve = 2;
@@ -181,7 +181,7 @@ public partial class MainF : MonoBehaviour {
 						lPos.z = 104500 - (RunV.gRacRoundDistance[1] - lHorse1);
 						lRot = 180;
 					}else if(lHorse1 <= RunV.gRacRoundDistance[2]){
-						lHorse2 = (lHorse1 - RunV.gRacRoundDistance[1]) * (RunV.gRunDirtHalfRoundLenght + lVer * RunV.gPI)/RunV.gRunDirtHalfRoundLenght;
+						lHorse2 = (lHorse1 - RunV.gRacRoundDistance[1]) * (RunV.gRunDirtHalfRoundLength + lVer * RunV.gPI)/RunV.gRunDirtHalfRoundLength;
 						float lSubtotalAngle = 0;
 						float lR = Vector2.Distance(new Vector2(27625 + lVer, 104500), new Vector2(lOrigin4.x, lOrigin4.z));
 						float lAngle = lHorse2 / (2f * RunV.gPI * lR) * 360;
@@ -206,7 +206,7 @@ public partial class MainF : MonoBehaviour {
 						}
 					}
 				}else if(lHorse1 >= RunV.gRacRoundDistance[3] && lHorse1 <= RunV.gRacRoundDistance[4]){
-					lHorse2 = (lHorse1 - RunV.gRacRoundDistance[3]) * (RunV.gRunDirtHalfRoundLenght + lVer * RunV.gPI)/RunV.gRunDirtHalfRoundLenght;
+					lHorse2 = (lHorse1 - RunV.gRacRoundDistance[3]) * (RunV.gRunDirtHalfRoundLength + lVer * RunV.gPI)/RunV.gRunDirtHalfRoundLength;
 					float lSubtotalAngle = 0;
 					float lR = Vector2.Distance(new Vector2(27625 + lVer, 55500), new Vector2(lOrigin3.x, lOrigin3.z));
 					float lAngle = lHorse2 / (2f * RunV.gPI * lR) * 360;
@@ -226,8 +226,8 @@ public partial class MainF : MonoBehaviour {
 				
 				lGateHide = true;
 				
-				if(lHorse1 <= (RunV.gRacDistance*100) + 4500 + RunV.gRunDirtHalfRoundLenght){
-					lHorse2 = (lHorse1 - ((RunV.gRacDistance*100)+4500)) * (RunV.gRunDirtHalfRoundLenght + lVer * RunV.gPI)/RunV.gRunDirtHalfRoundLenght;
+				if(lHorse1 <= (RunV.gRacDistance*100) + 4500 + RunV.gRunDirtHalfRoundLength){
+					lHorse2 = (lHorse1 - ((RunV.gRacDistance*100)+4500)) * (RunV.gRunDirtHalfRoundLength + lVer * RunV.gPI)/RunV.gRunDirtHalfRoundLength;
 					float lSubtotalAngle = 0;
 					float lR = Vector2.Distance(new Vector2(27625 + lVer, 104500), new Vector2(lOrigin4.x, lOrigin4.z));
 					float lAngle = lHorse2 / (2 * RunV.gPI * lR) * 360;
@@ -245,7 +245,7 @@ public partial class MainF : MonoBehaviour {
 				}else{
 					lPos.x = 27625 + lVer;
 					lPos.y = 0f;
-					lPos.z = 55500 + (RunV.gRacDistance*100) + 4500 + RunV.gRunDirtHalfRoundLenght + 49000 - lHorse1;
+					lPos.z = 55500 + (RunV.gRacDistance*100) + 4500 + RunV.gRunDirtHalfRoundLength + 49000 - lHorse1;
 					lRot = 0f;
 					if(!lCamOnly){
 						lCurve = 2;

@@ -19,10 +19,10 @@ public partial class MainF : UnityEngine.MonoBehaviour {
         // Each horse plans its motion once per cycle of gRacRunCount steps. When the countdown
         // reaches 0, controls are read and the totals for speed, left and right are recomputed. On
         // the other calls only the stored per-step shares below are spent.
-        if (RunV.gRacRunRemindCount[lHorseNo] == 0) {
-            RunV.gRacRunRemindCount[lHorseNo] = RunV.gRacRunCount;
-            RunV.gRacRunRemindLeft[lHorseNo] = 0;
-            RunV.gRacRunRemindRight[lHorseNo] = 0;
+        if (RunV.gRacRunRemainCount[lHorseNo] == 0) {
+            RunV.gRacRunRemainCount[lHorseNo] = RunV.gRacRunCount;
+            RunV.gRacRunRemainLeft[lHorseNo] = 0;
+            RunV.gRacRunRemainRight[lHorseNo] = 0;
             RunV.gRacUserActionLRClick[lHorseNo] = 0;
             // The lane-lock countdown drops once per cycle and never goes below 0.
             RunV.gRacUserActionStopLR[lHorseNo] = checked(RunV.gRacUserActionStopLR[lHorseNo] - 1);
@@ -107,7 +107,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
                         } else sideMove = 40;
                         RunV.gRacUserActionPrev[lHorseNo] = string.Empty;
                     }
-                    RunV.gRacRunRemindLeft[lHorseNo] = RunV.gRacRunRemindLeft[lHorseNo] + sideMove;
+                    RunV.gRacRunRemainLeft[lHorseNo] = RunV.gRacRunRemainLeft[lHorseNo] + sideMove;
                     // The boom value is the part of the requested sideways move that
                     // CheckLeftHorse did not allow, meaning it was blocked by a neighbour. It is
                     // bucketed as follows: 10..20 gives 2, over 20..40 gives 4, and over 40 gives
@@ -140,7 +140,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
                         } else sideMove = 40;
                         RunV.gRacUserActionPrev[lHorseNo] = string.Empty;
                     }
-                    RunV.gRacRunRemindRight[lHorseNo] = RunV.gRacRunRemindRight[lHorseNo] + sideMove;
+                    RunV.gRacRunRemainRight[lHorseNo] = RunV.gRacRunRemainRight[lHorseNo] + sideMove;
                     // Same bucketing as the left side, applied to the part of the rightward move
                     // that CheckRightHorse blocked.
                     RunV.gRacRunRightBoom[lHorseNo] = checked((int)(sideMove - RunF.CheckRightHorse(lHorseNo, sideMove)));
@@ -254,10 +254,10 @@ public partial class MainF : UnityEngine.MonoBehaviour {
             // the speed does not sit above the new cap. A rise reaches ReduceSpeed as a negative
             // amount.
             if (prevMaxSpeed != RunV.gRacRunCurMaxSpeed[lHorseNo]) RunF.ReduceSpeed(lHorseNo, prevMaxSpeed - RunV.gRacRunCurMaxSpeed[lHorseNo], 0);
-            RunV.gRacRunRemindSpeed[lHorseNo] = RunV.gRacRunCurSpeed[lHorseNo];
+            RunV.gRacRunRemainSpeed[lHorseNo] = RunV.gRacRunCurSpeed[lHorseNo];
             // The distance planned for a cycle never exceeds the current max speed.
-            if (!(RunV.gRacRunRemindSpeed[lHorseNo] <= RunV.gRacRunCurMaxSpeed[lHorseNo])) RunV.gRacRunRemindSpeed[lHorseNo] = RunV.gRacRunCurMaxSpeed[lHorseNo];
-            RunF.ReduceSpeedRound(lHorseNo, ref RunV.gRacRunRemindSpeed[lHorseNo]);
+            if (!(RunV.gRacRunRemainSpeed[lHorseNo] <= RunV.gRacRunCurMaxSpeed[lHorseNo])) RunV.gRacRunRemainSpeed[lHorseNo] = RunV.gRacRunCurMaxSpeed[lHorseNo];
+            RunF.ReduceSpeedRound(lHorseNo, ref RunV.gRacRunRemainSpeed[lHorseNo]);
             float raceDistance;
 
             // Early in the race, up to gRacFirstDistance[2], a planned rightward drift is topped
@@ -265,24 +265,24 @@ public partial class MainF : UnityEngine.MonoBehaviour {
             if (RunV.gRacDistance != 1000 && !(RunV.gRacRunHor[lHorseNo] < 2000) && !(RunV.gRacRunHor[lHorseNo] > RunV.gRacFirstDistance[2])) {
                 raceDistance = RunV.gRacDistance;
                 if (raceDistance == 1200) {
-                    if (!(RunV.gRacRunRemindRight[lHorseNo] >= 50)) RunV.gRacRunRemindRight[lHorseNo] = RunV.gRacRunRemindRight[lHorseNo] + 50;
+                    if (!(RunV.gRacRunRemainRight[lHorseNo] >= 50)) RunV.gRacRunRemainRight[lHorseNo] = RunV.gRacRunRemainRight[lHorseNo] + 50;
                 } else if (raceDistance == 1650 || raceDistance == 2000) {
-                    if (!(RunV.gRacRunRemindRight[lHorseNo] >= 60)) RunV.gRacRunRemindRight[lHorseNo] = RunV.gRacRunRemindRight[lHorseNo] + 60;
-                } else if (!(RunV.gRacRunRemindRight[lHorseNo] >= 10)) RunV.gRacRunRemindRight[lHorseNo] = RunV.gRacRunRemindRight[lHorseNo] + 10;
+                    if (!(RunV.gRacRunRemainRight[lHorseNo] >= 60)) RunV.gRacRunRemainRight[lHorseNo] = RunV.gRacRunRemainRight[lHorseNo] + 60;
+                } else if (!(RunV.gRacRunRemainRight[lHorseNo] >= 10)) RunV.gRacRunRemainRight[lHorseNo] = RunV.gRacRunRemainRight[lHorseNo] + 10;
             }
-            RunF.ReduceCurPower(lHorseNo, RunV.gRacRunRemindSpeed[lHorseNo]);
+            RunF.ReduceCurPower(lHorseNo, RunV.gRacRunRemainSpeed[lHorseNo]);
             // This counts down how long a steering pose keeps showing. Until it reaches 0, a
             // repeated steer keeps the current pose.
             if (RunV.gRacUserLeftImageCount[lHorseNo] > 0) RunV.gRacUserLeftImageCount[lHorseNo] = checked(RunV.gRacUserLeftImageCount[lHorseNo] - 1);
-            RunF.CalRightMove(lHorseNo, RunV.gRacRunRemindRight[lHorseNo], false, false);
-            RunF.CalLeftMove(lHorseNo, RunV.gRacRunRemindLeft[lHorseNo], false, false);
+            RunF.CalRightMove(lHorseNo, RunV.gRacRunRemainRight[lHorseNo], false, false);
+            RunF.CalLeftMove(lHorseNo, RunV.gRacRunRemainLeft[lHorseNo], false, false);
             // Past gRacRunDistance[4], a horse pushed both ways drops the rightward push.
-            if (!(RunV.gRacRunHor[lHorseNo] < RunV.gRacRunDistance[4]) && !(RunV.gRacRunRemindLeftNext[lHorseNo] <= 0) && !(RunV.gRacRunRemindRightNext[lHorseNo] <= 0)) RunV.gRacRunRemindRightNext[lHorseNo] = 0;
+            if (!(RunV.gRacRunHor[lHorseNo] < RunV.gRacRunDistance[4]) && !(RunV.gRacRunRemainLeftNext[lHorseNo] <= 0) && !(RunV.gRacRunRemainRightNext[lHorseNo] <= 0)) RunV.gRacRunRemainRightNext[lHorseNo] = 0;
             // A forward push is added to this cycle's speed total only up to gRacRunDistance[4].
             // It is consumed here, once.
-            if (!(RunV.gRacRunRemindFrontNext[lHorseNo] <= 0) && !(RunV.gRacRunHor[lHorseNo] > RunV.gRacRunDistance[4])) {
-                RunV.gRacRunRemindSpeed[lHorseNo] = RunV.gRacRunRemindSpeed[lHorseNo] + RunV.gRacRunRemindFrontNext[lHorseNo];
-                RunV.gRacRunRemindFrontNext[lHorseNo] = 0;
+            if (!(RunV.gRacRunRemainFrontNext[lHorseNo] <= 0) && !(RunV.gRacRunHor[lHorseNo] > RunV.gRacRunDistance[4])) {
+                RunV.gRacRunRemainSpeed[lHorseNo] = RunV.gRacRunRemainSpeed[lHorseNo] + RunV.gRacRunRemainFrontNext[lHorseNo];
+                RunV.gRacRunRemainFrontNext[lHorseNo] = 0;
             }
             int runMethod = RunV.gRacHORRunningMethod[lHorseNo];
             if (runMethod == 1) {
@@ -294,7 +294,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
                 startDistance = checked((long)(1000 + (5000 - RunV.gRacHORStarting[lHorseNo] / 100f * 5000)));
                 if (!(RunV.gRacRunHor[lHorseNo] >= startDistance)) {
                     startRatio = (startDistance - RunV.gRacRunHor[lHorseNo]) / startDistance;
-                    RunV.gRacRunRemindSpeed[lHorseNo] = RunV.gRacRunRemindSpeed[lHorseNo] - (RunV.gRacRunRemindSpeed[lHorseNo] - checked(RunV.gRacHORMaxSpeed[lHorseNo] - 300)) * startRatio;
+                    RunV.gRacRunRemainSpeed[lHorseNo] = RunV.gRacRunRemainSpeed[lHorseNo] - (RunV.gRacRunRemainSpeed[lHorseNo] - checked(RunV.gRacHORMaxSpeed[lHorseNo] - 300)) * startRatio;
                 }
             } else if (runMethod == 2) {
                 // The method 2 base sits 3000 before gRacFirstDistance[1]. Method 3 is 3000 after
@@ -302,89 +302,89 @@ public partial class MainF : UnityEngine.MonoBehaviour {
                 startDistance = checked((long)(RunV.gRacFirstDistance[1] - 3000 + (5000 - RunV.gRacHORStarting[lHorseNo] / 100f * 5000)));
                 if (!(RunV.gRacRunHor[lHorseNo] >= startDistance)) {
                     startRatio = (startDistance - RunV.gRacRunHor[lHorseNo]) / startDistance;
-                    RunV.gRacRunRemindSpeed[lHorseNo] = RunV.gRacRunRemindSpeed[lHorseNo] - (RunV.gRacRunRemindSpeed[lHorseNo] - checked(RunV.gRacHORMaxSpeed[lHorseNo] - 300)) * startRatio;
+                    RunV.gRacRunRemainSpeed[lHorseNo] = RunV.gRacRunRemainSpeed[lHorseNo] - (RunV.gRacRunRemainSpeed[lHorseNo] - checked(RunV.gRacHORMaxSpeed[lHorseNo] - 300)) * startRatio;
                 }
             } else if (runMethod == 3) {
                 startDistance = checked((long)(RunV.gRacFirstDistance[1] + 3000 + (5000 - RunV.gRacHORStarting[lHorseNo] / 100f * 5000)));
                 if (!(RunV.gRacRunHor[lHorseNo] >= startDistance)) {
                     startRatio = (startDistance - RunV.gRacRunHor[lHorseNo]) / startDistance;
-                    RunV.gRacRunRemindSpeed[lHorseNo] = RunV.gRacRunRemindSpeed[lHorseNo] - (RunV.gRacRunRemindSpeed[lHorseNo] - checked(RunV.gRacHORMaxSpeed[lHorseNo] - 300)) * startRatio;
+                    RunV.gRacRunRemainSpeed[lHorseNo] = RunV.gRacRunRemainSpeed[lHorseNo] - (RunV.gRacRunRemainSpeed[lHorseNo] - checked(RunV.gRacHORMaxSpeed[lHorseNo] - 300)) * startRatio;
                 }
             } else if (runMethod == 4) {
                 startDistance = checked((long)(RunV.gRacFirstDistance[1] + 8000 + (5000 - RunV.gRacHORStarting[lHorseNo] / 100f * 5000)));
                 if (!(RunV.gRacRunHor[lHorseNo] >= startDistance)) {
                     startRatio = (startDistance - RunV.gRacRunHor[lHorseNo]) / startDistance;
-                    RunV.gRacRunRemindSpeed[lHorseNo] = RunV.gRacRunRemindSpeed[lHorseNo] - (RunV.gRacRunRemindSpeed[lHorseNo] - checked(RunV.gRacHORMaxSpeed[lHorseNo] - 300)) * startRatio;
+                    RunV.gRacRunRemainSpeed[lHorseNo] = RunV.gRacRunRemainSpeed[lHorseNo] - (RunV.gRacRunRemainSpeed[lHorseNo] - checked(RunV.gRacHORMaxSpeed[lHorseNo] - 300)) * startRatio;
                 }
             }
-            if (!(RunV.gRacRunRemindSpeed[lHorseNo] <= 0)) {
+            if (!(RunV.gRacRunRemainSpeed[lHorseNo] <= 0)) {
                 // The speed total is split evenly over the remaining steps of the cycle. Flag is
                 // the whole share and Mod the remainder, and one extra unit is given per step
                 // until Mod is used up. Example: 250 over 4 steps gives flag 62 and mod 2, so the
                 // steps move 63, 63, 62, 62. A total of zero or less moves nothing.
-                RunV.gRacRunRemindSpeedFlag[lHorseNo] = UnityEngine.Mathf.Floor(RunV.gRacRunRemindSpeed[lHorseNo] / RunV.gRacRunRemindCount[lHorseNo]);
-                RunV.gRacRunRemindSpeedMod[lHorseNo] = RunV.gRacRunRemindSpeed[lHorseNo] % RunV.gRacRunRemindCount[lHorseNo];
+                RunV.gRacRunRemainSpeedFlag[lHorseNo] = UnityEngine.Mathf.Floor(RunV.gRacRunRemainSpeed[lHorseNo] / RunV.gRacRunRemainCount[lHorseNo]);
+                RunV.gRacRunRemainSpeedMod[lHorseNo] = RunV.gRacRunRemainSpeed[lHorseNo] % RunV.gRacRunRemainCount[lHorseNo];
             } else {
-                RunV.gRacRunRemindSpeedFlag[lHorseNo] = 0;
-                RunV.gRacRunRemindSpeedMod[lHorseNo] = 0;
+                RunV.gRacRunRemainSpeedFlag[lHorseNo] = 0;
+                RunV.gRacRunRemainSpeedMod[lHorseNo] = 0;
             }
             // Moves pushed by CalLeftMove or CalRightMove (the *Next values) replace the planned
             // lateral total only when they are larger. They are then cleared, so they apply to one
             // cycle only.
-            if (!(RunV.gRacRunRemindLeftNext[lHorseNo] <= RunV.gRacRunRemindLeft[lHorseNo])) RunV.gRacRunRemindLeft[lHorseNo] = RunV.gRacRunRemindLeftNext[lHorseNo];
-            RunV.gRacRunRemindLeftNext[lHorseNo] = 0;
-            if (!(RunV.gRacRunRemindRightNext[lHorseNo] <= RunV.gRacRunRemindRight[lHorseNo])) RunV.gRacRunRemindRight[lHorseNo] = RunV.gRacRunRemindRightNext[lHorseNo];
-            RunV.gRacRunRemindRightNext[lHorseNo] = 0;
+            if (!(RunV.gRacRunRemainLeftNext[lHorseNo] <= RunV.gRacRunRemainLeft[lHorseNo])) RunV.gRacRunRemainLeft[lHorseNo] = RunV.gRacRunRemainLeftNext[lHorseNo];
+            RunV.gRacRunRemainLeftNext[lHorseNo] = 0;
+            if (!(RunV.gRacRunRemainRightNext[lHorseNo] <= RunV.gRacRunRemainRight[lHorseNo])) RunV.gRacRunRemainRight[lHorseNo] = RunV.gRacRunRemainRightNext[lHorseNo];
+            RunV.gRacRunRemainRightNext[lHorseNo] = 0;
             // Opposite lane moves cancel, so only the net drift is kept. Example: left 80 and
             // right 30 become left 50 and right 0. Equal amounts leave both unchanged.
-            if (!(RunV.gRacRunRemindLeft[lHorseNo] <= 0) && !(RunV.gRacRunRemindRight[lHorseNo] <= 0)) if (!(RunV.gRacRunRemindLeft[lHorseNo] <= RunV.gRacRunRemindRight[lHorseNo])) {
-                RunV.gRacRunRemindLeft[lHorseNo] = RunV.gRacRunRemindLeft[lHorseNo] - RunV.gRacRunRemindRight[lHorseNo];
-                RunV.gRacRunRemindRight[lHorseNo] = 0;
-            } else if (!(RunV.gRacRunRemindRight[lHorseNo] <= RunV.gRacRunRemindLeft[lHorseNo])) {
-                RunV.gRacRunRemindRight[lHorseNo] = RunV.gRacRunRemindRight[lHorseNo] - RunV.gRacRunRemindLeft[lHorseNo];
-                RunV.gRacRunRemindLeft[lHorseNo] = 0;
+            if (!(RunV.gRacRunRemainLeft[lHorseNo] <= 0) && !(RunV.gRacRunRemainRight[lHorseNo] <= 0)) if (!(RunV.gRacRunRemainLeft[lHorseNo] <= RunV.gRacRunRemainRight[lHorseNo])) {
+                RunV.gRacRunRemainLeft[lHorseNo] = RunV.gRacRunRemainLeft[lHorseNo] - RunV.gRacRunRemainRight[lHorseNo];
+                RunV.gRacRunRemainRight[lHorseNo] = 0;
+            } else if (!(RunV.gRacRunRemainRight[lHorseNo] <= RunV.gRacRunRemainLeft[lHorseNo])) {
+                RunV.gRacRunRemainRight[lHorseNo] = RunV.gRacRunRemainRight[lHorseNo] - RunV.gRacRunRemainLeft[lHorseNo];
+                RunV.gRacRunRemainLeft[lHorseNo] = 0;
             }
-            if (!(RunV.gRacRunRemindLeft[lHorseNo] <= 0)) {
-                RunV.gRacRunRemindLeftFlag[lHorseNo] = UnityEngine.Mathf.Floor(RunV.gRacRunRemindLeft[lHorseNo] / RunV.gRacRunRemindCount[lHorseNo]);
-                RunV.gRacRunRemindLeftMod[lHorseNo] = RunV.gRacRunRemindLeft[lHorseNo] % RunV.gRacRunRemindCount[lHorseNo];
+            if (!(RunV.gRacRunRemainLeft[lHorseNo] <= 0)) {
+                RunV.gRacRunRemainLeftFlag[lHorseNo] = UnityEngine.Mathf.Floor(RunV.gRacRunRemainLeft[lHorseNo] / RunV.gRacRunRemainCount[lHorseNo]);
+                RunV.gRacRunRemainLeftMod[lHorseNo] = RunV.gRacRunRemainLeft[lHorseNo] % RunV.gRacRunRemainCount[lHorseNo];
             } else {
-                RunV.gRacRunRemindLeftFlag[lHorseNo] = 0;
-                RunV.gRacRunRemindLeftMod[lHorseNo] = 0;
+                RunV.gRacRunRemainLeftFlag[lHorseNo] = 0;
+                RunV.gRacRunRemainLeftMod[lHorseNo] = 0;
             }
-            if (!(RunV.gRacRunRemindRight[lHorseNo] <= 0)) {
-                RunV.gRacRunRemindRightFlag[lHorseNo] = UnityEngine.Mathf.Floor(RunV.gRacRunRemindRight[lHorseNo] / RunV.gRacRunRemindCount[lHorseNo]);
-                RunV.gRacRunRemindRightMod[lHorseNo] = RunV.gRacRunRemindRight[lHorseNo] % RunV.gRacRunRemindCount[lHorseNo];
+            if (!(RunV.gRacRunRemainRight[lHorseNo] <= 0)) {
+                RunV.gRacRunRemainRightFlag[lHorseNo] = UnityEngine.Mathf.Floor(RunV.gRacRunRemainRight[lHorseNo] / RunV.gRacRunRemainCount[lHorseNo]);
+                RunV.gRacRunRemainRightMod[lHorseNo] = RunV.gRacRunRemainRight[lHorseNo] % RunV.gRacRunRemainCount[lHorseNo];
             } else {
-                RunV.gRacRunRemindRightFlag[lHorseNo] = 0;
-                RunV.gRacRunRemindRightMod[lHorseNo] = 0;
+                RunV.gRacRunRemainRightFlag[lHorseNo] = 0;
+                RunV.gRacRunRemainRightMod[lHorseNo] = 0;
             }
         }
-        if (!(RunV.gRacRunRemindLeft[lHorseNo] <= 0)) {
-            sideMove = RunV.gRacRunRemindLeftFlag[lHorseNo];
-            if (!(RunV.gRacRunRemindLeftMod[lHorseNo] <= 0)) {
+        if (!(RunV.gRacRunRemainLeft[lHorseNo] <= 0)) {
+            sideMove = RunV.gRacRunRemainLeftFlag[lHorseNo];
+            if (!(RunV.gRacRunRemainLeftMod[lHorseNo] <= 0)) {
                 sideMove += 1;
-                RunV.gRacRunRemindLeftMod[lHorseNo] = RunV.gRacRunRemindLeftMod[lHorseNo] - 1;
+                RunV.gRacRunRemainLeftMod[lHorseNo] = RunV.gRacRunRemainLeftMod[lHorseNo] - 1;
             }
-            RunV.gRacRunRemindLeft[lHorseNo] = RunV.gRacRunRemindLeft[lHorseNo] - sideMove;
+            RunV.gRacRunRemainLeft[lHorseNo] = RunV.gRacRunRemainLeft[lHorseNo] - sideMove;
             if (!(sideMove <= 0)) RunF.HorseLeftMove(lHorseNo, sideMove, false);
-        } else if (!(RunV.gRacRunRemindRight[lHorseNo] <= 0)) {
-            sideMove = RunV.gRacRunRemindRightFlag[lHorseNo];
-            if (!(RunV.gRacRunRemindRightMod[lHorseNo] <= 0)) {
+        } else if (!(RunV.gRacRunRemainRight[lHorseNo] <= 0)) {
+            sideMove = RunV.gRacRunRemainRightFlag[lHorseNo];
+            if (!(RunV.gRacRunRemainRightMod[lHorseNo] <= 0)) {
                 sideMove += 1;
-                RunV.gRacRunRemindRightMod[lHorseNo] = RunV.gRacRunRemindRightMod[lHorseNo] - 1;
+                RunV.gRacRunRemainRightMod[lHorseNo] = RunV.gRacRunRemainRightMod[lHorseNo] - 1;
             }
-            RunV.gRacRunRemindRight[lHorseNo] = RunV.gRacRunRemindRight[lHorseNo] - sideMove;
+            RunV.gRacRunRemainRight[lHorseNo] = RunV.gRacRunRemainRight[lHorseNo] - sideMove;
             if (!(sideMove <= 0)) RunF.HorseRightMove(lHorseNo, sideMove, false);
         }
-        frontMove = RunV.gRacRunRemindSpeedFlag[lHorseNo];
-        if (!(RunV.gRacRunRemindSpeedMod[lHorseNo] <= 0)) {
+        frontMove = RunV.gRacRunRemainSpeedFlag[lHorseNo];
+        if (!(RunV.gRacRunRemainSpeedMod[lHorseNo] <= 0)) {
             frontMove += 1;
-            RunV.gRacRunRemindSpeedMod[lHorseNo] = RunV.gRacRunRemindSpeedMod[lHorseNo] - 1;
+            RunV.gRacRunRemainSpeedMod[lHorseNo] = RunV.gRacRunRemainSpeedMod[lHorseNo] - 1;
         }
-        RunV.gRacRunRemindSpeed[lHorseNo] = RunV.gRacRunRemindSpeed[lHorseNo] - frontMove;
+        RunV.gRacRunRemainSpeed[lHorseNo] = RunV.gRacRunRemainSpeed[lHorseNo] - frontMove;
         // CalFrontMove runs only on the last step of the cycle, when the countdown is 1, so it is
         // applied once per planning cycle rather than once per step.
-        if (RunV.gRacRunRemindCount[lHorseNo] == 1) RunF.CalFrontMove(lHorseNo, frontMove, lisRound);
+        if (RunV.gRacRunRemainCount[lHorseNo] == 1) RunF.CalFrontMove(lHorseNo, frontMove, lisRound);
         // Between gRacLastDistance[2] and the finish line, this horse's front move is replaced by
         // a planned value. Once past gRacLastDistance[1], a stored gRacRunLast100Speed is reused
         // each step instead of being recomputed, which keeps the closing pace steady.
@@ -417,6 +417,6 @@ public partial class MainF : UnityEngine.MonoBehaviour {
         RunF.HorseFrontMove(lHorseNo, frontMove);
         // The countdown must drop every call. At 0 the next call re-plans, so skipping this would
         // freeze the horse on its old plan.
-        RunV.gRacRunRemindCount[lHorseNo] = checked(RunV.gRacRunRemindCount[lHorseNo] - 1);
+        RunV.gRacRunRemainCount[lHorseNo] = checked(RunV.gRacRunRemainCount[lHorseNo] - 1);
     }
 }

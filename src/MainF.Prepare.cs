@@ -325,10 +325,10 @@ public partial class MainF : MonoBehaviour {
 		//Calculate Position of Each Horse if the horse has not finish yet
 		if (lEndState == 0) {
 			for (i2 = 1; i2 <= RunV.gNoofRacingHorse; i2++) {
-				if (RunV.gRacRunGateDelate[i2] > 0) {
+				if (RunV.gRacRunGateDelay[i2] > 0) {
 					// Horses still held at the gate count down 7 each tick, and their clock
 					// already runs.
-					RunV.gRacRunGateDelate[i2] -= 7;//350 milli -> 0.7 Milli second, for 1 /100 / 1 -> 1/70 second (horse run)
+					RunV.gRacRunGateDelay[i2] -= 7;//350 milli -> 0.7 Milli second, for 1 /100 / 1 -> 1/70 second (horse run)
 					if (!RunV.gRacRunFinish[i2]) { //if not finish, then calculate time here.
 						RunF.CalRacTime(i2);
 						RunV.gRacRunTime[i2] += RunV.gRacTimeFlag;
@@ -361,7 +361,7 @@ public partial class MainF : MonoBehaviour {
 							RunV.gRacRunTempActTime[i2] = RunV.gRacRunTime[i2] - lTimePastLine;
 						}
 					}
-				}//gRacRunGateDelate = 0
+				}//gRacRunGateDelay = 0
 			}
 		//Calculate if someone finishes the race
 			if (lFinishedCount > 0) {

@@ -44,14 +44,14 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 	public bool lGateStartingUp;
 	public long lGateControlFlag;
 	public bool lGateControlUp;
-	public float lGateDelateCount;
-	public bool lGateDelateOK;
+	public float lGateDelayCount;
+	public bool lGateDelayOK;
 	public float lGateColor;
 	public int lRunCountDownFlag;
 	public float lRunInterval;
 	
-	public float lRunReplyInterval;
-	public int lRunReplyTurn;
+	public float lRunReplayInterval;
+	public int lRunReplayTurn;
 	public bool lRunReplayStop;
 	public string[] lRunReplayTime = new string[7];
 	public string[] lRunReplayHorStr = new string[7];
@@ -425,10 +425,10 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 		lGateStartingUp = true;
 		lGateControlFlag = (long)(UnityEngine.Mathf.Floor(UnityEngine.Random.value*300)+1);
 		lGateControlUp = false;
-		lGateDelateOK = false;
+		lGateDelayOK = false;
 		RunV.gGateOpen = false;
 		lGateColor = 0;
-		lGateDelateCount = 0;
+		lGateDelayCount = 0;
 		lGateHide = false;
 		lTakePhoto = false;
 		lShowPhoto = false;

@@ -66,8 +66,8 @@ public class MenuF : UnityEngine.MonoBehaviour
 	public float lBetQInterval;
 	public int lBetQHorseNo1;
 	public int lBetQHorseNo2;
-	public float lHotShinkInterval;
-	public bool lHotShinkOn;
+	public float lHotBlinkInterval;
+	public bool lHotBlinkOn;
 	public float lStartInterval;
 	public float lClearInterval;
 	public float lShopOKInterval;
@@ -1205,16 +1205,16 @@ public class MenuF : UnityEngine.MonoBehaviour
 	{
 		int first;
 		int second;
-		// The favourite's odds blink by toggling lHotShinkOn every 600 ms. They are hidden during
+		// The favourite's odds blink by toggling lHotBlinkOn every 600 ms. They are hidden during
 		// the off half of each cycle.
-		this.lHotShinkInterval = this.lHotShinkInterval - RunV.gTimeElapsed;
-		if (this.lHotShinkInterval <= 0)
+		this.lHotBlinkInterval = this.lHotBlinkInterval - RunV.gTimeElapsed;
+		if (this.lHotBlinkInterval <= 0)
 		{
-			if (this.lHotShinkOn)
-				this.lHotShinkOn = false;
+			if (this.lHotBlinkOn)
+				this.lHotBlinkOn = false;
 			else
-				this.lHotShinkOn = true;
-			this.lHotShinkInterval = 600;
+				this.lHotBlinkOn = true;
+			this.lHotBlinkInterval = 600;
 		}
 		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.Scale(new UnityEngine.Vector3(PubF.ALeft(1.2f), PubF.ATop(1.3f), 1));
 		if (MenuF.gWinQScreen == 1)
@@ -1230,7 +1230,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 				UnityEngine.GUI.color = MenuF.lDefaultColor;
 				// The stake is drawn only when above zero. The pay is drawn for every horse except
 				// the favourite while the blink is off.
-				if (!(first == BetF.gBetWinHot && !this.lHotShinkOn))
+				if (!(first == BetF.gBetWinHot && !this.lHotBlinkOn))
 				{
 					UnityEngine.GUI.Label(new UnityEngine.Rect(620, checked(99 + (58 * (first - 1))), 100, 30), BetF.gBetWinPay[first].ToString());
 				}
@@ -1256,7 +1256,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 						UnityEngine.GUI.color = MenuF.lDefaultColor;
 					// The favourite pair's pay is skipped during the off blink. Its stake above
 					// has already been drawn.
-					if (first == BetF.gBetQ1Hot && second == BetF.gBetQ2Hot && !this.lHotShinkOn)
+					if (first == BetF.gBetQ1Hot && second == BetF.gBetQ2Hot && !this.lHotBlinkOn)
 					{
 						continue;
 					}

@@ -1707,32 +1707,32 @@ public class RunF : MonoBehaviour {
 			case 1:
 				if (RunV.gRacDistance >= 2000) {
 					if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacRoundDistance[1] && RunV.gRacRunHor[lHorseNo] <= RunV.gRacRoundDistance[1] + 10000) {
-						lAddSpeed = (lAddSpeed * (RunV.gRunGrassHalfRoundLenght - RunV.gRacRunVer[lHorseNo] * 0.3f * RunV.gPI)) / RunV.gRunGrassHalfRoundLenght;
+						lAddSpeed = (lAddSpeed * (RunV.gRunGrassHalfRoundLength - RunV.gRacRunVer[lHorseNo] * 0.3f * RunV.gPI)) / RunV.gRunGrassHalfRoundLength;
 					}
 					else {
 						if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFStart && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd - 5000) {
-							lAddSpeed = (lAddSpeed * (RunV.gRunGrassHalfRoundLenght - RunV.gRacRunVer[lHorseNo] * 0.4f * RunV.gPI)) / RunV.gRunGrassHalfRoundLenght;
+							lAddSpeed = (lAddSpeed * (RunV.gRunGrassHalfRoundLength - RunV.gRacRunVer[lHorseNo] * 0.4f * RunV.gPI)) / RunV.gRunGrassHalfRoundLength;
 						}
 						else {
 							if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFEnd - 5000 && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd) {
-								lAddSpeed = (lAddSpeed * (RunV.gRunGrassHalfRoundLenght - RunV.gRacRunVer[lHorseNo] * 0.3f * RunV.gPI)) / RunV.gRunGrassHalfRoundLenght;
+								lAddSpeed = (lAddSpeed * (RunV.gRunGrassHalfRoundLength - RunV.gRacRunVer[lHorseNo] * 0.3f * RunV.gPI)) / RunV.gRunGrassHalfRoundLength;
 							}
 							else {
-								lAddSpeed = (lAddSpeed * (RunV.gRunGrassHalfRoundLenght - RunV.gRacRunVer[lHorseNo] * 0.5f * RunV.gPI)) / RunV.gRunGrassHalfRoundLenght;
+								lAddSpeed = (lAddSpeed * (RunV.gRunGrassHalfRoundLength - RunV.gRacRunVer[lHorseNo] * 0.5f * RunV.gPI)) / RunV.gRunGrassHalfRoundLength;
 							}
 						}
 					}
 				}
 				else {
 					if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFStart && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd - 5000) {
-						lAddSpeed = (lAddSpeed * (RunV.gRunGrassHalfRoundLenght - RunV.gRacRunVer[lHorseNo] * 0.4f * RunV.gPI)) / RunV.gRunGrassHalfRoundLenght;
+						lAddSpeed = (lAddSpeed * (RunV.gRunGrassHalfRoundLength - RunV.gRacRunVer[lHorseNo] * 0.4f * RunV.gPI)) / RunV.gRunGrassHalfRoundLength;
 					}
 					else {
 						if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFEnd - 5000 && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd) {
-							lAddSpeed = (lAddSpeed * (RunV.gRunGrassHalfRoundLenght - RunV.gRacRunVer[lHorseNo] * 0.3f * RunV.gPI)) / RunV.gRunGrassHalfRoundLenght;
+							lAddSpeed = (lAddSpeed * (RunV.gRunGrassHalfRoundLength - RunV.gRacRunVer[lHorseNo] * 0.3f * RunV.gPI)) / RunV.gRunGrassHalfRoundLength;
 						}
 						else {
-							lAddSpeed = (lAddSpeed * (RunV.gRunGrassHalfRoundLenght - RunV.gRacRunVer[lHorseNo] * 0.5f * RunV.gPI)) / RunV.gRunGrassHalfRoundLenght;
+							lAddSpeed = (lAddSpeed * (RunV.gRunGrassHalfRoundLength - RunV.gRacRunVer[lHorseNo] * 0.5f * RunV.gPI)) / RunV.gRunGrassHalfRoundLength;
 						}
 					}
 				}
@@ -1742,32 +1742,32 @@ public class RunF : MonoBehaviour {
 			case 3:
 				if (RunV.gRacDistance >= 1650) {
 					if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacRoundDistance[1] && RunV.gRacRunHor[lHorseNo] <= RunV.gRacRoundDistance[1] + 10000) {
-						lAddSpeed = (lAddSpeed * (RunV.gRunDirtHalfRoundLenght - RunV.gRacRunVer[lHorseNo] * 0.3f * RunV.gPI)) / RunV.gRunDirtHalfRoundLenght;
+						lAddSpeed = (lAddSpeed * (RunV.gRunDirtHalfRoundLength - RunV.gRacRunVer[lHorseNo] * 0.3f * RunV.gPI)) / RunV.gRunDirtHalfRoundLength;
 					}
 					else {
 						if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFStart && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd - 5000f) {
-							lAddSpeed = (lAddSpeed * (RunV.gRunDirtHalfRoundLenght - RunV.gRacRunVer[lHorseNo] * 0.4f * RunV.gPI)) / RunV.gRunDirtHalfRoundLenght;
+							lAddSpeed = (lAddSpeed * (RunV.gRunDirtHalfRoundLength - RunV.gRacRunVer[lHorseNo] * 0.4f * RunV.gPI)) / RunV.gRunDirtHalfRoundLength;
 						}
 						else {
 							if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFEnd - 5000 && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd) {
-								lAddSpeed = (lAddSpeed * (RunV.gRunDirtHalfRoundLenght - RunV.gRacRunVer[lHorseNo] * 0.3f * RunV.gPI)) / RunV.gRunDirtHalfRoundLenght;
+								lAddSpeed = (lAddSpeed * (RunV.gRunDirtHalfRoundLength - RunV.gRacRunVer[lHorseNo] * 0.3f * RunV.gPI)) / RunV.gRunDirtHalfRoundLength;
 							}
 							else {
-								lAddSpeed = (lAddSpeed * (RunV.gRunDirtHalfRoundLenght - RunV.gRacRunVer[lHorseNo] * 0.5f * RunV.gPI)) / RunV.gRunDirtHalfRoundLenght;
+								lAddSpeed = (lAddSpeed * (RunV.gRunDirtHalfRoundLength - RunV.gRacRunVer[lHorseNo] * 0.5f * RunV.gPI)) / RunV.gRunDirtHalfRoundLength;
 							}
 						}
 					}
 				}
 				else {
 					if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFStart && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd - 5000f) {
-						lAddSpeed = (lAddSpeed * (RunV.gRunDirtHalfRoundLenght - RunV.gRacRunVer[lHorseNo] * 0.4f * RunV.gPI)) / RunV.gRunDirtHalfRoundLenght;
+						lAddSpeed = (lAddSpeed * (RunV.gRunDirtHalfRoundLength - RunV.gRacRunVer[lHorseNo] * 0.4f * RunV.gPI)) / RunV.gRunDirtHalfRoundLength;
 					}
 					else {
 						if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFEnd - 5000 && RunV.gRacRunHor[lHorseNo] <= RunV.gRacControlLFEnd) {
-							lAddSpeed = (lAddSpeed * (RunV.gRunDirtHalfRoundLenght - RunV.gRacRunVer[lHorseNo] * 0.3f * RunV.gPI)) / RunV.gRunDirtHalfRoundLenght;
+							lAddSpeed = (lAddSpeed * (RunV.gRunDirtHalfRoundLength - RunV.gRacRunVer[lHorseNo] * 0.3f * RunV.gPI)) / RunV.gRunDirtHalfRoundLength;
 						}
 						else {
-							lAddSpeed = (lAddSpeed * (RunV.gRunDirtHalfRoundLenght - RunV.gRacRunVer[lHorseNo] * 0.5f * RunV.gPI)) / RunV.gRunDirtHalfRoundLenght;
+							lAddSpeed = (lAddSpeed * (RunV.gRunDirtHalfRoundLength - RunV.gRacRunVer[lHorseNo] * 0.5f * RunV.gPI)) / RunV.gRunDirtHalfRoundLength;
 						}
 					}
 				}
@@ -1780,7 +1780,7 @@ public class RunF : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// On the final bend, this adds outward drift (gRacRunRemindLeft) scaled by the turning stat:
+	/// On the final bend, this adds outward drift (gRacRunRemainLeft) scaled by the turning stat:
 	/// lAdjValue = 1.5 - turnRound/100, so turnRound 100 gives 0.5. The base amount, from 24 down
 	/// to 4, depends on speed relative to this horse's current max speed. For example, base 24
 	/// with turnRound 100 adds 12.
@@ -1792,27 +1792,27 @@ public class RunF : MonoBehaviour {
 				lAdjValue = 0;
 				lAdjValue = lAdjValue + (1.5f - (RunV.gRacHORTurnRound[lHorseNo] / 100));
 				if (RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[lHorseNo] - 50) {
-					RunV.gRacRunRemindLeft[lHorseNo] = RunV.gRacRunRemindLeft[lHorseNo] + 24 * lAdjValue;
+					RunV.gRacRunRemainLeft[lHorseNo] = RunV.gRacRunRemainLeft[lHorseNo] + 24 * lAdjValue;
 				}
 				else {
 					if (RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[lHorseNo] - 100) {
-						RunV.gRacRunRemindLeft[lHorseNo] = RunV.gRacRunRemindLeft[lHorseNo] + 20 * lAdjValue;
+						RunV.gRacRunRemainLeft[lHorseNo] = RunV.gRacRunRemainLeft[lHorseNo] + 20 * lAdjValue;
 					}
 					else {
 						if (RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[lHorseNo] - 110) {
-							RunV.gRacRunRemindLeft[lHorseNo] = RunV.gRacRunRemindLeft[lHorseNo] + 16 * lAdjValue;
+							RunV.gRacRunRemainLeft[lHorseNo] = RunV.gRacRunRemainLeft[lHorseNo] + 16 * lAdjValue;
 						}
 						else {
 							if (RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[lHorseNo] - 120) {
-								RunV.gRacRunRemindLeft[lHorseNo] = RunV.gRacRunRemindLeft[lHorseNo] + 12 * lAdjValue;
+								RunV.gRacRunRemainLeft[lHorseNo] = RunV.gRacRunRemainLeft[lHorseNo] + 12 * lAdjValue;
 							}
 							else {
 								if (RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[lHorseNo] - 130) {
-									RunV.gRacRunRemindLeft[lHorseNo] = RunV.gRacRunRemindLeft[lHorseNo] + 8 * lAdjValue;
+									RunV.gRacRunRemainLeft[lHorseNo] = RunV.gRacRunRemainLeft[lHorseNo] + 8 * lAdjValue;
 								}
 								else {
 									if (RunV.gRacRunCurSpeed[lHorseNo] > RunV.gRacRunCurMaxSpeed[lHorseNo] - 140) {
-										RunV.gRacRunRemindLeft[lHorseNo] = RunV.gRacRunRemindLeft[lHorseNo] + 4 * lAdjValue;
+										RunV.gRacRunRemainLeft[lHorseNo] = RunV.gRacRunRemainLeft[lHorseNo] + 4 * lAdjValue;
 									}
 								}
 							}
@@ -2152,7 +2152,7 @@ public class RunF : MonoBehaviour {
 		}
 		if (!(lAllowMove == lMove)) {
 			if (!(RunV.gRacRunCurSpeed[lHorseNo] <= RunV.gRacRunCurSpeed[lCFHHorseNo])) {
-				RunV.gRacRunRemindFrontNext[lHorseNo] = 60;
+				RunV.gRacRunRemainFrontNext[lHorseNo] = 60;
 			}
 		}
 	}
@@ -2249,8 +2249,8 @@ public class RunF : MonoBehaviour {
 		lHaveToBallOut = false;
 		int lSpeedMargin;
 		lSpeedMargin = 0;
-		float lLefMoveAdj;
-		lLefMoveAdj = 0;
+		float lLeftMoveAdj;
+		lLeftMoveAdj = 0;
 		float lRightMoveAdj;
 		lRightMoveAdj = 0;
 		int lDefaultMoveLeftRight;
@@ -2263,10 +2263,10 @@ public class RunF : MonoBehaviour {
 			if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacRunDistance[4]) {
 				lDefaultMoveLeftRight = 0;
 				if (RunV.gRacRunVer[lHorseNo] <= RunV.gRacRunVer[lCFHHorseNo]) {
-					lLefMoveAdj = RunV.gRunHorseActualHeight + (RunV.gRacRunVer[lCFHHorseNo] - RunV.gRacRunVer[lHorseNo]) + 5;
+					lLeftMoveAdj = RunV.gRunHorseActualHeight + (RunV.gRacRunVer[lCFHHorseNo] - RunV.gRacRunVer[lHorseNo]) + 5;
 				}
 				else {
-					lLefMoveAdj = RunV.gRunHorseActualHeight - (RunV.gRacRunVer[lHorseNo] - RunV.gRacRunVer[lCFHHorseNo]) + 5;
+					lLeftMoveAdj = RunV.gRunHorseActualHeight - (RunV.gRacRunVer[lHorseNo] - RunV.gRacRunVer[lCFHHorseNo]) + 5;
 				}
 				if (RunV.gRacRunVer[lHorseNo] <= RunV.gRacRunVer[lCFHHorseNo]) {
 					lRightMoveAdj = RunV.gRunHorseActualHeight - (RunV.gRacRunVer[lCFHHorseNo] - RunV.gRacRunVer[lHorseNo]) + 5;
@@ -2274,8 +2274,8 @@ public class RunF : MonoBehaviour {
 				else {
 					lRightMoveAdj = RunV.gRunHorseActualHeight + (RunV.gRacRunVer[lHorseNo] - RunV.gRacRunVer[lCFHHorseNo]) + 5;
 				}
-				if (!(lLefMoveAdj <= RunV.gRunHorseActualHeight + 5)) {
-					lLefMoveAdj = RunV.gRunHorseActualHeight + 5;
+				if (!(lLeftMoveAdj <= RunV.gRunHorseActualHeight + 5)) {
+					lLeftMoveAdj = RunV.gRunHorseActualHeight + 5;
 				}
 				if (!(lRightMoveAdj <= RunV.gRunHorseActualHeight + 5)) {
 					lRightMoveAdj = RunV.gRunHorseActualHeight + 5;
@@ -2289,7 +2289,7 @@ public class RunF : MonoBehaviour {
 							lDefaultMoveLeftRight = 3;
 						}
 						else {
-							if (CheckLeftHorse(lHorseNo, lLefMoveAdj) == lLefMoveAdj) {
+							if (CheckLeftHorse(lHorseNo, lLeftMoveAdj) == lLeftMoveAdj) {
 								lDefaultMoveLeftRight = 1;
 							}
 							else {
@@ -2311,7 +2311,7 @@ public class RunF : MonoBehaviour {
 										lDefaultMoveLeftRight = 3;
 									}
 									else {
-										if ((CheckLeftHorse(lHorseNo, lLefMoveAdj) == lLefMoveAdj) && (CheckFrontHorse(lHorseNo, 320, lLefMoveAdj) == 320)) {
+										if ((CheckLeftHorse(lHorseNo, lLeftMoveAdj) == lLeftMoveAdj) && (CheckFrontHorse(lHorseNo, 320, lLeftMoveAdj) == 320)) {
 											lDefaultMoveLeftRight = 1;
 										}
 										else {
@@ -2321,11 +2321,11 @@ public class RunF : MonoBehaviour {
 								}
 							}
 							else {
-								if ((CheckLeftHorse(lHorseNo, lLefMoveAdj) == lLefMoveAdj) && (CheckFrontHorse(lHorseNo, 320, lLefMoveAdj) == 320)) {
+								if ((CheckLeftHorse(lHorseNo, lLeftMoveAdj) == lLeftMoveAdj) && (CheckFrontHorse(lHorseNo, 320, lLeftMoveAdj) == 320)) {
 									lDefaultMoveLeftRight = 1;
 								}
 								else {
-									if (CheckRightHorse(lCFHHorseNo, lLefMoveAdj) == lLefMoveAdj) {
+									if (CheckRightHorse(lCFHHorseNo, lLeftMoveAdj) == lLeftMoveAdj) {
 										lDefaultMoveLeftRight = 4;
 									}
 									else {
@@ -2369,11 +2369,11 @@ public class RunF : MonoBehaviour {
 							}
 							if (!RunV.gRacComputerControl[lHorseNo]) {
 								if (RunV.gRacUserActionLRClick[lHorseNo] == 2 || RunV.gRacUserActionLRClick[lHorseNo] == 4) {
-									CalLeftMove(lHorseNo, lLefMoveAdj, false, false);
+									CalLeftMove(lHorseNo, lLeftMoveAdj, false, false);
 									break;
 								}
 							}
-							CalLeftMove(lHorseNo, lLefMoveAdj, false, false);
+							CalLeftMove(lHorseNo, lLeftMoveAdj, false, false);
 							// After sidestepping, a computer horse's default click side is set to
 							// the opposite side and its queued clicks are cleared, so
 							// ComputerClickHorse picks a fresh direction.
@@ -2389,7 +2389,7 @@ public class RunF : MonoBehaviour {
 							}
 							if (!RunV.gRacComputerControl[lHorseNo]) {
 								if (RunV.gRacUserActionLRClick[lHorseNo] == 2 || RunV.gRacUserActionLRClick[lHorseNo] == 4) {
-									CalLeftMove(lHorseNo, lLefMoveAdj, false, false);
+									CalLeftMove(lHorseNo, lLeftMoveAdj, false, false);
 									break;
 								}
 							}
@@ -2403,7 +2403,7 @@ public class RunF : MonoBehaviour {
 							RunV.gRacHorTempClickRec[lCFHHorseNo] = string.Empty;
 							break;
 						case 4:
-							CalRightMove(lCFHHorseNo, lLefMoveAdj, false, false);
+							CalRightMove(lCFHHorseNo, lLeftMoveAdj, false, false);
 							RunV.gRacComputerDefaultHitLR[lCFHHorseNo] = 1;
 							RunV.gRacHorTempClickRec[lCFHHorseNo] = string.Empty;
 							break;
@@ -2425,13 +2425,13 @@ public class RunF : MonoBehaviour {
 						// horse.
 						if (!(RunV.gRacRunCurSpeed[lHorseNo] - RunV.gRacRunCurSpeed[lCFHHorseNo] < lSpeedMargin) && !(RunV.gRacRunCurSpeed[lHorseNo] - lSpeedMargin < RunV.gRacRunCurSpeed[lCFHHorseNo])) {
 							if (RunV.gRacRunVer[lHorseNo] <= RunV.gRacRunVer[lCFHHorseNo]) {
-								lLefMoveAdj = RunV.gRunHorseActualHeight + (RunV.gRacRunVer[lCFHHorseNo] - RunV.gRacRunVer[lHorseNo]) + 1;
+								lLeftMoveAdj = RunV.gRunHorseActualHeight + (RunV.gRacRunVer[lCFHHorseNo] - RunV.gRacRunVer[lHorseNo]) + 1;
 							}
 							else {
-								lLefMoveAdj = RunV.gRunHorseActualHeight - (RunV.gRacRunVer[lHorseNo] - RunV.gRacRunVer[lCFHHorseNo]) + 1;
+								lLeftMoveAdj = RunV.gRunHorseActualHeight - (RunV.gRacRunVer[lHorseNo] - RunV.gRacRunVer[lCFHHorseNo]) + 1;
 							}
 							lHaveToBallOut = false;
-							CheckLeftHorse(lHorseNo, lLefMoveAdj);
+							CheckLeftHorse(lHorseNo, lLeftMoveAdj);
 							lCLHHorseNo = RunV.gCLHRetHorseNo;
 							lCLHNoofLeftHorse = RunV.gCLHNoofLeftHorse;
 							if (lCLHNoofLeftHorse == 0) {
@@ -2448,7 +2448,7 @@ public class RunF : MonoBehaviour {
 									// enough, that horse is marked with StopLR 5 and this horse
 									// pays 1 top power. With a second horse in the way the cost is
 									// 2 and both are marked.
-									if (CheckLeftHorse(lCLHHorseNo, lLefMoveAdj) == lLefMoveAdj) {
+									if (CheckLeftHorse(lCLHHorseNo, lLeftMoveAdj) == lLeftMoveAdj) {
 										lHaveToBallOut = true;
 										RunV.gRacUserActionStopLR[lCLHHorseNo] = 5;
 										ReduceTopPower(lHorseNo, 1);
@@ -2461,7 +2461,7 @@ public class RunF : MonoBehaviour {
 									else {
 										lCLHHorseNo2 = RunV.gCLHRetHorseNo;
 										lCLHNoofLeftHorse2 = RunV.gCLHNoofLeftHorse;
-										if (CheckLeftHorse(lCLHHorseNo2, lLefMoveAdj) == lLefMoveAdj) {
+										if (CheckLeftHorse(lCLHHorseNo2, lLeftMoveAdj) == lLeftMoveAdj) {
 											lHaveToBallOut = true;
 											RunV.gRacUserActionStopLR[lCLHHorseNo] = 5;
 											RunV.gRacUserActionStopLR[lCLHHorseNo2] = 5;
@@ -2484,7 +2484,7 @@ public class RunF : MonoBehaviour {
 								}
 							}
 							if (lHaveToBallOut) {
-								CalLeftMove(lHorseNo, lLefMoveAdj, false, false);
+								CalLeftMove(lHorseNo, lLeftMoveAdj, false, false);
 								RunV.gRacUserActionStopLR[lHorseNo] = 5;
 							}
 						}
@@ -2625,7 +2625,7 @@ public class RunF : MonoBehaviour {
 	/// This pushes a chain of up to four horses to the right. The part of the move that one horse
 	/// cannot make is passed to the horse blocking it. When lNoCheckBoomLR is true, that passed-on
 	/// amount is first scaled by CheckHorseBoomLR and floored. The queued moves for every horse in
-	/// the chain go into gRacRunRemindRightNext, which only ever increases in this method.
+	/// the chain go into gRacRunRemainRightNext, which only ever increases in this method.
 	/// lBoomAllLeftHorse is not read.
 	/// </summary>
 	public static void CalRightMove (int lHorseNo, float lMove, bool lBoomAllLeftHorse, bool lNoCheckBoomLR) {
@@ -2637,14 +2637,14 @@ public class RunF : MonoBehaviour {
 		lTempAllowMove2 = 0;
 		float lTempAllowMove3;
 		lTempAllowMove3 = 0;
-		float lRemindLeftRight;
-		lRemindLeftRight = 0;
-		float lRemindRight;
-		lRemindRight = 0;
-		float lRemindRight2;
-		lRemindRight2 = 0;
-		float lRemindRight3;
-		lRemindRight3 = 0;
+		float lRemainLeftRight;
+		lRemainLeftRight = 0;
+		float lRemainRight;
+		lRemainRight = 0;
+		float lRemainRight2;
+		lRemainRight2 = 0;
+		float lRemainRight3;
+		lRemainRight3 = 0;
 		int lCRHNum1;
 		lCRHNum1 = 0;
 		int lCRHNum2;
@@ -2656,25 +2656,25 @@ public class RunF : MonoBehaviour {
 		lAllowMove = CheckRightHorse(lHorseNo, lMove);
 		lCRHNum1 = RunV.gCRHRetHorseNo;
 		if (lCRHNum1 > 0) {
-			lRemindLeftRight = lMove - lAllowMove;
+			lRemainLeftRight = lMove - lAllowMove;
 			if (lNoCheckBoomLR) {
-				lRemindLeftRight = Mathf.Floor(lRemindLeftRight * CheckHorseBoomLR(lHorseNo));
+				lRemainLeftRight = Mathf.Floor(lRemainLeftRight * CheckHorseBoomLR(lHorseNo));
 			}
-			if (!(lRemindLeftRight <= 0)) {
-				lTempAllowMove1 = CheckRightHorse(lCRHNum1, lRemindLeftRight);
+			if (!(lRemainLeftRight <= 0)) {
+				lTempAllowMove1 = CheckRightHorse(lCRHNum1, lRemainLeftRight);
 				lCRHNum2 = RunV.gCRHRetHorseNo;
 				if (lCRHNum2 > 0) {
-					lRemindRight = lRemindLeftRight - lTempAllowMove1;
-					if (!(lRemindRight <= 0)) {
-						lTempAllowMove2 = CheckRightHorse(lCRHNum2, lRemindRight);
+					lRemainRight = lRemainLeftRight - lTempAllowMove1;
+					if (!(lRemainRight <= 0)) {
+						lTempAllowMove2 = CheckRightHorse(lCRHNum2, lRemainRight);
 						lCRHNum3 = RunV.gCRHRetHorseNo;
 						if (lCRHNum3 > 0) {
-							lRemindRight2 = lRemindRight - lTempAllowMove2;
-							if (!(lRemindRight2 <= 0)) {
-								lTempAllowMove3 = CheckRightHorse(lCRHNum3, lRemindRight2);
+							lRemainRight2 = lRemainRight - lTempAllowMove2;
+							if (!(lRemainRight2 <= 0)) {
+								lTempAllowMove3 = CheckRightHorse(lCRHNum3, lRemainRight2);
 								lCRHNum4 = RunV.gCRHRetHorseNo;
 								if (lCRHNum4 > 0) {
-									lRemindRight3 = lRemindRight2 - lTempAllowMove3;
+									lRemainRight3 = lRemainRight2 - lTempAllowMove3;
 								}
 							}
 						}
@@ -2682,63 +2682,63 @@ public class RunF : MonoBehaviour {
 				}
 			}
 		}
-		if (lCRHNum4 > 0 && !(lRemindRight3 <= 0)) {
-			if (lRemindRight3 > RunV.gRacRunRemindRightNext[lCRHNum4]) {
-				RunV.gRacRunRemindRightNext[lCRHNum4] = lRemindRight3;
+		if (lCRHNum4 > 0 && !(lRemainRight3 <= 0)) {
+			if (lRemainRight3 > RunV.gRacRunRemainRightNext[lCRHNum4]) {
+				RunV.gRacRunRemainRightNext[lCRHNum4] = lRemainRight3;
 			}
-			if (lRemindRight2 > RunV.gRacRunRemindRightNext[lCRHNum3]) {
-				RunV.gRacRunRemindRightNext[lCRHNum3] = lRemindRight2;
+			if (lRemainRight2 > RunV.gRacRunRemainRightNext[lCRHNum3]) {
+				RunV.gRacRunRemainRightNext[lCRHNum3] = lRemainRight2;
 			}
-			if (lRemindRight > RunV.gRacRunRemindRightNext[lCRHNum2]) {
-				RunV.gRacRunRemindRightNext[lCRHNum2] = lRemindRight;
+			if (lRemainRight > RunV.gRacRunRemainRightNext[lCRHNum2]) {
+				RunV.gRacRunRemainRightNext[lCRHNum2] = lRemainRight;
 			}
-			if (lRemindLeftRight > RunV.gRacRunRemindRightNext[lCRHNum1]) {
-				RunV.gRacRunRemindRightNext[lCRHNum1] = lRemindLeftRight;
+			if (lRemainLeftRight > RunV.gRacRunRemainRightNext[lCRHNum1]) {
+				RunV.gRacRunRemainRightNext[lCRHNum1] = lRemainLeftRight;
 			}
-			if (lMove > RunV.gRacRunRemindRightNext[lHorseNo]) {
-				RunV.gRacRunRemindRightNext[lHorseNo] = lMove;
+			if (lMove > RunV.gRacRunRemainRightNext[lHorseNo]) {
+				RunV.gRacRunRemainRightNext[lHorseNo] = lMove;
 			}
 		}
 		else {
-			if (lCRHNum3 > 0 && !(lRemindRight2 <= 0)) {
-				if (lRemindRight2 > RunV.gRacRunRemindRightNext[lCRHNum3]) {
-					RunV.gRacRunRemindRightNext[lCRHNum3] = lRemindRight2;
+			if (lCRHNum3 > 0 && !(lRemainRight2 <= 0)) {
+				if (lRemainRight2 > RunV.gRacRunRemainRightNext[lCRHNum3]) {
+					RunV.gRacRunRemainRightNext[lCRHNum3] = lRemainRight2;
 				}
-				if (lRemindRight > RunV.gRacRunRemindRightNext[lCRHNum2]) {
-					RunV.gRacRunRemindRightNext[lCRHNum2] = lRemindRight;
+				if (lRemainRight > RunV.gRacRunRemainRightNext[lCRHNum2]) {
+					RunV.gRacRunRemainRightNext[lCRHNum2] = lRemainRight;
 				}
-				if (lRemindLeftRight > RunV.gRacRunRemindRightNext[lCRHNum1]) {
-					RunV.gRacRunRemindRightNext[lCRHNum1] = lRemindLeftRight;
+				if (lRemainLeftRight > RunV.gRacRunRemainRightNext[lCRHNum1]) {
+					RunV.gRacRunRemainRightNext[lCRHNum1] = lRemainLeftRight;
 				}
-				if (lMove > RunV.gRacRunRemindRightNext[lHorseNo]) {
-					RunV.gRacRunRemindRightNext[lHorseNo] = lMove;
+				if (lMove > RunV.gRacRunRemainRightNext[lHorseNo]) {
+					RunV.gRacRunRemainRightNext[lHorseNo] = lMove;
 				}
 			}
 			else {
-				if (lCRHNum2 > 0 && !(lRemindRight <= 0)) {
-					if (lRemindRight > RunV.gRacRunRemindRightNext[lCRHNum2]) {
-						RunV.gRacRunRemindRightNext[lCRHNum2] = lRemindRight;
+				if (lCRHNum2 > 0 && !(lRemainRight <= 0)) {
+					if (lRemainRight > RunV.gRacRunRemainRightNext[lCRHNum2]) {
+						RunV.gRacRunRemainRightNext[lCRHNum2] = lRemainRight;
 					}
-					if (lRemindLeftRight > RunV.gRacRunRemindRightNext[lCRHNum1]) {
-						RunV.gRacRunRemindRightNext[lCRHNum1] = lRemindLeftRight;
+					if (lRemainLeftRight > RunV.gRacRunRemainRightNext[lCRHNum1]) {
+						RunV.gRacRunRemainRightNext[lCRHNum1] = lRemainLeftRight;
 					}
-					if (lMove > RunV.gRacRunRemindRightNext[lHorseNo]) {
-						RunV.gRacRunRemindRightNext[lHorseNo] = lMove;
+					if (lMove > RunV.gRacRunRemainRightNext[lHorseNo]) {
+						RunV.gRacRunRemainRightNext[lHorseNo] = lMove;
 					}
 				}
 				else {
-					if (lCRHNum1 > 0 && !(lRemindLeftRight <= 0)) {
-						if (lRemindLeftRight > RunV.gRacRunRemindRightNext[lCRHNum1]) {
-							RunV.gRacRunRemindRightNext[lCRHNum1] = lRemindLeftRight;
+					if (lCRHNum1 > 0 && !(lRemainLeftRight <= 0)) {
+						if (lRemainLeftRight > RunV.gRacRunRemainRightNext[lCRHNum1]) {
+							RunV.gRacRunRemainRightNext[lCRHNum1] = lRemainLeftRight;
 						}
-						if (lMove > RunV.gRacRunRemindRightNext[lHorseNo]) {
-							RunV.gRacRunRemindRightNext[lHorseNo] = lMove;
+						if (lMove > RunV.gRacRunRemainRightNext[lHorseNo]) {
+							RunV.gRacRunRemainRightNext[lHorseNo] = lMove;
 						}
 					}
 					else {
 						if (lCRHNum1 == 0) {
-							if (lMove > RunV.gRacRunRemindRightNext[lHorseNo]) {
-								RunV.gRacRunRemindRightNext[lHorseNo] = lMove;
+							if (lMove > RunV.gRacRunRemainRightNext[lHorseNo]) {
+								RunV.gRacRunRemainRightNext[lHorseNo] = lMove;
 							}
 						}
 					}
@@ -2752,9 +2752,9 @@ public class RunF : MonoBehaviour {
 	/// leftover is passed on, and 0 gives 0.5.
 	/// </summary>
 	public static float CheckHorseBoomLR (int lHorseNo) {
-		float lBoomLEft;
-		lBoomLEft = 0.5f + (RunV.gRacHORBoomLR[lHorseNo] / 100) / 2;
-		return lBoomLEft;
+		float lBoomLeft;
+		lBoomLeft = 0.5f + (RunV.gRacHORBoomLR[lHorseNo] / 100) / 2;
+		return lBoomLeft;
 	}
 	
 	public static void HorseLeftMove (int lHorseNo, float lMove, bool lReducePower) {
@@ -2838,7 +2838,7 @@ public class RunF : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// This is the leftward counterpart of CalRightMove, queuing into gRacRunRemindLeftNext.
+	/// This is the leftward counterpart of CalRightMove, queuing into gRacRunRemainLeftNext.
 	/// </summary>
 	public static void CalLeftMove (int lHorseNo, float lMove, bool lBoomAllLeftHorse, bool lNoCheckBoomLR) {
 		float lAllowMove;
@@ -2857,36 +2857,36 @@ public class RunF : MonoBehaviour {
 		lCLHNum3 = 0;
 		int lCLHNum4;
 		lCLHNum4 = 0;
-		float lRemindLeftRight;
-		lRemindLeftRight = 0;
-		float lRemindLeft;
-		lRemindLeft = 0;
-		float lRemindLeft2;
-		lRemindLeft2 = 0;
-		float lRemindLeft3;
-		lRemindLeft3 = 0;
+		float lRemainLeftRight;
+		lRemainLeftRight = 0;
+		float lRemainLeft;
+		lRemainLeft = 0;
+		float lRemainLeft2;
+		lRemainLeft2 = 0;
+		float lRemainLeft3;
+		lRemainLeft3 = 0;
 		lAllowMove = CheckLeftHorse(lHorseNo, lMove);
 		lCLHNum1 = RunV.gCLHRetHorseNo;
 		if (lCLHNum1 > 0) {
-			lRemindLeftRight = lMove - lAllowMove;
+			lRemainLeftRight = lMove - lAllowMove;
 			if (lNoCheckBoomLR) {
-				lRemindLeftRight = Mathf.Floor(lRemindLeftRight * CheckHorseBoomLR(lHorseNo));
+				lRemainLeftRight = Mathf.Floor(lRemainLeftRight * CheckHorseBoomLR(lHorseNo));
 			}
-			if (!(lRemindLeftRight <= 0)) {
-				lTempAllowMove1 = CheckLeftHorse(lCLHNum1, lRemindLeftRight);
+			if (!(lRemainLeftRight <= 0)) {
+				lTempAllowMove1 = CheckLeftHorse(lCLHNum1, lRemainLeftRight);
 				lCLHNum2 = RunV.gCLHRetHorseNo;
 				if (lCLHNum2 > 0) {
-					lRemindLeft = lRemindLeftRight - lTempAllowMove1;
-					if (!(lRemindLeft <= 0)) {
-						lTempAllowMove2 = CheckLeftHorse(lCLHNum2, lRemindLeft);
+					lRemainLeft = lRemainLeftRight - lTempAllowMove1;
+					if (!(lRemainLeft <= 0)) {
+						lTempAllowMove2 = CheckLeftHorse(lCLHNum2, lRemainLeft);
 						lCLHNum3 = RunV.gCLHRetHorseNo;
 						if (lCLHNum3 > 0) {
-							lRemindLeft2 = lRemindLeft - lTempAllowMove2;
-							if (!(lRemindLeft2 <= 0)) {
-								lTempAllowMove3 = CheckLeftHorse(lCLHNum3, lRemindLeft2);
+							lRemainLeft2 = lRemainLeft - lTempAllowMove2;
+							if (!(lRemainLeft2 <= 0)) {
+								lTempAllowMove3 = CheckLeftHorse(lCLHNum3, lRemainLeft2);
 								lCLHNum4 = RunV.gCLHRetHorseNo;
 								if (lCLHNum4 > 0) {
-									lRemindLeft3 = lRemindLeft2 - lTempAllowMove3;
+									lRemainLeft3 = lRemainLeft2 - lTempAllowMove3;
 								}
 							}
 						}
@@ -2894,63 +2894,63 @@ public class RunF : MonoBehaviour {
 				}
 			}
 		}
-		if (lCLHNum4 > 0 && !(lRemindLeft3 <= 0)) {
-			if (lRemindLeft3 > RunV.gRacRunRemindLeftNext[lCLHNum4]) {
-				RunV.gRacRunRemindLeftNext[lCLHNum4] = lRemindLeft3;
+		if (lCLHNum4 > 0 && !(lRemainLeft3 <= 0)) {
+			if (lRemainLeft3 > RunV.gRacRunRemainLeftNext[lCLHNum4]) {
+				RunV.gRacRunRemainLeftNext[lCLHNum4] = lRemainLeft3;
 			}
-			if (lRemindLeft2 > RunV.gRacRunRemindLeftNext[lCLHNum3]) {
-				RunV.gRacRunRemindLeftNext[lCLHNum3] = lRemindLeft2;
+			if (lRemainLeft2 > RunV.gRacRunRemainLeftNext[lCLHNum3]) {
+				RunV.gRacRunRemainLeftNext[lCLHNum3] = lRemainLeft2;
 			}
-			if (lRemindLeft > RunV.gRacRunRemindLeftNext[lCLHNum2]) {
-				RunV.gRacRunRemindLeftNext[lCLHNum2] = lRemindLeft;
+			if (lRemainLeft > RunV.gRacRunRemainLeftNext[lCLHNum2]) {
+				RunV.gRacRunRemainLeftNext[lCLHNum2] = lRemainLeft;
 			}
-			if (lRemindLeftRight > RunV.gRacRunRemindLeftNext[lCLHNum1]) {
-				RunV.gRacRunRemindLeftNext[lCLHNum1] = lRemindLeftRight;
+			if (lRemainLeftRight > RunV.gRacRunRemainLeftNext[lCLHNum1]) {
+				RunV.gRacRunRemainLeftNext[lCLHNum1] = lRemainLeftRight;
 			}
-			if (lMove > RunV.gRacRunRemindLeftNext[lHorseNo]) {
-				RunV.gRacRunRemindLeftNext[lHorseNo] = lMove;
+			if (lMove > RunV.gRacRunRemainLeftNext[lHorseNo]) {
+				RunV.gRacRunRemainLeftNext[lHorseNo] = lMove;
 			}
 		}
 		else {
-			if (lCLHNum3 > 0 && !(lRemindLeft2 <= 0)) {
-				if (lRemindLeft2 > RunV.gRacRunRemindLeftNext[lCLHNum3]) {
-					RunV.gRacRunRemindLeftNext[lCLHNum3] = lRemindLeft2;
+			if (lCLHNum3 > 0 && !(lRemainLeft2 <= 0)) {
+				if (lRemainLeft2 > RunV.gRacRunRemainLeftNext[lCLHNum3]) {
+					RunV.gRacRunRemainLeftNext[lCLHNum3] = lRemainLeft2;
 				}
-				if (lRemindLeft > RunV.gRacRunRemindLeftNext[lCLHNum2]) {
-					RunV.gRacRunRemindLeftNext[lCLHNum2] = lRemindLeft;
+				if (lRemainLeft > RunV.gRacRunRemainLeftNext[lCLHNum2]) {
+					RunV.gRacRunRemainLeftNext[lCLHNum2] = lRemainLeft;
 				}
-				if (lRemindLeftRight > RunV.gRacRunRemindLeftNext[lCLHNum1]) {
-					RunV.gRacRunRemindLeftNext[lCLHNum1] = lRemindLeftRight;
+				if (lRemainLeftRight > RunV.gRacRunRemainLeftNext[lCLHNum1]) {
+					RunV.gRacRunRemainLeftNext[lCLHNum1] = lRemainLeftRight;
 				}
-				if (lMove > RunV.gRacRunRemindLeftNext[lHorseNo]) {
-					RunV.gRacRunRemindLeftNext[lHorseNo] = lMove;
+				if (lMove > RunV.gRacRunRemainLeftNext[lHorseNo]) {
+					RunV.gRacRunRemainLeftNext[lHorseNo] = lMove;
 				}
 			}
 			else {
-				if (lCLHNum2 > 0 && !(lRemindLeft <= 0)) {
-					if (lRemindLeft > RunV.gRacRunRemindLeftNext[lCLHNum2]) {
-						RunV.gRacRunRemindLeftNext[lCLHNum2] = lRemindLeft;
+				if (lCLHNum2 > 0 && !(lRemainLeft <= 0)) {
+					if (lRemainLeft > RunV.gRacRunRemainLeftNext[lCLHNum2]) {
+						RunV.gRacRunRemainLeftNext[lCLHNum2] = lRemainLeft;
 					}
-					if (lRemindLeftRight > RunV.gRacRunRemindLeftNext[lCLHNum1]) {
-						RunV.gRacRunRemindLeftNext[lCLHNum1] = lRemindLeftRight;
+					if (lRemainLeftRight > RunV.gRacRunRemainLeftNext[lCLHNum1]) {
+						RunV.gRacRunRemainLeftNext[lCLHNum1] = lRemainLeftRight;
 					}
-					if (lMove > RunV.gRacRunRemindLeftNext[lHorseNo]) {
-						RunV.gRacRunRemindLeftNext[lHorseNo] = lMove;
+					if (lMove > RunV.gRacRunRemainLeftNext[lHorseNo]) {
+						RunV.gRacRunRemainLeftNext[lHorseNo] = lMove;
 					}
 				}
 				else {
-					if (lCLHNum1 > 0 && !(lRemindLeftRight <= 0)) {
-						if (lRemindLeftRight > RunV.gRacRunRemindLeftNext[lCLHNum1]) {
-							RunV.gRacRunRemindLeftNext[lCLHNum1] = lRemindLeftRight;
+					if (lCLHNum1 > 0 && !(lRemainLeftRight <= 0)) {
+						if (lRemainLeftRight > RunV.gRacRunRemainLeftNext[lCLHNum1]) {
+							RunV.gRacRunRemainLeftNext[lCLHNum1] = lRemainLeftRight;
 						}
-						if (lMove > RunV.gRacRunRemindLeftNext[lHorseNo]) {
-							RunV.gRacRunRemindLeftNext[lHorseNo] = lMove;
+						if (lMove > RunV.gRacRunRemainLeftNext[lHorseNo]) {
+							RunV.gRacRunRemainLeftNext[lHorseNo] = lMove;
 						}
 					}
 					else {
 						if (lCLHNum1 == 0) {
-							if (lMove > RunV.gRacRunRemindLeftNext[lHorseNo]) {
-								RunV.gRacRunRemindLeftNext[lHorseNo] = lMove;
+							if (lMove > RunV.gRacRunRemainLeftNext[lHorseNo]) {
+								RunV.gRacRunRemainLeftNext[lHorseNo] = lMove;
 							}
 						}
 					}
@@ -2966,11 +2966,11 @@ public class RunF : MonoBehaviour {
 	/// If there is no room on that side the speed gain is cut to 90%.
 	/// </summary>
 	public static void HorseClick (int lHorseNo, float lMove, int lLR, int lPower) {
-		float lRemind;
-		lRemind = 0;
+		float lRemain;
+		lRemain = 0;
 		if (!(RunV.gRacRunCurTopPower[lHorseNo] <= 0)) {
 			if (!(RunV.gRacRunCurPower[lHorseNo] <= 0)) {
-				lRemind = 0;
+				lRemain = 0;
 				if (!(RunV.gRacRunHor[lHorseNo] <= RunV.gRacRunDistance[4])) {
 					// The LR click code records the last click for CalFrontMove: 1 is right weak,
 					// 3 right strong, 2 left weak, 4 left strong.
@@ -2994,55 +2994,55 @@ public class RunF : MonoBehaviour {
 					}
 					if (RunV.gRacHORControl[lHorseNo] >= 0 && RunV.gRacHORControl[lHorseNo] <= 10) {
 						if (lPower == 1) {
-							lRemind = 6;
+							lRemain = 6;
 						}
 						else {
-							lRemind = 12;
+							lRemain = 12;
 						}
 					}
 					else {
 						if (RunV.gRacHORControl[lHorseNo] >= 10 && RunV.gRacHORControl[lHorseNo] <= 30) {
 							if (lPower == 1) {
-								lRemind = 5;
+								lRemain = 5;
 							}
 							else {
-								lRemind = 10;
+								lRemain = 10;
 							}
 						}
 						else {
 							if (RunV.gRacHORControl[lHorseNo] >= 30 && RunV.gRacHORControl[lHorseNo] <= 50) {
 								if (lPower == 1) {
-									lRemind = 4;
+									lRemain = 4;
 								}
 								else {
-									lRemind = 8;
+									lRemain = 8;
 								}
 							}
 							else {
 								if (RunV.gRacHORControl[lHorseNo] >= 50 && RunV.gRacHORControl[lHorseNo] <= 70) {
 									if (lPower == 1) {
-										lRemind = 3;
+										lRemain = 3;
 									}
 									else {
-										lRemind = 6;
+										lRemain = 6;
 									}
 								}
 								else {
 									if (RunV.gRacHORControl[lHorseNo] >= 70 && RunV.gRacHORControl[lHorseNo] <= 90) {
 										if (lPower == 1) {
-											lRemind = 2;
+											lRemain = 2;
 										}
 										else {
-											lRemind = 4;
+											lRemain = 4;
 										}
 									}
 									else {
 										if (RunV.gRacHORControl[lHorseNo] >= 90 && RunV.gRacHORControl[lHorseNo] <= 100) {
 											if (lPower == 1) {
-												lRemind = 1;
+												lRemain = 1;
 											}
 											else {
-												lRemind = 2;
+												lRemain = 2;
 											}
 										}
 									}
@@ -3052,8 +3052,8 @@ public class RunF : MonoBehaviour {
 					}
 				}
 				if (lLR == 1) {
-					if (lRemind > 0) {
-						RunV.gRacRunRemindRight[lHorseNo] = RunV.gRacRunRemindRight[lHorseNo] + lRemind;
+					if (lRemain > 0) {
+						RunV.gRacRunRemainRight[lHorseNo] = RunV.gRacRunRemainRight[lHorseNo] + lRemain;
 						if (CheckRightHorse(lHorseNo, 10) == 0) {
 							lMove = lMove * 0.9f;
 						}
@@ -3061,8 +3061,8 @@ public class RunF : MonoBehaviour {
 				}
 				else {
 					if (lLR == 2) {
-						if (lRemind > 0) {
-							RunV.gRacRunRemindLeft[lHorseNo] = RunV.gRacRunRemindLeft[lHorseNo] + lRemind;
+						if (lRemain > 0) {
+							RunV.gRacRunRemainLeft[lHorseNo] = RunV.gRacRunRemainLeft[lHorseNo] + lRemain;
 							if (CheckLeftHorse(lHorseNo, 10) == 0) {
 								lMove = lMove * 0.9f;
 							}
@@ -3428,8 +3428,8 @@ public class RunF : MonoBehaviour {
 			RunV.gRacHORMaxSpeed[lHorseNo] = CalMaxSpeedDependDistance(Convert.ToInt32(RunV.gRacHORDistance[lHorseNo]), RunV.gRacHORMaxSpeed[lHorseNo]);
 		}
 		// A start delay from 0 to 99 is drawn, and a copy is kept for later use.
-		RunV.gRacRunGateDelate[lHorseNo] = Convert.ToInt32(0 + Mathf.Floor(UnityEngine.Random.value * 100));
-		RunV.gRacRunStoreGateDelate[lHorseNo] = RunV.gRacRunGateDelate[lHorseNo];
+		RunV.gRacRunGateDelay[lHorseNo] = Convert.ToInt32(0 + Mathf.Floor(UnityEngine.Random.value * 100));
+		RunV.gRacRunStoreGateDelay[lHorseNo] = RunV.gRacRunGateDelay[lHorseNo];
 		RunV.gRacRunLeftBoom[lHorseNo] = 0;
 		RunV.gRacRunRightBoom[lHorseNo] = 0;
 		RunV.gRacRunNoofBoom[lHorseNo] = 0;
@@ -3461,16 +3461,16 @@ public class RunF : MonoBehaviour {
 		RunV.gRacRunSpeedStatus5[lHorseNo] = 0;
 		RunV.gRacRunVerPos[lHorseNo] = 0;
 		RunV.gRacRunNoofStop[lHorseNo] = 0;
-		RunV.gRacRunRemindCount[lHorseNo] = 0;
-		RunV.gRacRunRemindSpeed[lHorseNo] = 0;
-		RunV.gRacRunRemindSpeedFlag[lHorseNo] = 0;
-		RunV.gRacRunRemindLeft[lHorseNo] = 0;
-		RunV.gRacRunRemindLeftFlag[lHorseNo] = 0;
-		RunV.gRacRunRemindRight[lHorseNo] = 0;
-		RunV.gRacRunRemindRightFlag[lHorseNo] = 0;
-		RunV.gRacRunRemindFrontNext[lHorseNo] = 0;
-		RunV.gRacRunRemindLeftNext[lHorseNo] = 0;
-		RunV.gRacRunRemindRightNext[lHorseNo] = 0;
+		RunV.gRacRunRemainCount[lHorseNo] = 0;
+		RunV.gRacRunRemainSpeed[lHorseNo] = 0;
+		RunV.gRacRunRemainSpeedFlag[lHorseNo] = 0;
+		RunV.gRacRunRemainLeft[lHorseNo] = 0;
+		RunV.gRacRunRemainLeftFlag[lHorseNo] = 0;
+		RunV.gRacRunRemainRight[lHorseNo] = 0;
+		RunV.gRacRunRemainRightFlag[lHorseNo] = 0;
+		RunV.gRacRunRemainFrontNext[lHorseNo] = 0;
+		RunV.gRacRunRemainLeftNext[lHorseNo] = 0;
+		RunV.gRacRunRemainRightNext[lHorseNo] = 0;
 		RunV.gRacRunClickStop[lHorseNo] = 0;
 		RunV.gRacRunLast100Speed[lHorseNo] = 0;
 		RunV.gRacHorHitWeatherRM1 = 0;
@@ -3777,7 +3777,7 @@ public class RunF : MonoBehaviour {
 		lHorX = 0;
 		RunV.gRacTempResult = 0;
 		RunV.gRacCountDown = 1;
-		RunV.gRacDelateCountDown = 10;
+		RunV.gRacDelayCountDown = 10;
 		RunV.gRacNoofComputerHorse = 0;
 		if (RunV.gRacMode != 7) {
 			RunV.gRacTotalTime = 0;
@@ -3835,9 +3835,9 @@ public class RunF : MonoBehaviour {
 			// Working back from the finish, the grass course has a 450 m straight, a half-round
 			// bend, a 500 m straight and another bend. gRacControlLFStart is 120 m before the home
 			// straight begins. Land 2 leaves all of these at their previous values.
-			RunV.gRacRoundDistance[1] = RunV.gRacDistance * 100 - (45000 + RunV.gRunGrassHalfRoundLenght + 50000 + RunV.gRunGrassHalfRoundLenght);
-			RunV.gRacRoundDistance[2] = RunV.gRacDistance * 100 - (45000 + RunV.gRunGrassHalfRoundLenght + 50000);
-			RunV.gRacRoundDistance[3] = RunV.gRacDistance * 100 - (45000 + RunV.gRunGrassHalfRoundLenght);
+			RunV.gRacRoundDistance[1] = RunV.gRacDistance * 100 - (45000 + RunV.gRunGrassHalfRoundLength + 50000 + RunV.gRunGrassHalfRoundLength);
+			RunV.gRacRoundDistance[2] = RunV.gRacDistance * 100 - (45000 + RunV.gRunGrassHalfRoundLength + 50000);
+			RunV.gRacRoundDistance[3] = RunV.gRacDistance * 100 - (45000 + RunV.gRunGrassHalfRoundLength);
 			RunV.gRacRoundDistance[4] = RunV.gRacDistance * 100 - 45000;
 			RunV.gRacControlLFStart = RunV.gRacRoundDistance[4] - 12000;
 			RunV.gRacControlLFEnd = RunV.gRacRoundDistance[4];
@@ -3849,9 +3849,9 @@ public class RunF : MonoBehaviour {
 			RunV.gRacRunDistance[2] = RunV.gRacFirstDistance[4];
 			RunV.gRacRunDistance[3] = RunV.gRacLastDistance[8];
 			RunV.gRacRunDistance[4] = RunV.gRacLastDistance[4] - 4450;
-			RunV.gRacRoundDistance[1] = RunV.gRacDistance * 100 - (44500 + RunV.gRunDirtHalfRoundLenght + 49000 + RunV.gRunDirtHalfRoundLenght);
-			RunV.gRacRoundDistance[2] = RunV.gRacDistance * 100 - (44500 + RunV.gRunDirtHalfRoundLenght + 49000);
-			RunV.gRacRoundDistance[3] = RunV.gRacDistance * 100 - (44500 + RunV.gRunDirtHalfRoundLenght);
+			RunV.gRacRoundDistance[1] = RunV.gRacDistance * 100 - (44500 + RunV.gRunDirtHalfRoundLength + 49000 + RunV.gRunDirtHalfRoundLength);
+			RunV.gRacRoundDistance[2] = RunV.gRacDistance * 100 - (44500 + RunV.gRunDirtHalfRoundLength + 49000);
+			RunV.gRacRoundDistance[3] = RunV.gRacDistance * 100 - (44500 + RunV.gRunDirtHalfRoundLength);
 			RunV.gRacRoundDistance[4] = RunV.gRacDistance * 100 - 44500;
 			RunV.gRacControlLFStart = RunV.gRacRoundDistance[4] - 12000;
 			RunV.gRacControlLFEnd = RunV.gRacRoundDistance[4];

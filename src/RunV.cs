@@ -32,12 +32,12 @@ public class RunV : MonoBehaviour
     /// This value is used in the grass start Z values below. Those initializers run in text order,
     /// so this line must stay above them or they would read 0.
     /// </summary>
-    public static float gRunGrassHalfRoundLenght = 45242.703125f;
+    public static float gRunGrassHalfRoundLength = 45242.703125f;
     /// <summary>
     /// This value is used in the dirt start Z values below and must stay above them for the same
     /// ordering reason.
     /// </summary>
-    public static float gRunDirtHalfRoundLenght = 32183.103515625f;
+    public static float gRunDirtHalfRoundLength = 32183.103515625f;
     /// <summary>
     /// This is the float nearest to pi. Arithmetic done with it stays in single precision.
     /// </summary>
@@ -52,61 +52,61 @@ public class RunV : MonoBehaviour
     /// Start Z values use distance × 100, so 1200 becomes 120000. This one is 55000 + (120000 −
     /// 45242.703125 − 45000) = 84757.296875.
     /// </summary>
-    public static float gRunGrass1200StartZ = 55000 + (120000 - gRunGrassHalfRoundLenght - 45000);
+    public static float gRunGrass1200StartZ = 55000 + (120000 - gRunGrassHalfRoundLength - 45000);
     public static float gRunGrass1400StartX = 32534.400390625f;
     /// <summary>
     /// 55000 + (140000 − 45242.703125 − 45000) = 104757.296875. Each extra 200 of distance on this
     /// straight adds 20000 to Z.
     /// </summary>
-    public static float gRunGrass1400StartZ = 55000 + (140000 - gRunGrassHalfRoundLenght - 45000);
+    public static float gRunGrass1400StartZ = 55000 + (140000 - gRunGrassHalfRoundLength - 45000);
     public static float gRunGrass1600StartX = 32534.400390625f;
     /// <summary>
     /// 55000 + (160000 − 45242.703125 − 45000) = 124757.296875.
     /// </summary>
-    public static float gRunGrass1600StartZ = 55000 + (160000 - gRunGrassHalfRoundLenght - 45000);
+    public static float gRunGrass1600StartZ = 55000 + (160000 - gRunGrassHalfRoundLength - 45000);
     public static float gRunGrass1800StartX = 32534.400390625f;
     /// <summary>
     /// 55000 + (180000 − 45242.703125 − 45000) = 144757.296875.
     /// </summary>
-    public static float gRunGrass1800StartZ = 55000 + (180000 - gRunGrassHalfRoundLenght - 45000);
+    public static float gRunGrass1800StartZ = 55000 + (180000 - gRunGrassHalfRoundLength - 45000);
     public static int gRunGrass2000StartX = 2228;
     /// <summary>
     /// For longer grass races the fixed run is 45000 + 45242.703125 + 50000 + 45242.703125 =
     /// 185485.40625. The start Z is 105000 − (200000 − 185485.40625) = 90485.40625. Z falls as
     /// distance grows.
     /// </summary>
-    public static float gRunGrass2000StartZ = 105000 - (200000 - (45000 + gRunGrassHalfRoundLenght + 50000 + gRunGrassHalfRoundLenght));
+    public static float gRunGrass2000StartZ = 105000 - (200000 - (45000 + gRunGrassHalfRoundLength + 50000 + gRunGrassHalfRoundLength));
     public static int gRunGrass2200StartX = 2228;
     /// <summary>
     /// 105000 − (220000 − 185485.40625) = 70485.40625.
     /// </summary>
-    public static float gRunGrass2200StartZ = 105000 - (220000 - (45000 + gRunGrassHalfRoundLenght + 50000 + gRunGrassHalfRoundLenght));
+    public static float gRunGrass2200StartZ = 105000 - (220000 - (45000 + gRunGrassHalfRoundLength + 50000 + gRunGrassHalfRoundLength));
     public static int gRunGrass2400StartX = 2228;
     /// <summary>
     /// 105000 − (240000 − 185485.40625) = 50485.40625.
     /// </summary>
-    public static float gRunGrass2400StartZ = 105000 - (240000 - (45000 + gRunGrassHalfRoundLenght + 50000 + gRunGrassHalfRoundLenght));
+    public static float gRunGrass2400StartZ = 105000 - (240000 - (45000 + gRunGrassHalfRoundLength + 50000 + gRunGrassHalfRoundLength));
     public static int gRunDirt1200StartX = 28377;
     /// <summary>
     /// 55500 + (120000 − 32183.103515625 − 44500) = 98816.896484375.
     /// </summary>
-    public static float gRunDirt1200StartZ = 55500 + (120000 - gRunDirtHalfRoundLenght - 44500);
+    public static float gRunDirt1200StartZ = 55500 + (120000 - gRunDirtHalfRoundLength - 44500);
     public static int gRunDirt1650StartX = 6385;
     /// <summary>
     /// The dirt fixed run is 44500 + 32183.103515625 + 49000 + 32183.103515625 = 157866.20703125.
     /// The start Z is 104500 − (165000 − 157866.20703125) = 97366.20703125.
     /// </summary>
-    public static float gRunDirt1650StartZ = 104500 - (165000 - (44500 + gRunDirtHalfRoundLenght + 49000 + gRunDirtHalfRoundLenght));
+    public static float gRunDirt1650StartZ = 104500 - (165000 - (44500 + gRunDirtHalfRoundLength + 49000 + gRunDirtHalfRoundLength));
     public static int gRunDirt1800StartX = 6385;
     /// <summary>
     /// 104500 − (180000 − 157866.20703125) = 82366.20703125.
     /// </summary>
-    public static float gRunDirt1800StartZ = 104500 - (180000 - (44500 + gRunDirtHalfRoundLenght + 49000 + gRunDirtHalfRoundLenght));
+    public static float gRunDirt1800StartZ = 104500 - (180000 - (44500 + gRunDirtHalfRoundLength + 49000 + gRunDirtHalfRoundLength));
     public static int gRunDirt2000StartX = 6385;
     /// <summary>
     /// 104500 − (200000 − 157866.20703125) = 62366.20703125.
     /// </summary>
-    public static float gRunDirt2000StartZ = 104500 - (200000 - (44500 + gRunDirtHalfRoundLenght + 49000 + gRunDirtHalfRoundLenght));
+    public static float gRunDirt2000StartZ = 104500 - (200000 - (44500 + gRunDirtHalfRoundLength + 49000 + gRunDirtHalfRoundLength));
     public static int gRacSession;
     public static int gRacWT;
     public static int gRacClass;
@@ -115,7 +115,7 @@ public class RunV : MonoBehaviour
     public static float gRacDistance;
     public static int gRacLand;
     public static int gRacWeather;
-    public static long gRacRemindTime;
+    public static long gRacRemainTime;
     public static long gRacLastTime;
     public static int gRacStatus;
     public static int gRacInt;
@@ -126,7 +126,7 @@ public class RunV : MonoBehaviour
     public static int gRacTestMode;
     public static bool gRacControlView;
     public static int gRacCountDown;
-    public static int gRacDelateCountDown;
+    public static int gRacDelayCountDown;
     /// <summary>
     /// Length 11 is a literal, so this array does not follow gNoofHC or gNoofRacingHorse. Valid
     /// indices are 0 to 10.
@@ -304,19 +304,19 @@ public class RunV : MonoBehaviour
     /// This starts at 10, while the other counters start at 0.
     /// </summary>
     public static int gRacRunCount = 10;
-    public static int[] gRacRunRemindCount = new int[gNoofRacingHorse + 1];
-    public static float[] gRacRunRemindSpeed = new float[gNoofRacingHorse + 1];
-    public static float[] gRacRunRemindSpeedFlag = new float[gNoofRacingHorse + 1];
-    public static float[] gRacRunRemindSpeedMod = new float[gNoofRacingHorse + 1];
-    public static float[] gRacRunRemindLeft = new float[gNoofRacingHorse + 1];
-    public static float[] gRacRunRemindLeftFlag = new float[gNoofRacingHorse + 1];
-    public static float[] gRacRunRemindLeftMod = new float[gNoofRacingHorse + 1];
-    public static float[] gRacRunRemindRight = new float[gNoofRacingHorse + 1];
-    public static float[] gRacRunRemindRightFlag = new float[gNoofRacingHorse + 1];
-    public static float[] gRacRunRemindRightMod = new float[gNoofRacingHorse + 1];
-    public static float[] gRacRunRemindFrontNext = new float[gNoofRacingHorse + 1];
-    public static float[] gRacRunRemindLeftNext = new float[gNoofRacingHorse + 1];
-    public static float[] gRacRunRemindRightNext = new float[gNoofRacingHorse + 1];
+    public static int[] gRacRunRemainCount = new int[gNoofRacingHorse + 1];
+    public static float[] gRacRunRemainSpeed = new float[gNoofRacingHorse + 1];
+    public static float[] gRacRunRemainSpeedFlag = new float[gNoofRacingHorse + 1];
+    public static float[] gRacRunRemainSpeedMod = new float[gNoofRacingHorse + 1];
+    public static float[] gRacRunRemainLeft = new float[gNoofRacingHorse + 1];
+    public static float[] gRacRunRemainLeftFlag = new float[gNoofRacingHorse + 1];
+    public static float[] gRacRunRemainLeftMod = new float[gNoofRacingHorse + 1];
+    public static float[] gRacRunRemainRight = new float[gNoofRacingHorse + 1];
+    public static float[] gRacRunRemainRightFlag = new float[gNoofRacingHorse + 1];
+    public static float[] gRacRunRemainRightMod = new float[gNoofRacingHorse + 1];
+    public static float[] gRacRunRemainFrontNext = new float[gNoofRacingHorse + 1];
+    public static float[] gRacRunRemainLeftNext = new float[gNoofRacingHorse + 1];
+    public static float[] gRacRunRemainRightNext = new float[gNoofRacingHorse + 1];
     public static int gRacNoofComputerHorse;
     public static bool gRacRecFinishSignal;
     public static bool gRacHaveRunning;
@@ -336,8 +336,8 @@ public class RunV : MonoBehaviour
     public static int[] gRacRunImageCount = new int[gNoofRacingHorse + 1];
     public static string[] gRacRunImageStr = new string[gNoofRacingHorse + 1];
     public static float gRunTempInterval;
-    public static int[] gRacRunGateDelate = new int[gNoofRacingHorse + 1];
-    public static int[] gRacRunStoreGateDelate = new int[gNoofRacingHorse + 1];
+    public static int[] gRacRunGateDelay = new int[gNoofRacingHorse + 1];
+    public static int[] gRacRunStoreGateDelay = new int[gNoofRacingHorse + 1];
     public static int[] gRacRunLeftBoom = new int[gNoofRacingHorse + 1];
     public static int[] gRacRunRightBoom = new int[gNoofRacingHorse + 1];
     public static int[] gRacRunNoofBoom = new int[gNoofRacingHorse + 1];
