@@ -3864,9 +3864,8 @@ public class RunF : MonoBehaviour {
 	/// use 215.
 	/// </summary>
 	public static long CalDispHor (int lHorseNo) {
-		long BtnPCTRPadding;
-		BtnPCTRPadding = 0;
-		BtnPCTRPadding = 215;
+		long lDispOffset;
+		lDispOffset = 215;
 		switch (RunV.gRacRunImageNo[lHorseNo]) {
 		case 1:
 		case 2:
@@ -3876,47 +3875,47 @@ public class RunF : MonoBehaviour {
 		case 6:
 		case 7:
 		case 8:
-			BtnPCTRPadding = 215;
+			lDispOffset = 215;
 			break;
 		case 9:
 		case 89:
 		case 97:
-			BtnPCTRPadding = 221;
+			lDispOffset = 221;
 			break;
 		case 10:
 		case 90:
 		case 98:
-			BtnPCTRPadding = 219;
+			lDispOffset = 219;
 			break;
 		case 11:
 		case 91:
 		case 99:
-			BtnPCTRPadding = 216;
+			lDispOffset = 216;
 			break;
 		case 12:
 		case 92:
 		case 100:
-			BtnPCTRPadding = 211;
+			lDispOffset = 211;
 			break;
 		case 13:
 		case 93:
 		case 101:
-			BtnPCTRPadding = 208;
+			lDispOffset = 208;
 			break;
 		case 14:
 		case 94:
 		case 102:
-			BtnPCTRPadding = 210;
+			lDispOffset = 210;
 			break;
 		case 15:
 		case 95:
 		case 103:
-			BtnPCTRPadding = 214;
+			lDispOffset = 214;
 			break;
 		case 16:
 		case 96:
 		case 104:
-			BtnPCTRPadding = 218;
+			lDispOffset = 218;
 			break;
 		case 17:
 		case 25:
@@ -3924,7 +3923,7 @@ public class RunF : MonoBehaviour {
 		case 41:
 		case 73:
 		case 81:
-			BtnPCTRPadding = 222;
+			lDispOffset = 222;
 			break;
 		case 18:
 		case 26:
@@ -3932,7 +3931,7 @@ public class RunF : MonoBehaviour {
 		case 42:
 		case 74:
 		case 82:
-			BtnPCTRPadding = 221;
+			lDispOffset = 221;
 			break;
 		case 19:
 		case 27:
@@ -3940,7 +3939,7 @@ public class RunF : MonoBehaviour {
 		case 43:
 		case 75:
 		case 83:
-			BtnPCTRPadding = 218;
+			lDispOffset = 218;
 			break;
 		case 20:
 		case 28:
@@ -3948,7 +3947,7 @@ public class RunF : MonoBehaviour {
 		case 44:
 		case 76:
 		case 84:
-			BtnPCTRPadding = 209;
+			lDispOffset = 209;
 			break;
 		case 21:
 		case 29:
@@ -3956,7 +3955,7 @@ public class RunF : MonoBehaviour {
 		case 45:
 		case 77:
 		case 85:
-			BtnPCTRPadding = 200;
+			lDispOffset = 200;
 			break;
 		case 22:
 		case 30:
@@ -3964,7 +3963,7 @@ public class RunF : MonoBehaviour {
 		case 46:
 		case 78:
 		case 86:
-			BtnPCTRPadding = 205;
+			lDispOffset = 205;
 			break;
 		case 23:
 		case 31:
@@ -3972,7 +3971,7 @@ public class RunF : MonoBehaviour {
 		case 47:
 		case 79:
 		case 87:
-			BtnPCTRPadding = 217;
+			lDispOffset = 217;
 			break;
 		case 24:
 		case 32:
@@ -3980,66 +3979,66 @@ public class RunF : MonoBehaviour {
 		case 48:
 		case 80:
 		case 88:
-			BtnPCTRPadding = 221;
+			lDispOffset = 221;
 			break;
 		case 49:
-			BtnPCTRPadding = 225;
+			lDispOffset = 225;
 			break;
 		case 50:
-			BtnPCTRPadding = 223;
+			lDispOffset = 223;
 			break;
 		case 51:
-			BtnPCTRPadding = 221;
+			lDispOffset = 221;
 			break;
 		case 52:
-			BtnPCTRPadding = 218;
+			lDispOffset = 218;
 			break;
 		case 53:
-			BtnPCTRPadding = 214;
+			lDispOffset = 214;
 			break;
 		case 54:
-			BtnPCTRPadding = 216;
+			lDispOffset = 216;
 			break;
 		case 55:
-			BtnPCTRPadding = 219;
+			lDispOffset = 219;
 			break;
 		case 56:
-			BtnPCTRPadding = 223;
+			lDispOffset = 223;
 			break;
 		case 57:
 		case 65:
-			BtnPCTRPadding = 221;
+			lDispOffset = 221;
 			break;
 		case 58:
 		case 66:
-			BtnPCTRPadding = 219;
+			lDispOffset = 219;
 			break;
 		case 59:
 		case 67:
-			BtnPCTRPadding = 216;
+			lDispOffset = 216;
 			break;
 		case 60:
 		case 68:
-			BtnPCTRPadding = 211;
+			lDispOffset = 211;
 			break;
 		case 61:
 		case 69:
-			BtnPCTRPadding = 208;
+			lDispOffset = 208;
 			break;
 		case 62:
 		case 70:
-			BtnPCTRPadding = 210;
+			lDispOffset = 210;
 			break;
 		case 63:
 		case 71:
-			BtnPCTRPadding = 214;
+			lDispOffset = 214;
 			break;
 		case 64:
 		case 72:
-			BtnPCTRPadding = 218;
+			lDispOffset = 218;
 			break;
 		}
-		return BtnPCTRPadding;
+		return lDispOffset;
 	}
 	
 	/// <summary>
