@@ -327,10 +327,10 @@ public partial class MainF : MonoBehaviour {
                 if (lRunInterval >= lRunReplayInterval) {
                     // Subtracting, instead of zeroing, carries the extra time into the next step
                     // so the pace does not drift. Only the first step waits lRunReplayInterval's
-                    // starting value; after that it is 45 ms.
+                    // starting value; after that it is one race tick, gRacTimeFlag (45 ms).
                     lRunInterval = lRunInterval - lRunReplayInterval;
                     getReplayRunningValue();
-                    lRunReplayInterval = 45;
+                    lRunReplayInterval = RunV.gRacTimeFlag;
                     RunF.SortHorse();
                 }
             }
@@ -362,9 +362,10 @@ public partial class MainF : MonoBehaviour {
                     RunV.gGateOpen = true;
                 }
                 lRunInterval = lRunInterval + RunV.gTimeElapsed;
-                // The race advances in fixed 45 ms steps, whatever the frame rate.
-                if (lRunInterval >= 45) {
-                    lRunInterval = lRunInterval - 45;
+                // The race advances in fixed steps of gRacTimeFlag (45 ms), whatever the frame
+                // rate.
+                if (lRunInterval >= RunV.gRacTimeFlag) {
+                    lRunInterval = lRunInterval - RunV.gRacTimeFlag;
                     // gRacRunSortHor[1] is the leader. Replay data is stored once the leader
                     // reaches gRacLastDistance[2], so the replay runs from there past the finish.
                     if (RunV.gRacRunHor[RunV.gRacRunSortHor[1]] >= RunV.gRacLastDistance[2]) {

@@ -825,7 +825,7 @@ public partial class MainF : MonoBehaviour
         lGateColor = 0;
         // Reset the gate and timing state so the replay starts from the gate just as a live race
         // does.
-        lRunReplayInterval = 45;
+        lRunReplayInterval = RunV.gRacTimeFlag;
         lRunReplayTurn = 0;
         lRunInterval = 0;
         RunV.gRacCountDown = 5;
