@@ -139,10 +139,10 @@ public partial class MainF : MonoBehaviour
         lUserTotalQ = checked((long)Mathf.Floor((float)lUserTotalQ));
         lUserTotalTemp = checked(lUserTotalWin + lUserTotalQ);
         lUserTotalCount = 0;
-        MenuF.getRecordFromINI();
+        MenuF.getRecordFromPrefs();
         // With no stake on this race, no record beyond the loaded one is changed or saved.
         if (BetF.gBetTotalWin + BetF.gBetTotalQ <= 0) return;
-        MenuF.getRecordTop20FromINI();
+        MenuF.getRecordTop20FromPrefs();
         MenuF.gRecordNoofRace = checked(MenuF.gRecordNoofRace + 1L);
         if (BetF.gBetTotalWin + BetF.gBetTotalQ < checked(lUserTotalWin + lUserTotalQ))
             MenuF.gRecordTotalWin = checked((long)(MenuF.gRecordTotalWin + ((lUserTotalWin + lUserTotalQ) - (BetF.gBetTotalWin + BetF.gBetTotalQ))));
@@ -192,7 +192,7 @@ public partial class MainF : MonoBehaviour
         lNewLevelPer = PubF.Round(lNewLevelPer, 1);
         MenuF.gRecordLevel = lNewLevel;
         MenuF.gRecordLevelPer = PubF.Round(lNewLevelPer, 1);
-        MenuF.SaveRecordToINI();
+        MenuF.SaveRecordToPrefs();
         // Slot 20 is the lowest top-20 entry. A payout larger than it replaces it. Saving and then
         // reloading puts the list back in order before the pair payout is compared with the new
         // slot 20.
@@ -202,8 +202,8 @@ public partial class MainF : MonoBehaviour
             MenuF.gRecordTopPay[20] = BetF.gBetWinPay[RunV.gRacRunResult[1]];
             MenuF.gRecordTopBet[20] = checked((long)BetF.gBetWinBet[RunV.gRacRunResult[1]]);
             MenuF.gRecordTopWin[20] = lUserTotalWin;
-            MenuF.SaveRecordTop20ToINI();
-            MenuF.getRecordTop20FromINI();
+            MenuF.SaveRecordTop20ToPrefs();
+            MenuF.getRecordTop20FromPrefs();
         }
         if (lUserTotalQ > MenuF.gRecordTopWin[20])
         {
@@ -211,7 +211,7 @@ public partial class MainF : MonoBehaviour
             MenuF.gRecordTopPay[20] = BetF.gBetQPay[lQNo1, lQNo2];
             MenuF.gRecordTopBet[20] = checked((long)BetF.gBetQBet[lQNo1, lQNo2]);
             MenuF.gRecordTopWin[20] = lUserTotalQ;
-            MenuF.SaveRecordTop20ToINI();
+            MenuF.SaveRecordTop20ToPrefs();
         }
     }
 

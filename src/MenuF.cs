@@ -1467,8 +1467,8 @@ public class MenuF : UnityEngine.MonoBehaviour
 				this.lOtherNo = 2;
 				// Records are reloaded from storage each time the page opens, so the page reflects
 				// what is stored.
-				MenuF.getRecordFromINI();
-				MenuF.getRecordTop20FromINI();
+				MenuF.getRecordFromPrefs();
+				MenuF.getRecordTop20FromPrefs();
 				MenuF.gMenuScreen = 2;
 				SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
 				this.isPress = true;
@@ -1607,7 +1607,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 		UnityEngine.PlayerPrefs.Save();
 	}
 
-	public static void SaveRecordToINI()
+	public static void SaveRecordToPrefs()
 	{
 		string levelCode = null;
 		string levelPerCode = null;
@@ -1615,7 +1615,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 		UnityEngine.PlayerPrefs.SetFloat("RecordNoofRace", (float)MenuF.gRecordNoofRace);
 		UnityEngine.PlayerPrefs.SetFloat("RecordTotalWin", (float)MenuF.gRecordTotalWin);
 		UnityEngine.PlayerPrefs.SetFloat("RecordTotalLost", (float)MenuF.gRecordTotalLost);
-		// Level and floored percent are encoded with one shared key. getRecordFromINI checks both
+		// Level and floored percent are encoded with one shared key. getRecordFromPrefs checks both
 		// against their plain copies.
 		key = checked((int)(UnityEngine.Mathf.Floor(UnityEngine.Random.value * 99) + 1));
 		levelCode = PubF.gEncodeData(MenuF.gRecordLevel, key);
@@ -1628,7 +1628,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 		UnityEngine.PlayerPrefs.Save();
 	}
 
-	public static void getRecordFromINI()
+	public static void getRecordFromPrefs()
 	{
 		string levelCode = null;
 		string levelPerCode = null;
@@ -1660,7 +1660,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 	/// is taken first because the comparison is strict. Slots with a win of 0 are left out, so
 	/// ranks after the last positive win stay empty.
 	/// </summary>
-	public static void getRecordTop20FromINI()
+	public static void getRecordTop20FromPrefs()
 	{
 		int i;
 		int pass;
@@ -1705,7 +1705,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 		}
 	}
 
-	public static void SaveRecordTop20ToINI()
+	public static void SaveRecordTop20ToPrefs()
 	{
 		int i;
 		i = 1;
@@ -1741,8 +1741,8 @@ public class MenuF : UnityEngine.MonoBehaviour
 			MenuF.gRecordTopBet[i] = 0;
 			MenuF.gRecordTopWin[i] = 0;
 		}
-		MenuF.SaveRecordToINI();
-		MenuF.SaveRecordTop20ToINI();
+		MenuF.SaveRecordToPrefs();
+		MenuF.SaveRecordTop20ToPrefs();
 	}
 
 	public virtual void PurchaseFinished()

@@ -139,7 +139,7 @@ public class BoardTests
 		MenuF.gRecordTotalLost = 56;
 		MenuF.gRecordLevel = 25;
 		MenuF.gRecordLevelPer = 40;
-		MenuF.SaveRecordToINI();
+		MenuF.SaveRecordToPrefs();
 		PlayerPrefs.SetInt("RecordTopType7", 2);
 		PlayerPrefs.SetFloat("RecordTopPay7", 12.5f);
 		PlayerPrefs.SetInt("RecordTopBet7", 4);

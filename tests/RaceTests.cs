@@ -16,7 +16,7 @@ public class RaceTests
 		int lFirst = BetF.gFirstHorseNo;
 		int lOther = lFirst == 1 ? 2 : 1;
 		MenuF.gRecordLevelPer = 99.9f;
-		MenuF.SaveRecordToINI();
+		MenuF.SaveRecordToPrefs();
 		Game.StartRace(Enumerable.Repeat(Game.Board.ButBetWin[lFirst], 20).Append(Game.Board.ButBetWin[lOther]).ToArray());
 		Assert.Equal("PlayGround_HK_SaiTin", Host.SceneName);
 		Assert.Equal(79, RunV.gCredits);
