@@ -310,8 +310,7 @@ public class SoundF : MonoBehaviour
 			switch(lRan)
 			{
 				case 1:
-					var intCount1 = UnityEngine.Mathf.Floor(UnityEngine.Random.value*2) + 1;
-					lSpkC = int.Parse(PubF.Mid("23",(int)intCount1,1));
+					lSpkC = int.Parse(PubF.Mid("23",(int)(UnityEngine.Mathf.Floor(UnityEngine.Random.value*2)+1),1));
 					break;
 				case 2:
 					lSpkC = int.Parse(PubF.Mid("13",(int)(UnityEngine.Mathf.Floor(UnityEngine.Random.value*2)+1),1));
@@ -342,45 +341,45 @@ public class SoundF : MonoBehaviour
 				lSpk += "3";
 			}
 			
-			var intCount2 = UnityEngine.Mathf.Floor(UnityEngine.Random.value*PubF.Len(lSpk)) + 1;
-			int lSpkI = int.Parse(PubF.Mid(lSpk, (int)intCount2, 1));
+			var lInsidePick = UnityEngine.Mathf.Floor(UnityEngine.Random.value*PubF.Len(lSpk)) + 1;
+			int lSpkI = int.Parse(PubF.Mid(lSpk, (int)lInsidePick, 1));
 			
 			SPK200InSide = (UnityEngine.AudioClip)UnityEngine.Resources.Load("200InSide_"+lSpkI,typeof(UnityEngine.AudioClip));
 			
 			// Picks one of the six speaking orders of the first, second and third horses for the
 			// final-200 calls.
-			var rndSpk = UnityEngine.Mathf.Floor(UnityEngine.Random.value*6)+1;
-			if(rndSpk == 1)
+			var lSpeakOrder = UnityEngine.Mathf.Floor(UnityEngine.Random.value*6)+1;
+			if(lSpeakOrder == 1)
 			{
 				g200SpeakNo[1] = BetF.gFirstHorseNo;
 				g200SpeakNo[2] = BetF.gSecondHorseNo;
 				g200SpeakNo[3] = RunV.gRacRunAIWinner[3];
 			}
-			else if(rndSpk == 2)
+			else if(lSpeakOrder == 2)
 			{
 				g200SpeakNo[1] = BetF.gFirstHorseNo;
 				g200SpeakNo[2] = RunV.gRacRunAIWinner[3];
 				g200SpeakNo[3] = BetF.gSecondHorseNo;
 			}
-			else if(rndSpk == 3)
+			else if(lSpeakOrder == 3)
 			{
 				g200SpeakNo[1] = BetF.gSecondHorseNo;
 				g200SpeakNo[2] = BetF.gFirstHorseNo;
 				g200SpeakNo[3] = RunV.gRacRunAIWinner[3];
 			}
-			else if(rndSpk == 4)
+			else if(lSpeakOrder == 4)
 			{
 				g200SpeakNo[1] = BetF.gSecondHorseNo;
 				g200SpeakNo[2] = RunV.gRacRunAIWinner[3];
 				g200SpeakNo[3] = BetF.gFirstHorseNo;
 			}
-			else if(rndSpk == 5)
+			else if(lSpeakOrder == 5)
 			{
 				g200SpeakNo[1] = RunV.gRacRunAIWinner[3];
 				g200SpeakNo[2] = BetF.gSecondHorseNo;
 				g200SpeakNo[3] = BetF.gFirstHorseNo;
 			}
-			else if(rndSpk == 6)
+			else if(lSpeakOrder == 6)
 			{
 				g200SpeakNo[1] = RunV.gRacRunAIWinner[3];
 				g200SpeakNo[2] = BetF.gFirstHorseNo;
@@ -609,7 +608,7 @@ public class SoundF : MonoBehaviour
 	/// </summary>
 	public static void SpeakerControl()
 	{
-		bool lRancin;
+		bool lLineDone;
 		
 		// Commentary exists only for language 2 with sound on, because only then does
 		// Prepare_Speaker load the announcer clips.
@@ -620,16 +619,16 @@ public class SoundF : MonoBehaviour
 				switch(gSpeakNo)
 				{
 					case 1:
-						lRancin = SpeakerSound(SPKWaitOpenGate,"",0,0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPKWaitOpenGate,"",0,0);
+						if(lLineDone)
 						{
 							gSpeakNo = 2;
 							gSpeaking = false;
 						}
 						break;
 					case 2:
-						lRancin = SpeakerSound(SPKOpenGate,"",0,0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPKOpenGate,"",0,0);
+						if(lLineDone)
 						{
 							gSpeakNo = 3;
 							gSpeaking = false;
@@ -656,40 +655,40 @@ public class SoundF : MonoBehaviour
 						}
 						break;
 					case 301:
-						lRancin = SpeakerSound(SPKFirst200Avg,"",0,0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPKFirst200Avg,"",0,0);
+						if(lLineDone)
 						{
 							gSpeakNo = 4;
 							gSpeaking = false;
 						}
 						break;
 					case 302:
-						lRancin = SpeakerSound(SPKFirst200,gFirst200FB,lSortHorNo[1],0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPKFirst200,gFirst200FB,lSortHorNo[1],0);
+						if(lLineDone)
 						{
 							gSpeakNo = 6;
 							gSpeaking = false;
 						}
 						break;
 					case 303:
-						lRancin = SpeakerSound(SPKStartSlowHorse,gStartSlowHorseFB,lSortHorNo[6],0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPKStartSlowHorse,gStartSlowHorseFB,lSortHorNo[6],0);
+						if(lLineDone)
 						{
 							gSpeakNo = 4;
 							gSpeaking = false;
 						}
 						break;
 					case 4:
-						lRancin = SpeakerSound(SPKSeeFront,"",0,0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPKSeeFront,"",0,0);
+						if(lLineDone)
 						{
 							gSpeakNo = 5;
 							gSpeaking = false;
 						}
 						break;
 					case 5:
-						lRancin = SpeakerSound(SPKSeeFrontLead,gSeeFrontLeadFB,lSortHorNo[1],0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPKSeeFrontLead,gSeeFrontLeadFB,lSortHorNo[1],0);
+						if(lLineDone)
 						{
 							gSpeakNo = 6;
 							gSpeaking = false;
@@ -721,32 +720,32 @@ public class SoundF : MonoBehaviour
 						}
 						break;
 					case 601:
-						lRancin = SpeakerSound(SPKNearHorse[gSpeakNearRndNo],gSpeakNearFB,lSortHorNo[2],0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPKNearHorse[gSpeakNearRndNo],gSpeakNearFB,lSortHorNo[2],0);
+						if(lLineDone)
 						{
 							gSpeakNo = 7;
 							gSpeaking = false;
 						}
 						break;
 					case 602:
-						lRancin = SpeakerSound(SPK1BodyHorse[gSpeak1BodyRndNo],gSpeak1BodyFB,lSortHorNo[2],0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPK1BodyHorse[gSpeak1BodyRndNo],gSpeak1BodyFB,lSortHorNo[2],0);
+						if(lLineDone)
 						{
 							gSpeakNo = 7;
 							gSpeaking = false;
 						}
 						break;
 					case 603:
-						lRancin = SpeakerSound(SPK2BodyHorse[gSpeak2BodyRndNo],gSpeak2BodyFB,lSortHorNo[2],0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPK2BodyHorse[gSpeak2BodyRndNo],gSpeak2BodyFB,lSortHorNo[2],0);
+						if(lLineDone)
 						{
 							gSpeakNo = 7;
 							gSpeaking = false;
 						}
 						break;
 					case 604:
-						lRancin = SpeakerSound(SPK3BodyHorse[gSpeak3BodyRndNo],gSpeak3BodyFB,lSortHorNo[2],0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPK3BodyHorse[gSpeak3BodyRndNo],gSpeak3BodyFB,lSortHorNo[2],0);
+						if(lLineDone)
 						{
 							gSpeakNo = 7;
 							gSpeaking = false;
@@ -775,32 +774,32 @@ public class SoundF : MonoBehaviour
 						}
 						break;
 					case 701:
-						lRancin = SpeakerSound(SPKNearHorse[gSpeakNearRndNo],gSpeakNearFB,lSortHorNo[3],0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPKNearHorse[gSpeakNearRndNo],gSpeakNearFB,lSortHorNo[3],0);
+						if(lLineDone)
 						{
 							gSpeakNo = 8;
 							gSpeaking = false;
 						}
 						break;
 					case 702:
-						lRancin = SpeakerSound(SPK1BodyHorse[gSpeak1BodyRndNo],gSpeak1BodyFB,lSortHorNo[3],0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPK1BodyHorse[gSpeak1BodyRndNo],gSpeak1BodyFB,lSortHorNo[3],0);
+						if(lLineDone)
 						{
 							gSpeakNo = 8;
 							gSpeaking = false;
 						}
 						break;
 					case 703:
-						lRancin = SpeakerSound(SPK2BodyHorse[gSpeak2BodyRndNo],gSpeak2BodyFB,lSortHorNo[3],0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPK2BodyHorse[gSpeak2BodyRndNo],gSpeak2BodyFB,lSortHorNo[3],0);
+						if(lLineDone)
 						{
 							gSpeakNo = 8;
 							gSpeaking = false;
 						}
 						break;
 					case 704:
-						lRancin = SpeakerSound(SPK3BodyHorse[gSpeak3BodyRndNo],gSpeak3BodyFB,lSortHorNo[3],0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPK3BodyHorse[gSpeak3BodyRndNo],gSpeak3BodyFB,lSortHorNo[3],0);
+						if(lLineDone)
 						{
 							gSpeakNo = 8;
 							gSpeaking = false;
@@ -829,40 +828,40 @@ public class SoundF : MonoBehaviour
 						}
 						break;
 					case 801:
-						lRancin = SpeakerSound(SPKNearHorse[gSpeakNearRndNo],gSpeakNearFB,lSortHorNo[4],0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPKNearHorse[gSpeakNearRndNo],gSpeakNearFB,lSortHorNo[4],0);
+						if(lLineDone)
 						{
 							gSpeakNo = 9;
 							gSpeaking = false;
 						}
 						break;
 					case 802:
-						lRancin = SpeakerSound(SPK1BodyHorse[gSpeak1BodyRndNo],gSpeak1BodyFB,lSortHorNo[4],0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPK1BodyHorse[gSpeak1BodyRndNo],gSpeak1BodyFB,lSortHorNo[4],0);
+						if(lLineDone)
 						{
 							gSpeakNo = 9;
 							gSpeaking = false;
 						}
 						break;
 					case 803:
-						lRancin = SpeakerSound(SPK2BodyHorse[gSpeak2BodyRndNo],gSpeak2BodyFB,lSortHorNo[4],0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPK2BodyHorse[gSpeak2BodyRndNo],gSpeak2BodyFB,lSortHorNo[4],0);
+						if(lLineDone)
 						{
 							gSpeakNo = 9;
 							gSpeaking = false;
 						}
 						break;
 					case 804:
-						lRancin = SpeakerSound(SPK3BodyHorse[gSpeak3BodyRndNo],gSpeak3BodyFB,lSortHorNo[4],0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPK3BodyHorse[gSpeak3BodyRndNo],gSpeak3BodyFB,lSortHorNo[4],0);
+						if(lLineDone)
 						{
 							gSpeakNo = 9;
 							gSpeaking = false;
 						}
 						break;
 					case 9:
-						lRancin = SpeakerSound(SPKBackHorse[gBackHorseRndNo],gBackHorseFB,lSortHorNo[6],0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPKBackHorse[gBackHorseRndNo],gBackHorseFB,lSortHorNo[6],0);
+						if(lLineDone)
 						{
 							gSpeakNo = 10;
 							gSpeaking = false;
@@ -920,56 +919,56 @@ public class SoundF : MonoBehaviour
 						}
 						break;
 					case 11:
-						lRancin = SpeakerSound(SPKLast400,"",0,0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPKLast400,"",0,0);
+						if(lLineDone)
 						{
 							gSpeakNo = 12;
 							gSpeaking = false;
 						}
 						break;
 					case 12:
-						lRancin = SpeakerSound(SPK400First,g400FirstFB,lSortHorNo[1],0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPK400First,g400FirstFB,lSortHorNo[1],0);
+						if(lLineDone)
 						{
 							gSpeakNo = 13;
 							gSpeaking = false;
 						}
 						break;
 					case 13:
-						lRancin = SpeakerSound(SPK400Second,g400SecondFB,lSortHorNo[2],0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPK400Second,g400SecondFB,lSortHorNo[2],0);
+						if(lLineDone)
 						{
 							gSpeakNo = 14;
 							gSpeaking = false;
 						}
 						break;
 					case 14:
-						lRancin = SpeakerSound(SPK400Third,g400ThirdFB,lSortHorNo[3],0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPK400Third,g400ThirdFB,lSortHorNo[3],0);
+						if(lLineDone)
 						{
 							gSpeakNo = 15;
 							gSpeaking = false;
 						}
 						break;
 					case 15:
-						lRancin = SpeakerSound(SPK400Fourth,g400FourthFB,lSortHorNo[4],0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPK400Fourth,g400FourthFB,lSortHorNo[4],0);
+						if(lLineDone)
 						{
 							gSpeakNo = 16;
 							gSpeaking = false;
 						}
 						break;
 					case 16:
-						lRancin = SpeakerSound(SPK400Fifth,g400FifthFB,lSortHorNo[5],0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPK400Fifth,g400FifthFB,lSortHorNo[5],0);
+						if(lLineDone)
 						{
 							gSpeakNo = 17;
 							gSpeaking = false;
 						}
 						break;
 					case 17:
-						lRancin = SpeakerSound(SPKLast200,"",0,0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPKLast200,"",0,0);
+						if(lLineDone)
 						{
 							gSpeakNo = 18;
 							gSpeaking = false;
@@ -980,24 +979,24 @@ public class SoundF : MonoBehaviour
 						switch(lSPKPos)
 						{
 							case 1:
-								lRancin = SpeakerSound(SPK200InSide,g200SideFB[1],g200SpeakNo[1],0);
-								if(lRancin)
+								lLineDone = SpeakerSound(SPK200InSide,g200SideFB[1],g200SpeakNo[1],0);
+								if(lLineDone)
 								{
 									gSpeakNo = 19;
 									gSpeaking = false;
 								}
 								break;
 							case 2:
-								lRancin = SpeakerSound(SPK200Center,g200SideFB[1],g200SpeakNo[1],0);
-								if(lRancin)
+								lLineDone = SpeakerSound(SPK200Center,g200SideFB[1],g200SpeakNo[1],0);
+								if(lLineDone)
 								{
 									gSpeakNo = 19;
 									gSpeaking = false;
 								}
 								break;
 							case 3:
-								lRancin = SpeakerSound(SPK200OutSide,g200SideFB[1],g200SpeakNo[1],0);
-								if(lRancin)
+								lLineDone = SpeakerSound(SPK200OutSide,g200SideFB[1],g200SpeakNo[1],0);
+								if(lLineDone)
 								{
 									gSpeakNo = 19;
 									gSpeaking = false;
@@ -1010,24 +1009,24 @@ public class SoundF : MonoBehaviour
 						switch(lSPKPos)
 						{
 							case 1:
-								lRancin = SpeakerSound(SPK200InSide,g200SideFB[2],g200SpeakNo[2],0);
-								if(lRancin)
+								lLineDone = SpeakerSound(SPK200InSide,g200SideFB[2],g200SpeakNo[2],0);
+								if(lLineDone)
 								{
 									gSpeakNo = 20;
 									gSpeaking = false;
 								}
 								break;
 							case 2:
-								lRancin = SpeakerSound(SPK200Center,g200SideFB[2],g200SpeakNo[2],0);
-								if(lRancin)
+								lLineDone = SpeakerSound(SPK200Center,g200SideFB[2],g200SpeakNo[2],0);
+								if(lLineDone)
 								{
 									gSpeakNo = 20;
 									gSpeaking = false;
 								}
 								break;
 							case 3:
-								lRancin = SpeakerSound(SPK200OutSide,g200SideFB[2],g200SpeakNo[2],0);
-								if(lRancin)
+								lLineDone = SpeakerSound(SPK200OutSide,g200SideFB[2],g200SpeakNo[2],0);
+								if(lLineDone)
 								{
 									gSpeakNo = 20;
 									gSpeaking = false;
@@ -1040,24 +1039,24 @@ public class SoundF : MonoBehaviour
 						switch(lSPKPos)
 						{
 							case 1:
-								lRancin = SpeakerSound(SPK200InSide,g200SideFB[3],g200SpeakNo[3],0);
-								if(lRancin)
+								lLineDone = SpeakerSound(SPK200InSide,g200SideFB[3],g200SpeakNo[3],0);
+								if(lLineDone)
 								{
 									gSpeakNo = 21;
 									gSpeaking = false;
 								}
 								break;
 							case 2:
-								lRancin = SpeakerSound(SPK200Center,g200SideFB[3],g200SpeakNo[3],0);
-								if(lRancin)
+								lLineDone = SpeakerSound(SPK200Center,g200SideFB[3],g200SpeakNo[3],0);
+								if(lLineDone)
 								{
 									gSpeakNo = 21;
 									gSpeaking = false;
 								}
 								break;
 							case 3:
-								lRancin = SpeakerSound(SPK200OutSide,g200SideFB[3],g200SpeakNo[3],0);
-								if(lRancin)
+								lLineDone = SpeakerSound(SPK200OutSide,g200SideFB[3],g200SpeakNo[3],0);
+								if(lLineDone)
 								{
 									gSpeakNo = 21;
 									gSpeaking = false;
@@ -1066,8 +1065,8 @@ public class SoundF : MonoBehaviour
 						}
 						break;
 					case 21:
-						lRancin = SpeakerSound(SPKLast50,"",0,0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPKLast50,"",0,0);
+						if(lLineDone)
 						{
 							gSpeakNo = 22;
 							gSpeaking = false;
@@ -1110,48 +1109,48 @@ public class SoundF : MonoBehaviour
 						}
 						break;
 					case 2201:
-						lRancin = SpeakerSound(SPK50Run1,"A1",BetF.gFirstHorseNo,BetF.gSecondHorseNo);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPK50Run1,"A1",BetF.gFirstHorseNo,BetF.gSecondHorseNo);
+						if(lLineDone)
 						{
 							gSpeakNo = 23;
 							gSpeaking = false;
 						}
 						break;
 					case 2202:
-						lRancin = SpeakerSound(SPK50Run2,"F7",BetF.gFirstHorseNo,0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPK50Run2,"F7",BetF.gFirstHorseNo,0);
+						if(lLineDone)
 						{
 							gSpeakNo = 23;
 							gSpeaking = false;
 						}
 						break;
 					case 2203:
-						lRancin = SpeakerSound(SPK50Run2,"F7",BetF.gSecondHorseNo,0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPK50Run2,"F7",BetF.gSecondHorseNo,0);
+						if(lLineDone)
 						{
 							gSpeakNo = 23;
 							gSpeaking = false;
 						}
 						break;
 					case 2204:
-						lRancin = SpeakerSound(SPK50Run2,"F7",BetF.gSecondHorseNo,0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPK50Run2,"F7",BetF.gSecondHorseNo,0);
+						if(lLineDone)
 						{
 							gSpeakNo = 23;
 							gSpeaking = false;
 						}
 						break;
 					case 2205:
-						lRancin = SpeakerSound(SPK50Run2,"F7",BetF.gFirstHorseNo,0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPK50Run2,"F7",BetF.gFirstHorseNo,0);
+						if(lLineDone)
 						{
 							gSpeakNo = 23;
 							gSpeaking = false;
 						}
 						break;
 					case 23:
-						lRancin = SpeakerSound(SPKFinish,"",0,0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPKFinish,"",0,0);
+						if(lLineDone)
 						{
 							gSpeakNo = 24;
 							gSpeaking = false;
@@ -1171,16 +1170,16 @@ public class SoundF : MonoBehaviour
 						}
 						break;
 					case 2401:
-						lRancin = SpeakerSound(SPKFinishWin,gFinishWinFB,BetF.gFirstHorseNo,0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPKFinishWin,gFinishWinFB,BetF.gFirstHorseNo,0);
+						if(lLineDone)
 						{
 							gSpeakNo = 27;
 							gSpeaking = false;
 						}
 						break;
 					case 2402:
-						lRancin = SpeakerSound(SPKFinishWinPhoto,gFinishWinPhotoFB,BetF.gFirstHorseNo,BetF.gSecondHorseNo);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPKFinishWinPhoto,gFinishWinPhotoFB,BetF.gFirstHorseNo,BetF.gSecondHorseNo);
+						if(lLineDone)
 						{
 							gSpeakNo = 30;
 							gSpeaking = false;
@@ -1197,24 +1196,24 @@ public class SoundF : MonoBehaviour
 						}
 						break;
 					case 2701:
-						lRancin = SpeakerSound(SPKFinishSecond,gFinishSecondFB,BetF.gSecondHorseNo,0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPKFinishSecond,gFinishSecondFB,BetF.gSecondHorseNo,0);
+						if(lLineDone)
 						{
 							gSpeakNo = 31;
 							gSpeaking = false;
 						}
 						break;
 					case 2702:
-						lRancin = SpeakerSound(SPKFinishSecondPhoto,gFinishSecondPhotoFB,BetF.gSecondHorseNo,RunV.gRacRunAIWinner[3]);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPKFinishSecondPhoto,gFinishSecondPhotoFB,BetF.gSecondHorseNo,RunV.gRacRunAIWinner[3]);
+						if(lLineDone)
 						{
 							gSpeakNo = 31;
 							gSpeaking = false;
 						}
 						break;
 					case 30:
-						lRancin = SpeakerSound(SPKFinishThird,gFinishThirdFB,RunV.gRacRunAIWinner[3],0);
-						if(lRancin)
+						lLineDone = SpeakerSound(SPKFinishThird,gFinishThirdFB,RunV.gRacRunAIWinner[3],0);
+						if(lLineDone)
 						{
 							gSpeakNo = 31;
 							gSpeaking = false;
@@ -1768,18 +1767,18 @@ public class SoundF : MonoBehaviour
 	/// </summary>
 	public static void SoundPlay(int lChannel, AudioClip lSound, float lVolume, bool lLoop)
 	{
-		bool lyn;
+		bool lCanPlay;
 		
-		lyn = true;
+		lCanPlay = true;
 		if(lChannel != 3 && gStopSound == 1) // 3번 채널을 제외한 나머지는 스탑버튼이 눌러지면 사운드 연출에 참여하지 못하게 한다.
 		{
-			lyn = false;
+			lCanPlay = false;
 		}
 		else if(lChannel == 3 && gStopSpeaker == 1) // 3번 채널은 스피커로 분류되며, 스탑버튼이 눌러지면 사운드가 멈춘다.
 		{
-			lyn = false;
+			lCanPlay = false;
 		}
-		if(lyn)
+		if(lCanPlay)
 		{
 			// Non-looping sounds cut whatever is on the channel and fire once. Looping requests
 			// are ignored while the channel is busy, which is what lets the commentary calls be
