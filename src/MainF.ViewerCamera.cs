@@ -86,11 +86,9 @@ public partial class MainF : MonoBehaviour
         // compared exactly, so a length not listed here gets no special shot and falls through to
         // the position windows below. Setting lCCSpecialCam keeps those windows from overriding
         // the shot chosen here.
-        var gRacLand = RunV.gRacLand;
-        if (gRacLand == 1)
+        if (RunV.gRacLand == 1)
         {
-            float gRacDistance = RunV.gRacDistance;
-            if (gRacDistance == 1000f)
+            if (RunV.gRacDistance == 1000f)
             {
                 if (RunV.gRacRunHor[lCCHorSortNo] < RunV.gRacFirstDistance[2] - 5000)
                 {
@@ -162,7 +160,7 @@ public partial class MainF : MonoBehaviour
                     lCCStatus = 3;
                 }
             }
-            else if (gRacDistance == 1200f)
+            else if (RunV.gRacDistance == 1200f)
             {
                 if (RunV.gRacRunHor[lCCHorSortNo] < 500)
                 {
@@ -178,7 +176,7 @@ public partial class MainF : MonoBehaviour
                     lCCStatus = 4;
                 }
             }
-            else if (gRacDistance == 1400f)
+            else if (RunV.gRacDistance == 1400f)
             {
                 if (RunV.gRacRunHor[lCCHorSortNo] < 500)
                 {
@@ -194,7 +192,7 @@ public partial class MainF : MonoBehaviour
                     lCCStatus = 5;
                 }
             }
-            else if (gRacDistance == 1600f)
+            else if (RunV.gRacDistance == 1600f)
             {
                 if (RunV.gRacRunHor[lCCHorSortNo] <= RunV.gRacLastDistance[10] - 50000)
                 {
@@ -226,7 +224,7 @@ public partial class MainF : MonoBehaviour
                     }
                 }
             }
-            else if (gRacDistance == 1800f)
+            else if (RunV.gRacDistance == 1800f)
             {
                 if (RunV.gRacRunHor[lCCHorSortNo] < RunV.gRacFirstDistance[1])
                 {
@@ -270,7 +268,7 @@ public partial class MainF : MonoBehaviour
                     lCCStatus = 8;
                 }
             }
-            else if (gRacDistance == 2000f)
+            else if (RunV.gRacDistance == 2000f)
             {
                 // Only gRacType 0 gets this opening shot at 2000.
                 if (RunV.gRacRunHor[lCCHorSortNo] < 500 && RunV.gRacType == 0)
@@ -287,7 +285,7 @@ public partial class MainF : MonoBehaviour
                     lCCStatus = 9;
                 }
             }
-            else if (gRacDistance == 2200f)
+            else if (RunV.gRacDistance == 2200f)
             {
                 if (RunV.gRacRunHor[lCCHorSortNo] < 500)
                 {
@@ -303,7 +301,7 @@ public partial class MainF : MonoBehaviour
                     lCCStatus = 10;
                 }
             }
-            else if (gRacDistance == 2400f && RunV.gRacRunHor[lCCHorSortNo] < 500)
+            else if (RunV.gRacDistance == 2400f && RunV.gRacRunHor[lCCHorSortNo] < 500)
             {
                 lCCSpecialCam = true;
                 lCCCamPosVector = new Vector3(-30000f, 8000f, 100000f);
@@ -317,10 +315,9 @@ public partial class MainF : MonoBehaviour
                 lCCStatus = 11;
             }
         }
-        else if (gRacLand == 3)
+        else if (RunV.gRacLand == 3)
         {
-            float gRacDistance = RunV.gRacDistance;
-            if (gRacDistance == 1200f)
+            if (RunV.gRacDistance == 1200f)
             {
                 if (RunV.gRacRunHor[lCCHorSortNo] < 500)
                 {
@@ -336,7 +333,7 @@ public partial class MainF : MonoBehaviour
                     lCCStatus = 32;
                 }
             }
-            else if (gRacDistance == 1650f)
+            else if (RunV.gRacDistance == 1650f)
             {
                 if (RunV.gRacRunHor[lCCHorSortNo] < 500)
                 {
@@ -352,7 +349,7 @@ public partial class MainF : MonoBehaviour
                     lCCStatus = 33;
                 }
             }
-            else if (gRacDistance == 1800f)
+            else if (RunV.gRacDistance == 1800f)
             {
                 if (RunV.gRacRunHor[lCCHorSortNo] < 500)
                 {
@@ -368,7 +365,7 @@ public partial class MainF : MonoBehaviour
                     lCCStatus = 34;
                 }
             }
-            else if (gRacDistance == 2000f && RunV.gRacRunHor[lCCHorSortNo] < 500)
+            else if (RunV.gRacDistance == 2000f && RunV.gRacRunHor[lCCHorSortNo] < 500)
             {
                 lCCSpecialCam = true;
                 lCCCamPosVector = new Vector3(-30000f, 8000f, 100000f);
