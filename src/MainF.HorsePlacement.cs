@@ -14,7 +14,6 @@ public partial class MainF : MonoBehaviour {
 		int lCurve = 0;
 		int i = 0;
 		
-		lCurve = 0;
 		// A camera or look-at call stops after the position step, so only the horse's own call
 		// advances the lean, bump and turn state of index lHorse.
 		if(lCamOnly){

@@ -294,7 +294,6 @@ public class RunF : MonoBehaviour {
 		lTempHorNo = 0;
 		int lHorX;
 		lHorX = 0;
-		lIdx = 0;
 		// This collects every roster horse whose minimum and maximum distance both include the
 		// race distance. Both bounds are inclusive. For example, a horse rated 1200 to 2000
 		// qualifies for 1200 and for 2000 but not for 2400.

@@ -1412,7 +1412,6 @@ public class SoundF : MonoBehaviour
 			lNo2 = lHorseNo2;
 		}
 		
-		lRetVal = false;
 		// An empty code means the line has no horse number: one clip, then done.
 		if(lNoStr == "")
 		{
