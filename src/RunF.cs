@@ -285,7 +285,7 @@ public class RunF : MonoBehaviour {
 		lNotHaveSamePick = false;
 		int lRandomNo;
 		lRandomNo = 0;
-		int[] lfgTHNo = new int[108];
+		int[] lFitTHNo = new int[108];
 		int lCheckAll;
 		lCheckAll = 0;
 		int lLoopIdx;
@@ -301,7 +301,7 @@ public class RunF : MonoBehaviour {
 			if (!(RunV.gRacDistance < RunV.gTHMinDistance[lCheckAll])) {
 				if (!(RunV.gRacDistance > RunV.gTHMaxDistance[lCheckAll])) {
 					lIdx++;
-					lfgTHNo[lIdx] = lCheckAll;
+					lFitTHNo[lIdx] = lCheckAll;
 				}
 			}
 		}
@@ -312,7 +312,7 @@ public class RunF : MonoBehaviour {
 		}
 		lLoopIdx = 1;
 		while (lLoopIdx <= RunV.gNoofRacingHorse) {
-			// This draws a 1-based index into lfgTHNo, the list of horses whose distance range
+			// This draws a 1-based index into lFitTHNo, the list of horses whose distance range
 			// fits the race. It is not a roster id. lTHNoofItem must be at least
 			// RunV.gNoofRacingHorse, or this loop can never find enough distinct picks and never
 			// ends.
@@ -333,7 +333,7 @@ public class RunF : MonoBehaviour {
 		}
 		for (lHorX = 1; lHorX <= RunV.gNoofRacingHorse; lHorX++) {
 			lTempHorNo = lTHNo[lHorX];
-			RunV.gRacHORID[lHorX] = lfgTHNo[lTempHorNo];
+			RunV.gRacHORID[lHorX] = lFitTHNo[lTempHorNo];
 			// About 1 draw in 20 gives condition 4 or 5. Otherwise the condition is 1, 2 or 3.
 			if (Mathf.Floor(UnityEngine.Random.value * 20) == 1) {
 				RunV.gRacHORCondition[lHorX] = Convert.ToInt32(Mathf.Floor(UnityEngine.Random.value * 2) + 4);
@@ -341,46 +341,46 @@ public class RunF : MonoBehaviour {
 			else {
 				RunV.gRacHORCondition[lHorX] = Convert.ToInt32(Mathf.Floor(UnityEngine.Random.value * 3) + 1);
 			}
-			RunV.gRacHOREngName[lHorX] = RunV.gTHEngName[lfgTHNo[lTempHorNo]];
-			RunV.gRacHORChiName[lHorX] = RunV.gTHChiName[lfgTHNo[lTempHorNo]];
-			RunV.gRacHORJPName[lHorX] = RunV.gTHJPName[lfgTHNo[lTempHorNo]];
+			RunV.gRacHOREngName[lHorX] = RunV.gTHEngName[lFitTHNo[lTempHorNo]];
+			RunV.gRacHORChiName[lHorX] = RunV.gTHChiName[lFitTHNo[lTempHorNo]];
+			RunV.gRacHORJPName[lHorX] = RunV.gTHJPName[lFitTHNo[lTempHorNo]];
 			// gLang 1, 2 and 3 choose English, Chinese and Japanese names. Any other value leaves
 			// the previous display name in place.
 			if (RunV.gLang == 1) {
-				RunV.gRacHORName[lHorX] = RunV.gTHEngName[lfgTHNo[lTempHorNo]];
+				RunV.gRacHORName[lHorX] = RunV.gTHEngName[lFitTHNo[lTempHorNo]];
 			}
 			else {
 				if (RunV.gLang == 2) {
-					RunV.gRacHORName[lHorX] = RunV.gTHChiName[lfgTHNo[lTempHorNo]];
+					RunV.gRacHORName[lHorX] = RunV.gTHChiName[lFitTHNo[lTempHorNo]];
 				}
 				else {
 					if (RunV.gLang == 3) {
-						RunV.gRacHORName[lHorX] = RunV.gTHJPName[lfgTHNo[lTempHorNo]];
+						RunV.gRacHORName[lHorX] = RunV.gTHJPName[lFitTHNo[lTempHorNo]];
 					}
 				}
 			}
-			RunV.gRacHORHR[lHorX] = RunV.gTHHR[lfgTHNo[lTempHorNo]];
-			RunV.gRacHORHair[lHorX] = RunV.gTHHair[lfgTHNo[lTempHorNo]];
+			RunV.gRacHORHR[lHorX] = RunV.gTHHR[lFitTHNo[lTempHorNo]];
+			RunV.gRacHORHair[lHorX] = RunV.gTHHair[lFitTHNo[lTempHorNo]];
 			RunV.gRacHORSex[lHorX] = "M";
-			RunV.gRacTempSpeed[lHorX] = RunV.gTHSpeed[lfgTHNo[lTempHorNo]];
-			RunV.gRacTempPower[lHorX] = RunV.gTHPower[lfgTHNo[lTempHorNo]];
-			RunV.gRacHORGreen[lHorX] = RunV.gTHGreen[lfgTHNo[lTempHorNo]];
-			RunV.gRacHORDirt[lHorX] = RunV.gTHDirt[lfgTHNo[lTempHorNo]];
-			RunV.gRacHORRain[lHorX] = RunV.gTHRain[lfgTHNo[lTempHorNo]];
-			RunV.gRacHORMaxDistance[lHorX] = RunV.gTHMaxDistance[lfgTHNo[lTempHorNo]];
-			RunV.gRacHORMinDistance[lHorX] = RunV.gTHMinDistance[lfgTHNo[lTempHorNo]];
-			RunV.gRacHORBRunningMethod[lHorX] = RunV.gTHRunningMethod[lfgTHNo[lTempHorNo]];
+			RunV.gRacTempSpeed[lHorX] = RunV.gTHSpeed[lFitTHNo[lTempHorNo]];
+			RunV.gRacTempPower[lHorX] = RunV.gTHPower[lFitTHNo[lTempHorNo]];
+			RunV.gRacHORGreen[lHorX] = RunV.gTHGreen[lFitTHNo[lTempHorNo]];
+			RunV.gRacHORDirt[lHorX] = RunV.gTHDirt[lFitTHNo[lTempHorNo]];
+			RunV.gRacHORRain[lHorX] = RunV.gTHRain[lFitTHNo[lTempHorNo]];
+			RunV.gRacHORMaxDistance[lHorX] = RunV.gTHMaxDistance[lFitTHNo[lTempHorNo]];
+			RunV.gRacHORMinDistance[lHorX] = RunV.gTHMinDistance[lFitTHNo[lTempHorNo]];
+			RunV.gRacHORBRunningMethod[lHorX] = RunV.gTHRunningMethod[lFitTHNo[lTempHorNo]];
 			// PubF.Mid is 1-based. The start position is a random value from 1 up to the string
 			// length, so one running-method digit is chosen with equal chance. For "234" each of
 			// 2, 3 and 4 has a one-in-three chance.
-			RunV.gRacHORRunningMethod[lHorX] = Convert.ToInt32(Convert.ToDouble(PubF.Mid(RunV.gTHRunningMethod[lfgTHNo[lTempHorNo]], Convert.ToInt32(Mathf.Floor(UnityEngine.Random.value * PubF.Len(RunV.gTHRunningMethod[lfgTHNo[lTempHorNo]])) + 1), 1)));
-			RunV.gRacHORLocation[lHorX] = RunV.gTHLocation[lfgTHNo[lTempHorNo]];
+			RunV.gRacHORRunningMethod[lHorX] = Convert.ToInt32(Convert.ToDouble(PubF.Mid(RunV.gTHRunningMethod[lFitTHNo[lTempHorNo]], Convert.ToInt32(Mathf.Floor(UnityEngine.Random.value * PubF.Len(RunV.gTHRunningMethod[lFitTHNo[lTempHorNo]])) + 1), 1)));
+			RunV.gRacHORLocation[lHorX] = RunV.gTHLocation[lFitTHNo[lTempHorNo]];
 			// Earlier results are read from PlayerPrefs under "R" followed by the roster id, not
 			// the draw slot. A horse keeps its history whichever gate it is drawn into.
-			RunV.gRacHORResultList[lHorX] = PlayerPrefs.GetString("R" + lfgTHNo[lTempHorNo].ToString(), string.Empty);
+			RunV.gRacHORResultList[lHorX] = PlayerPrefs.GetString("R" + lFitTHNo[lTempHorNo].ToString(), string.Empty);
 			// Only the roster ids listed here get fixed silks. Any other horse keeps whatever cap,
 			// body and sleeve values the slot already held.
-			switch (lfgTHNo[lTempHorNo]) {
+			switch (lFitTHNo[lTempHorNo]) {
 			case 75:
 				RunV.gRacUserCap[lHorX] = 1;
 				RunV.gRacUserBody[lHorX] = 1;
@@ -1409,21 +1409,21 @@ public class RunF : MonoBehaviour {
 	/// in.
 	/// </summary>
 	public static void CalRacTime (int lHorseNo) {
-		long HorseHor;
-		HorseHor = 0;
+		long lLeadHor;
+		lLeadHor = 0;
 		int i;
 		i = 0;
 		if (lHorseNo == 0) {
-			HorseHor = 0;
+			lLeadHor = 0;
 			for (i = 1; i <= RunV.gNoofRacingHorse; i++) {
-				if (RunV.gRacRunHor[i] > HorseHor) {
-					HorseHor = (long)RunV.gRacRunHor[i];
+				if (RunV.gRacRunHor[i] > lLeadHor) {
+					lLeadHor = (long)RunV.gRacRunHor[i];
 				}
 			}
 			RunV.gRacTotalTime = RunV.gRacTotalTime + RunV.gRacTimeFlag;
 		}
 		else {
-			HorseHor = (long)RunV.gRacRunHor[lHorseNo];
+			lLeadHor = (long)RunV.gRacRunHor[lHorseNo];
 			if (RunV.gRacUserControlHorse == lHorseNo) {
 				RunV.gRacRunUserTime = RunV.gRacRunUserTime + RunV.gRacTimeFlag;
 			}
@@ -1434,7 +1434,7 @@ public class RunF : MonoBehaviour {
 		if (RunV.gRacDistance == 1000 || RunV.gRacDistance == 1400 || RunV.gRacDistance == 1800 || RunV.gRacDistance == 2200) {
 			// In this group a position of exactly 0 is not counted, so time before the first move
 			// is not added to section 1. The other groups start at >= 0.
-			if (HorseHor > 0 && HorseHor <= 20000) {
+			if (lLeadHor > 0 && lLeadHor <= 20000) {
 				if (lHorseNo == 0) {
 					RunV.gRacTime[1] = RunV.gRacTime[1] + RunV.gRacTimeFlag;
 				}
@@ -1443,7 +1443,7 @@ public class RunF : MonoBehaviour {
 				}
 			}
 			else {
-				if (HorseHor > 20000 && HorseHor <= 60000) {
+				if (lLeadHor > 20000 && lLeadHor <= 60000) {
 					if (lHorseNo == 0) {
 						RunV.gRacTime[2] = RunV.gRacTime[2] + RunV.gRacTimeFlag;
 					}
@@ -1452,7 +1452,7 @@ public class RunF : MonoBehaviour {
 					}
 				}
 				else {
-					if (HorseHor > 60000 && HorseHor <= 100000) {
+					if (lLeadHor > 60000 && lLeadHor <= 100000) {
 						if (lHorseNo == 0) {
 							RunV.gRacTime[3] = RunV.gRacTime[3] + RunV.gRacTimeFlag;
 						}
@@ -1461,7 +1461,7 @@ public class RunF : MonoBehaviour {
 						}
 					}
 					else {
-						if (HorseHor > 100000 && HorseHor <= 140000) {
+						if (lLeadHor > 100000 && lLeadHor <= 140000) {
 							if (lHorseNo == 0) {
 								if (RunV.gRacDistance >= 1400) {
 									RunV.gRacTime[4] = RunV.gRacTime[4] + RunV.gRacTimeFlag;
@@ -1474,7 +1474,7 @@ public class RunF : MonoBehaviour {
 							}
 						}
 						else {
-							if (HorseHor > 140000 && HorseHor <= 180000) {
+							if (lLeadHor > 140000 && lLeadHor <= 180000) {
 								if (lHorseNo == 0) {
 									if (RunV.gRacDistance >= 1800) {
 										RunV.gRacTime[5] = RunV.gRacTime[5] + RunV.gRacTimeFlag;
@@ -1487,7 +1487,7 @@ public class RunF : MonoBehaviour {
 								}
 							}
 							else {
-								if (HorseHor > 180000 && HorseHor <= 220000) {
+								if (lLeadHor > 180000 && lLeadHor <= 220000) {
 									if (lHorseNo == 0) {
 										if (RunV.gRacDistance >= 2200) {
 											RunV.gRacTime[6] = RunV.gRacTime[6] + RunV.gRacTimeFlag;
@@ -1508,7 +1508,7 @@ public class RunF : MonoBehaviour {
 		else if (RunV.gRacDistance == 1200 || RunV.gRacDistance == 1600 || RunV.gRacDistance == 2000 || RunV.gRacDistance == 2400) {
 			// Even-hundred distances use plain 400 m sections. A position on a boundary, such as
 			// 40000, goes to the earlier section because that test comes first.
-			if (HorseHor >= 0 && HorseHor <= 40000) {
+			if (lLeadHor >= 0 && lLeadHor <= 40000) {
 				if (lHorseNo == 0) {
 					RunV.gRacTime[1] = RunV.gRacTime[1] + RunV.gRacTimeFlag;
 				}
@@ -1517,7 +1517,7 @@ public class RunF : MonoBehaviour {
 				}
 			}
 			else {
-				if (HorseHor >= 40000 && HorseHor <= 80000) {
+				if (lLeadHor >= 40000 && lLeadHor <= 80000) {
 					if (lHorseNo == 0) {
 						RunV.gRacTime[2] = RunV.gRacTime[2] + RunV.gRacTimeFlag;
 					}
@@ -1526,7 +1526,7 @@ public class RunF : MonoBehaviour {
 					}
 				}
 				else {
-					if (HorseHor >= 80000 && HorseHor <= 120000) {
+					if (lLeadHor >= 80000 && lLeadHor <= 120000) {
 						if (lHorseNo == 0) {
 							RunV.gRacTime[3] = RunV.gRacTime[3] + RunV.gRacTimeFlag;
 						}
@@ -1535,7 +1535,7 @@ public class RunF : MonoBehaviour {
 						}
 					}
 					else {
-						if (HorseHor >= 120000 && HorseHor <= 160000) {
+						if (lLeadHor >= 120000 && lLeadHor <= 160000) {
 							if (lHorseNo == 0) {
 								if (RunV.gRacDistance >= 1600) {
 									RunV.gRacTime[4] = RunV.gRacTime[4] + RunV.gRacTimeFlag;
@@ -1548,7 +1548,7 @@ public class RunF : MonoBehaviour {
 							}
 						}
 						else {
-							if (HorseHor >= 160000 && HorseHor <= 200000) {
+							if (lLeadHor >= 160000 && lLeadHor <= 200000) {
 								if (lHorseNo == 0) {
 									if (RunV.gRacDistance >= 2000) {
 										RunV.gRacTime[5] = RunV.gRacTime[5] + RunV.gRacTimeFlag;
@@ -1561,7 +1561,7 @@ public class RunF : MonoBehaviour {
 								}
 							}
 							else {
-								if (HorseHor >= 200000 && HorseHor <= 240000) {
+								if (lLeadHor >= 200000 && lLeadHor <= 240000) {
 									if (lHorseNo == 0) {
 										if (RunV.gRacDistance >= 2400) {
 											RunV.gRacTime[6] = RunV.gRacTime[6] + RunV.gRacTimeFlag;
@@ -1582,7 +1582,7 @@ public class RunF : MonoBehaviour {
 		else if (RunV.gRacDistance == 1650) {
 			// 1650 starts with a 450 m section, then 400 m sections up to 165000. Beyond that no
 			// section is updated.
-			if (HorseHor >= 0 && HorseHor <= 45000) {
+			if (lLeadHor >= 0 && lLeadHor <= 45000) {
 				if (lHorseNo == 0) {
 					RunV.gRacTime[1] = RunV.gRacTime[1] + RunV.gRacTimeFlag;
 				}
@@ -1591,7 +1591,7 @@ public class RunF : MonoBehaviour {
 				}
 			}
 			else {
-				if (HorseHor >= 45000 && HorseHor <= 85000) {
+				if (lLeadHor >= 45000 && lLeadHor <= 85000) {
 					if (lHorseNo == 0) {
 						RunV.gRacTime[2] = RunV.gRacTime[2] + RunV.gRacTimeFlag;
 					}
@@ -1600,7 +1600,7 @@ public class RunF : MonoBehaviour {
 					}
 				}
 				else {
-					if (HorseHor >= 85000 && HorseHor <= 125000) {
+					if (lLeadHor >= 85000 && lLeadHor <= 125000) {
 						if (lHorseNo == 0) {
 							RunV.gRacTime[3] = RunV.gRacTime[3] + RunV.gRacTimeFlag;
 						}
@@ -1609,7 +1609,7 @@ public class RunF : MonoBehaviour {
 						}
 					}
 					else {
-						if (HorseHor >= 125000 && HorseHor <= 165000) {
+						if (lLeadHor >= 125000 && lLeadHor <= 165000) {
 							if (lHorseNo == 0) {
 								RunV.gRacTime[4] = RunV.gRacTime[4] + RunV.gRacTimeFlag;
 							}
