@@ -52,13 +52,12 @@ public partial class MainF : MonoBehaviour {
 			// Progress runs at 100 per distance unit. The course part ends 5000 after the finish,
 			// at 165000 for 1600.
 			if(lHorse1 <= (RunV.gRacDistance*100)+5000){
-				float lDistance = RunV.gRacDistance;
-				if(lDistance == 1000){
+				if(RunV.gRacDistance == 1000){
 					lPos.x = 2980f - lVer;
 					lPos.y = 0f;
 					lPos.z = lHorse1;
 					lRot = 180;
-				}else if(lDistance == 1200 || lDistance == 1400 || lDistance == 1600 || lDistance == 1800 || lDistance == 2000 || lDistance == 2200 || lDistance == 2400){
+				}else if(RunV.gRacDistance == 1200 || RunV.gRacDistance == 1400 || RunV.gRacDistance == 1600 || RunV.gRacDistance == 1800 || RunV.gRacDistance == 2000 || RunV.gRacDistance == 2200 || RunV.gRacDistance == 2400){
 					// Home straight: z grows with progress from 55000 at [4], heading 180. The
 					// lane is subtracted from x here and added on the back straight, so the lanes
 					// spread outward on both sides.

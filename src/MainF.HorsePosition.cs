@@ -258,15 +258,12 @@ public partial class MainF : UnityEngine.MonoBehaviour {
             // The distance planned for a cycle never exceeds the current max speed.
             if (!(RunV.gRacRunRemainSpeed[lHorseNo] <= RunV.gRacRunCurMaxSpeed[lHorseNo])) RunV.gRacRunRemainSpeed[lHorseNo] = RunV.gRacRunCurMaxSpeed[lHorseNo];
             RunF.ReduceSpeedRound(lHorseNo, ref RunV.gRacRunRemainSpeed[lHorseNo]);
-            float raceDistance;
-
             // Early in the race, up to gRacFirstDistance[2], a planned rightward drift is topped
             // up when it is small. The amount depends on the race length.
             if (RunV.gRacDistance != 1000 && !(RunV.gRacRunHor[lHorseNo] < 2000) && !(RunV.gRacRunHor[lHorseNo] > RunV.gRacFirstDistance[2])) {
-                raceDistance = RunV.gRacDistance;
-                if (raceDistance == 1200) {
+                if (RunV.gRacDistance == 1200) {
                     if (!(RunV.gRacRunRemainRight[lHorseNo] >= 50)) RunV.gRacRunRemainRight[lHorseNo] = RunV.gRacRunRemainRight[lHorseNo] + 50;
-                } else if (raceDistance == 1650 || raceDistance == 2000) {
+                } else if (RunV.gRacDistance == 1650 || RunV.gRacDistance == 2000) {
                     if (!(RunV.gRacRunRemainRight[lHorseNo] >= 60)) RunV.gRacRunRemainRight[lHorseNo] = RunV.gRacRunRemainRight[lHorseNo] + 60;
                 } else if (!(RunV.gRacRunRemainRight[lHorseNo] >= 10)) RunV.gRacRunRemainRight[lHorseNo] = RunV.gRacRunRemainRight[lHorseNo] + 10;
             }

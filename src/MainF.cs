@@ -605,8 +605,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 			}
 		}
 		if (!lGateHide) {
-			int racLand = RunV.gRacLand;
-			if (racLand==1) {
+			if (RunV.gRacLand==1) {
 				if (RunV.gRacDistance>=2000&&RunV.gRacDistance<=2400) {
 					// The gate is hidden once the last horse in the running order passes the given
 					// mark: for these distance ranges 60000 short of gRacLastDistance[10],
@@ -622,7 +621,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 				}
 			}
 			else {
-				if (racLand==3) {
+				if (RunV.gRacLand==3) {
 					if (RunV.gRacDistance>=1650&&RunV.gRacDistance<=2000) {
 						if (RunV.gGateOpen&&RunV.gRacRunHor[RunV.gRacRunSortHor[RunV.gNoofRacingHorse]]>(RunV.gRacLastDistance[10]-60000)) {
 							lGateHide = true;

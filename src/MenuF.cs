@@ -670,20 +670,19 @@ public class MenuF : UnityEngine.MonoBehaviour
 		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(224), PubF.ATop(64), PubF.AWidth(512), PubF.AHeight(512)), MenuF.TexMenu_Scr, UnityEngine.ScaleMode.StretchToFill, true, 0);
 		// Only the current language name is drawn between the arrows. A language outside 1 to 3
 		// shows none.
-		int lang = RunV.gLang;
-		if (lang == 1)
+		if (RunV.gLang == 1)
 		{
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(413), PubF.ATop(208), PubF.AWidth(128), PubF.AHeight(64)), MenuF.TexMenu_ENG, UnityEngine.ScaleMode.StretchToFill, true, 0);
 		}
 		else
 		{
-			if (lang == 2)
+			if (RunV.gLang == 2)
 			{
 				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(413), PubF.ATop(208), PubF.AWidth(128), PubF.AHeight(64)), MenuF.TexMenu_CHI, UnityEngine.ScaleMode.StretchToFill, true, 0);
 			}
 			else
 			{
-				if (lang == 3)
+				if (RunV.gLang == 3)
 				{
 					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(PubF.ALeft(413), PubF.ATop(208), PubF.AWidth(128), PubF.AHeight(64)), MenuF.TexMenu_JPN, UnityEngine.ScaleMode.StretchToFill, true, 0);
 				}
@@ -938,8 +937,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 		// with 3 and weather 4 to 6 into single wordings.
 		if (RunV.gRacLand == 1)
 		{
-			int weather = RunV.gRacWeather;
-			if (weather == 1)
+			if (RunV.gRacWeather == 1)
 			{
 				if (RunV.gLang == 1)
 					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "Firm");
@@ -948,7 +946,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 				else if (RunV.gLang == 3)
 					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "良");
 			}
-			else if (weather == 2)
+			else if (RunV.gRacWeather == 2)
 			{
 				if (RunV.gLang == 1)
 					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "G/F");
@@ -957,7 +955,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 				else if (RunV.gLang == 3)
 					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "良");
 			}
-			else if (weather == 3)
+			else if (RunV.gRacWeather == 3)
 			{
 				if (RunV.gLang == 1)
 					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "Good");
@@ -966,7 +964,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 				else if (RunV.gLang == 3)
 					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "良");
 			}
-			else if (weather == 4)
+			else if (RunV.gRacWeather == 4)
 			{
 				if (RunV.gLang == 1)
 					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "G/Y");
@@ -975,7 +973,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 				else if (RunV.gLang == 3)
 					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "稍重");
 			}
-			else if (weather == 5)
+			else if (RunV.gRacWeather == 5)
 			{
 				if (RunV.gLang == 1)
 					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "Soft");
@@ -984,7 +982,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 				else if (RunV.gLang == 3)
 					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "重");
 			}
-			else if (weather == 6)
+			else if (RunV.gRacWeather == 6)
 			{
 				if (RunV.gLang == 1)
 					UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "Heavy");
@@ -998,8 +996,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 		{
 			if (RunV.gRacLand == 3)
 			{
-				int weather = RunV.gRacWeather;
-				if (weather == 1)
+				if (RunV.gRacWeather == 1)
 				{
 					if (RunV.gLang == 1)
 						UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "Firm");
@@ -1008,7 +1005,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 					else if (RunV.gLang == 3)
 						UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "良");
 				}
-				else if (weather == 2 || weather == 3)
+				else if (RunV.gRacWeather == 2 || RunV.gRacWeather == 3)
 				{
 					if (RunV.gLang == 1)
 						UnityEngine.GUI.Label(new UnityEngine.Rect(345, 39, 100, 30), "Good");
@@ -1019,7 +1016,7 @@ public class MenuF : UnityEngine.MonoBehaviour
 				}
 				else
 				{
-					switch (weather)
+					switch (RunV.gRacWeather)
 					{
 						case 4:
 						case 5:
