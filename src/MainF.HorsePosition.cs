@@ -33,8 +33,6 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 
             string idleAction;
 
-            int runningMethod;
-
             string lastAction;
 
             if (!(RunV.gRacRunHor[lHorseNo] >= RunV.gRacDistance * 100)) {
@@ -218,8 +216,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
                 if (idleAction == string.Empty) if (!(RunV.gRacRunHor[lHorseNo] <= 2000) && !(RunV.gRacRunHor[lHorseNo] >= RunV.gRacRunDistance[4])) {
                     lSpAddSpeed = 0;
                     if (!(RunF.CheckFrontHorseDistance(lHorseNo) < 520)) {
-                        runningMethod = RunV.gRacHORRunningMethod[lHorseNo];
-                        if (runningMethod == 1) lSpAddSpeed = 0.1f + (1 - RunV.gRacHORControl[lHorseNo] / 100f); else if (runningMethod == 2) lSpAddSpeed = 0.1f + (1 - RunV.gRacHORControl[lHorseNo] / 100f); else if (runningMethod == 3) lSpAddSpeed = 0.1f + (1 - RunV.gRacHORControl[lHorseNo] / 100f); else if (runningMethod == 4) lSpAddSpeed = 0.1f + (1 - RunV.gRacHORControl[lHorseNo] / 100f);
+                        if (RunV.gRacHORRunningMethod[lHorseNo] == 1) lSpAddSpeed = 0.1f + (1 - RunV.gRacHORControl[lHorseNo] / 100f); else if (RunV.gRacHORRunningMethod[lHorseNo] == 2) lSpAddSpeed = 0.1f + (1 - RunV.gRacHORControl[lHorseNo] / 100f); else if (RunV.gRacHORRunningMethod[lHorseNo] == 3) lSpAddSpeed = 0.1f + (1 - RunV.gRacHORControl[lHorseNo] / 100f); else if (RunV.gRacHORRunningMethod[lHorseNo] == 4) lSpAddSpeed = 0.1f + (1 - RunV.gRacHORControl[lHorseNo] / 100f);
                         if (!(RunV.gRacRunHor[lHorseNo] <= RunV.gRacLastDistance[8]) && !(RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFStart)) lSpAddSpeed += 0.1f;
                         if (!(RunV.gRacRunHor[lHorseNo] >= RunV.gRacControlLFStart)) if (RunF.CheckRightHorse(lHorseNo, 10) < 10 || !(RunF.CheckLeftHorse(lHorseNo, 10) >= 10)) if (!(RunV.gRacRunVer[lHorseNo] <= 164)) lSpAddSpeed += 0.2f; else lSpAddSpeed += 0.4f;
                         if (!(lSpAddSpeed <= 0)) RunF.AddSpeed(lHorseNo, lSpAddSpeed, RunV.gRacRunCurMaxSpeed[lHorseNo] - 80);
@@ -281,8 +278,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
                 RunV.gRacRunRemainSpeed[lHorseNo] = RunV.gRacRunRemainSpeed[lHorseNo] + RunV.gRacRunRemainFrontNext[lHorseNo];
                 RunV.gRacRunRemainFrontNext[lHorseNo] = 0;
             }
-            int runMethod = RunV.gRacHORRunningMethod[lHorseNo];
-            if (runMethod == 1) {
+            if (RunV.gRacHORRunningMethod[lHorseNo] == 1) {
                 // A running method delays when the horse may reach full pace. The start distance
                 // is a base plus up to 5000 less for a high gRacHORStarting. Example: starting 60
                 // gives 1000 + (5000 - 3000) = 3000. Until that point the speed is pulled toward
@@ -293,7 +289,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
                     startRatio = (startDistance - RunV.gRacRunHor[lHorseNo]) / startDistance;
                     RunV.gRacRunRemainSpeed[lHorseNo] = RunV.gRacRunRemainSpeed[lHorseNo] - (RunV.gRacRunRemainSpeed[lHorseNo] - checked(RunV.gRacHORMaxSpeed[lHorseNo] - 300)) * startRatio;
                 }
-            } else if (runMethod == 2) {
+            } else if (RunV.gRacHORRunningMethod[lHorseNo] == 2) {
                 // The method 2 base sits 3000 before gRacFirstDistance[1]. Method 3 is 3000 after
                 // and method 4 is 8000 after, so later-running styles are held back longer.
                 startDistance = checked((long)(RunV.gRacFirstDistance[1] - 3000 + (5000 - RunV.gRacHORStarting[lHorseNo] / 100f * 5000)));
@@ -301,13 +297,13 @@ public partial class MainF : UnityEngine.MonoBehaviour {
                     startRatio = (startDistance - RunV.gRacRunHor[lHorseNo]) / startDistance;
                     RunV.gRacRunRemainSpeed[lHorseNo] = RunV.gRacRunRemainSpeed[lHorseNo] - (RunV.gRacRunRemainSpeed[lHorseNo] - checked(RunV.gRacHORMaxSpeed[lHorseNo] - 300)) * startRatio;
                 }
-            } else if (runMethod == 3) {
+            } else if (RunV.gRacHORRunningMethod[lHorseNo] == 3) {
                 startDistance = checked((long)(RunV.gRacFirstDistance[1] + 3000 + (5000 - RunV.gRacHORStarting[lHorseNo] / 100f * 5000)));
                 if (!(RunV.gRacRunHor[lHorseNo] >= startDistance)) {
                     startRatio = (startDistance - RunV.gRacRunHor[lHorseNo]) / startDistance;
                     RunV.gRacRunRemainSpeed[lHorseNo] = RunV.gRacRunRemainSpeed[lHorseNo] - (RunV.gRacRunRemainSpeed[lHorseNo] - checked(RunV.gRacHORMaxSpeed[lHorseNo] - 300)) * startRatio;
                 }
-            } else if (runMethod == 4) {
+            } else if (RunV.gRacHORRunningMethod[lHorseNo] == 4) {
                 startDistance = checked((long)(RunV.gRacFirstDistance[1] + 8000 + (5000 - RunV.gRacHORStarting[lHorseNo] / 100f * 5000)));
                 if (!(RunV.gRacRunHor[lHorseNo] >= startDistance)) {
                     startRatio = (startDistance - RunV.gRacRunHor[lHorseNo]) / startDistance;
