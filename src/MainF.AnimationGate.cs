@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 
-#pragma warning disable 0219
-
 public partial class MainF : MonoBehaviour {
     
     /// <summary>

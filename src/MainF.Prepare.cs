@@ -133,7 +133,6 @@ public partial class MainF : MonoBehaviour {
 		Texture2D TexShort = null;
 		Texture2D TexNumber = null;
 		Texture2D TexMosaic = null;
-		Texture2D TexTemp = null;
 		// Right("00"+n,2) pads to two digits, so coat 3 loads "Horse003". The mosaic number is
 		// random from 1 to 9.
 		TexNose = (Texture2D)Resources.Load("Horse0" + PubF.Right("00" + RunV.gRacHORHR[lHorseNo].ToString(), 2));
@@ -152,7 +151,6 @@ public partial class MainF : MonoBehaviour {
 		TexShort = null;
 		TexNumber = null;
 		TexMosaic = null;
-		TexTemp = null;
 		// All five shadow textures are reloaded for every horse. Only index 1 is used above.
 		for (lTextureCount = 1; lTextureCount <= 5; lTextureCount++) {
 			TexHorse_Shadow[lTextureCount] = (Texture2D)Resources.Load("Horse_Shadow" + lTextureCount);
