@@ -113,7 +113,7 @@ public class BetF : MonoBehaviour
     /// Returns 0 if the bet is accepted, 1 if it is more than the current credits, and 2 if it
     /// would push this horse's stake past 99. Credits are not deducted here.
     /// </summary>
-    public static int WinBet(int x, int lBetCredits)
+    public static int WinBet(int lHorseNo, int lBetCredits)
     {
         int lStatus;
 
@@ -125,9 +125,9 @@ public class BetF : MonoBehaviour
         }
         else
         {
-            if (gBetWinBet[x] + lBetCredits <= 99)
+            if (gBetWinBet[lHorseNo] + lBetCredits <= 99)
             {
-                gBetWinBet[x] = gBetWinBet[x] + lBetCredits;
+                gBetWinBet[lHorseNo] = gBetWinBet[lHorseNo] + lBetCredits;
                 gBetTotalWin += lBetCredits;
                 CalNoofBetCredits();
             }
@@ -140,10 +140,10 @@ public class BetF : MonoBehaviour
     }
 
     /// <summary>
-    /// Same status codes as WinBet. The caller must pass x&lt;y, because the totals only read the
-    /// upper triangle of the matrix.
+    /// Same status codes as WinBet. The caller must pass lHorseNo&lt;lHorseNo2, because the totals
+    /// only read the upper triangle of the matrix.
     /// </summary>
-    public static int QBet(int x, int y, int lBetCredits)
+    public static int QBet(int lHorseNo, int lHorseNo2, int lBetCredits)
     {
         int lStatus;
 
@@ -155,9 +155,9 @@ public class BetF : MonoBehaviour
         }
         else
         {
-            if (gBetQBet[x, y] + lBetCredits <= 99)
+            if (gBetQBet[lHorseNo, lHorseNo2] + lBetCredits <= 99)
             {
-                gBetQBet[x, y] = gBetQBet[x, y] + lBetCredits;
+                gBetQBet[lHorseNo, lHorseNo2] = gBetQBet[lHorseNo, lHorseNo2] + lBetCredits;
                 gBetTotalQ += lBetCredits;
                 CalNoofBetCredits();
             }
