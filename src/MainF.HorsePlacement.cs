@@ -8,8 +8,8 @@ public partial class MainF : MonoBehaviour {
 		Vector3 lPos = new Vector3(0f,0f,0f);
 		
 		float lRot = 0;
-		float lHorse1 = 0;
-		float lHorse2 = 0;
+		float lProgress = 0;
+		float lBendProgress = 0;
 		float lVer = 0;
 		int lCurve = 0;
 		int i = 0;
@@ -17,7 +17,7 @@ public partial class MainF : MonoBehaviour {
 		// A camera or look-at call stops after the position step, so only the horse's own call
 		// advances the lean, bump and turn state of index lHorse.
 		if(lCamOnly){
-			lHorse1 = lHorseHor;
+			lProgress = lHorseHor;
 			
 			if(lHorse == 0){
 				// Horses are indexed from 1. If no horse has stand number 7, lVer stays 0.
@@ -32,15 +32,15 @@ public partial class MainF : MonoBehaviour {
 			}
 			
 		}else if(lCalPosOnly){
-			lHorse1 = lPosHor;
+			lProgress = lPosHor;
 			lVer = lPosVer;
 		}else{
 			// Until the horse is within 1000 of gRacDistance*100 (159000 for 1600), it is drawn
 			// 215 behind its race progress. After that gRacRunActualHor is used.
 			if(RunV.gRacRunHor[lHorse] < (RunV.gRacDistance-10)*100){
-				lHorse1 = RunV.gRacRunHor[lHorse] - 215;
+				lProgress = RunV.gRacRunHor[lHorse] - 215;
 			}else{
-				lHorse1 = RunV.gRacRunActualHor[lHorse];
+				lProgress = RunV.gRacRunActualHor[lHorse];
 			}
 			
 			lVer = RunV.gRacRunVer[lHorse] + RunV.gRunHorseActualHeight/2f;
@@ -51,43 +51,43 @@ public partial class MainF : MonoBehaviour {
 		if(RunV.gRacLand == 1){
 			// Progress runs at 100 per distance unit. The course part ends 5000 after the finish,
 			// at 165000 for 1600.
-			if(lHorse1 <= (RunV.gRacDistance*100)+5000){
+			if(lProgress <= (RunV.gRacDistance*100)+5000){
 				if(RunV.gRacDistance == 1000){
 					lPos.x = 2980f - lVer;
 					lPos.y = 0f;
-					lPos.z = lHorse1;
+					lPos.z = lProgress;
 					lRot = 180;
 				}else if(RunV.gRacDistance == 1200 || RunV.gRacDistance == 1400 || RunV.gRacDistance == 1600 || RunV.gRacDistance == 1800 || RunV.gRacDistance == 2000 || RunV.gRacDistance == 2200 || RunV.gRacDistance == 2400){
 					// Home straight: z grows with progress from 55000 at [4], heading 180. The
 					// lane is subtracted from x here and added on the back straight, so the lanes
 					// spread outward on both sides.
-					if(lHorse1 > RunV.gRacRoundDistance[4]){
+					if(lProgress > RunV.gRacRoundDistance[4]){
 						lPos.x = 2980f - lVer;
 						lPos.y = 0f;
-						lPos.z = 55000 + (lHorse1 - RunV.gRacRoundDistance[4]);
+						lPos.z = 55000 + (lProgress - RunV.gRacRoundDistance[4]);
 						lRot = 180;
 						if(!lCamOnly){
 							lCurve = 2;
 						}
-					}else if(lHorse1 < RunV.gRacRoundDistance[3]){
+					}else if(lProgress < RunV.gRacRoundDistance[3]){
 						// Only 2000 and over start on a straight before a bend. The shorter
 						// distances start on the back straight.
-						if(RunV.gRacDistance >= 2000 && lHorse1 < RunV.gRacRoundDistance[1]){
+						if(RunV.gRacDistance >= 2000 && lProgress < RunV.gRacRoundDistance[1]){
 							lPos.x = 2980f - lVer;
 							lPos.y = 0f;
-							lPos.z = 105000 - (RunV.gRacRoundDistance[1] - lHorse1);
+							lPos.z = 105000 - (RunV.gRacRoundDistance[1] - lProgress);
 							lRot = 180;
-						}else if(RunV.gRacDistance >= 2000 && lHorse1 <= RunV.gRacRoundDistance[2]){
+						}else if(RunV.gRacDistance >= 2000 && lProgress <= RunV.gRacRoundDistance[2]){
 							// Outer lanes travel a longer bend: each unit of lane offset adds pi
 							// to the half-round length, so progress is stretched to match. With
 							// half-round 10000 and lVer 1000, the factor is 13141.6/10000, about
 							// 1.31.
-							lHorse2 = (lHorse1 - RunV.gRacRoundDistance[1]) * (RunV.gRunGrassHalfRoundLength + lVer * RunV.gPI)/RunV.gRunGrassHalfRoundLength;
+							lBendProgress = (lProgress - RunV.gRacRoundDistance[1]) * (RunV.gRunGrassHalfRoundLength + lVer * RunV.gPI)/RunV.gRunGrassHalfRoundLength;
 							float lSubtotalAngle = 0;
 							// The radius is the distance from the lane's point where the straight
 							// meets the bend to the bend centre, so it grows with the lane.
 							float lR = Vector2.Distance(new Vector2(31782.4f + lVer, 105000), new Vector2(lOrigin2.x, lOrigin2.z));
-							float lAngle = lHorse2 / (2f * RunV.gPI * lR) * 360;
+							float lAngle = lBendProgress / (2f * RunV.gPI * lR) * 360;
 							
 							lSubtotalAngle = lSubtotalAngle + lAngle;
 							// The whole degrees wrap modulo 360 and the fraction is kept, so
@@ -106,18 +106,18 @@ public partial class MainF : MonoBehaviour {
 							lPos.x = 31782.4f + lVer;
 							lPos.y = 0f;
 							// Back straight: z falls to 55000 as progress reaches [3], heading 0.
-							lPos.z = 55000 + (RunV.gRacRoundDistance[3] - lHorse1);
+							lPos.z = 55000 + (RunV.gRacRoundDistance[3] - lProgress);
 							lRot = 0;
 							if(!lCamOnly){
 								lCurve = 2;
 							}
 						}
-					}else if(lHorse1 >= RunV.gRacRoundDistance[3] && lHorse1 <= RunV.gRacRoundDistance[4]){
+					}else if(lProgress >= RunV.gRacRoundDistance[3] && lProgress <= RunV.gRacRoundDistance[4]){
 						
-						lHorse2 = (lHorse1 - RunV.gRacRoundDistance[3]) * (RunV.gRunGrassHalfRoundLength + lVer * RunV.gPI)/RunV.gRunGrassHalfRoundLength;
+						lBendProgress = (lProgress - RunV.gRacRoundDistance[3]) * (RunV.gRunGrassHalfRoundLength + lVer * RunV.gPI)/RunV.gRunGrassHalfRoundLength;
 						float lSubtotalAngle = 0;
 						float lR = Vector2.Distance(new Vector2(31782.4f + lVer, 55000), new Vector2(lOrigin1.x, lOrigin1.z));
-						float lAngle = lHorse2 / (2f * RunV.gPI * lR) * 360;
+						float lAngle = lBendProgress / (2f * RunV.gPI * lR) * 360;
 						
 						lSubtotalAngle = lSubtotalAngle + lAngle;
 						lAngle = (float)(lSubtotalAngle - Math.Floor(lSubtotalAngle));
@@ -137,11 +137,11 @@ public partial class MainF : MonoBehaviour {
 				// straight.
 				lGateHide = true;
 				
-				if(lHorse1 <= (RunV.gRacDistance*100) + 5000 + RunV.gRunGrassHalfRoundLength){
-					lHorse2 = (lHorse1 - ((RunV.gRacDistance*100)+5000)) * (RunV.gRunGrassHalfRoundLength + lVer * RunV.gPI)/RunV.gRunGrassHalfRoundLength;
+				if(lProgress <= (RunV.gRacDistance*100) + 5000 + RunV.gRunGrassHalfRoundLength){
+					lBendProgress = (lProgress - ((RunV.gRacDistance*100)+5000)) * (RunV.gRunGrassHalfRoundLength + lVer * RunV.gPI)/RunV.gRunGrassHalfRoundLength;
 					float lSubtotalAngle = 0;
 					float lR = Vector2.Distance(new Vector2(31782.4f + lVer, 105000), new Vector2(lOrigin2.x, lOrigin2.z));
-					float lAngle = lHorse2 / (2 * RunV.gPI * lR) * 360;
+					float lAngle = lBendProgress / (2 * RunV.gPI * lR) * 360;
 					lSubtotalAngle = lSubtotalAngle + lAngle;
 					lAngle = (float)(lSubtotalAngle - Math.Floor(lSubtotalAngle));
 					lSubtotalAngle = (float)(((int)Math.Floor(lSubtotalAngle)) % 360 + lAngle);
@@ -154,7 +154,7 @@ public partial class MainF : MonoBehaviour {
 				}else{
 					lPos.x = 31782.4f + lVer;
 					lPos.y = 0f;
-					lPos.z = 55000 + (RunV.gRacDistance*100) + 5000 + RunV.gRunGrassHalfRoundLength + 50000 - lHorse1;
+					lPos.z = 55000 + (RunV.gRacDistance*100) + 5000 + RunV.gRunGrassHalfRoundLength + 50000 - lProgress;
 					lRot = 0f;
 					if(!lCamOnly){
 						lCurve = 2;
@@ -163,26 +163,26 @@ public partial class MainF : MonoBehaviour {
 			}
 			
 		}else if(RunV.gRacLand == 3){
-			if(lHorse1 <= (RunV.gRacDistance*100)+4500){
-				if(lHorse1 > RunV.gRacRoundDistance[4]){
+			if(lProgress <= (RunV.gRacDistance*100)+4500){
+				if(lProgress > RunV.gRacRoundDistance[4]){
 					lPos.x = 7137f - lVer;
 					lPos.y = 0f;
-					lPos.z = 55500 + (lHorse1 - RunV.gRacRoundDistance[4]);
+					lPos.z = 55500 + (lProgress - RunV.gRacRoundDistance[4]);
 					lRot = 180;
 					if(!lCamOnly){
 						lCurve = 2;
 					}
-				}else if(lHorse1 < RunV.gRacRoundDistance[3]){
-					if(lHorse1 < RunV.gRacRoundDistance[1]){
+				}else if(lProgress < RunV.gRacRoundDistance[3]){
+					if(lProgress < RunV.gRacRoundDistance[1]){
 						lPos.x = 7137f - lVer;
 						lPos.y = 0f;
-						lPos.z = 104500 - (RunV.gRacRoundDistance[1] - lHorse1);
+						lPos.z = 104500 - (RunV.gRacRoundDistance[1] - lProgress);
 						lRot = 180;
-					}else if(lHorse1 <= RunV.gRacRoundDistance[2]){
-						lHorse2 = (lHorse1 - RunV.gRacRoundDistance[1]) * (RunV.gRunDirtHalfRoundLength + lVer * RunV.gPI)/RunV.gRunDirtHalfRoundLength;
+					}else if(lProgress <= RunV.gRacRoundDistance[2]){
+						lBendProgress = (lProgress - RunV.gRacRoundDistance[1]) * (RunV.gRunDirtHalfRoundLength + lVer * RunV.gPI)/RunV.gRunDirtHalfRoundLength;
 						float lSubtotalAngle = 0;
 						float lR = Vector2.Distance(new Vector2(27625 + lVer, 104500), new Vector2(lOrigin4.x, lOrigin4.z));
-						float lAngle = lHorse2 / (2f * RunV.gPI * lR) * 360;
+						float lAngle = lBendProgress / (2f * RunV.gPI * lR) * 360;
 						
 						lSubtotalAngle = lSubtotalAngle + lAngle;
 						lAngle = (float)(lSubtotalAngle - Math.Floor(lSubtotalAngle));
@@ -197,17 +197,17 @@ public partial class MainF : MonoBehaviour {
 					}else{
 						lPos.x = 27625 + lVer;
 						lPos.y = 0f;
-						lPos.z = 55500 + (RunV.gRacRoundDistance[3] - lHorse1);
+						lPos.z = 55500 + (RunV.gRacRoundDistance[3] - lProgress);
 						lRot = 0;
 						if(!lCamOnly){
 							lCurve = 2;
 						}
 					}
-				}else if(lHorse1 >= RunV.gRacRoundDistance[3] && lHorse1 <= RunV.gRacRoundDistance[4]){
-					lHorse2 = (lHorse1 - RunV.gRacRoundDistance[3]) * (RunV.gRunDirtHalfRoundLength + lVer * RunV.gPI)/RunV.gRunDirtHalfRoundLength;
+				}else if(lProgress >= RunV.gRacRoundDistance[3] && lProgress <= RunV.gRacRoundDistance[4]){
+					lBendProgress = (lProgress - RunV.gRacRoundDistance[3]) * (RunV.gRunDirtHalfRoundLength + lVer * RunV.gPI)/RunV.gRunDirtHalfRoundLength;
 					float lSubtotalAngle = 0;
 					float lR = Vector2.Distance(new Vector2(27625 + lVer, 55500), new Vector2(lOrigin3.x, lOrigin3.z));
-					float lAngle = lHorse2 / (2f * RunV.gPI * lR) * 360;
+					float lAngle = lBendProgress / (2f * RunV.gPI * lR) * 360;
 					
 					lSubtotalAngle = lSubtotalAngle + lAngle;
 					lAngle = (float)(lSubtotalAngle - Math.Floor(lSubtotalAngle));
@@ -224,11 +224,11 @@ public partial class MainF : MonoBehaviour {
 				
 				lGateHide = true;
 				
-				if(lHorse1 <= (RunV.gRacDistance*100) + 4500 + RunV.gRunDirtHalfRoundLength){
-					lHorse2 = (lHorse1 - ((RunV.gRacDistance*100)+4500)) * (RunV.gRunDirtHalfRoundLength + lVer * RunV.gPI)/RunV.gRunDirtHalfRoundLength;
+				if(lProgress <= (RunV.gRacDistance*100) + 4500 + RunV.gRunDirtHalfRoundLength){
+					lBendProgress = (lProgress - ((RunV.gRacDistance*100)+4500)) * (RunV.gRunDirtHalfRoundLength + lVer * RunV.gPI)/RunV.gRunDirtHalfRoundLength;
 					float lSubtotalAngle = 0;
 					float lR = Vector2.Distance(new Vector2(27625 + lVer, 104500), new Vector2(lOrigin4.x, lOrigin4.z));
-					float lAngle = lHorse2 / (2 * RunV.gPI * lR) * 360;
+					float lAngle = lBendProgress / (2 * RunV.gPI * lR) * 360;
 					
 					lSubtotalAngle = lSubtotalAngle + lAngle;
 					lAngle = (float)(lSubtotalAngle - Math.Floor(lSubtotalAngle));
@@ -243,7 +243,7 @@ public partial class MainF : MonoBehaviour {
 				}else{
 					lPos.x = 27625 + lVer;
 					lPos.y = 0f;
-					lPos.z = 55500 + (RunV.gRacDistance*100) + 4500 + RunV.gRunDirtHalfRoundLength + 49000 - lHorse1;
+					lPos.z = 55500 + (RunV.gRacDistance*100) + 4500 + RunV.gRunDirtHalfRoundLength + 49000 - lProgress;
 					lRot = 0f;
 					if(!lCamOnly){
 						lCurve = 2;
